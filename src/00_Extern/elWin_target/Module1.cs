@@ -1,0 +1,938 @@
+using elsystem.windows.forms;
+
+internal partial class Module1
+{
+    internal unsafe static System.Int32 DataPointCollectionTypeDescriptor_GetCompletionNames(DataPointCollectionTypeDescriptor* descriptor, elsystem.collections.Vector* vCompNames, elsystem.collections.Vector* vLocalVars, elsystem.collections.Vector* *ppRetVal)
+    {
+        return Module1.lqw((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor, vCompNames, vLocalVars, ppRetVal);
+    }
+    internal unsafe static void DataPointCollectionTypeDescriptor_Release(DataPointCollectionTypeDescriptor* descriptor)
+    {
+        Module1.lra((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor);
+    }
+    internal unsafe static System.Int32 DataPointCollectionTypeDescriptor_GetInstance(DataPointCollectionTypeDescriptor* descriptor, elsystem.Object* *ppRetVal)
+    {
+        return Module1.lrb((elsystem.elcomponentmodel.BaseTypeDescriptor*)descriptor, ppRetVal);
+    }
+    internal unsafe static void DataPointCollectionTypeDescriptor_SetInstance(DataPointCollectionTypeDescriptor* descriptor, elsystem.Object* value)
+    {
+    }
+
+    internal unsafe static std.fa* StringConstruct(std.fa* str, sbyte* _Ptr)
+    {
+        *(int*)((byte*)str + 20) = 15;
+        *(int*)((byte*)str + 16) = 0;
+        *(sbyte*)str = 0;
+        sbyte* end = _Ptr;
+        if (*_Ptr != 0) {
+            do {
+                end += 1;
+            } while (*end != 0);
+        }
+        int length = (int)(end - _Ptr);
+        isw(str, _Ptr, (uint)length);
+        return str;
+    }
+
+    internal unsafe static std.jk* VectorBegin(std.ih* vector, std.jk* result)
+    {
+        *(int*)result = *(int*)vector;
+        return result;
+    }
+
+    internal unsafe static std.jk* VectorEnd(std.ih* vector, std.jk* result)
+    {
+        *(int*)result = *(int*)((byte*)vector + 4);
+        return result;
+    }
+
+    internal unsafe static void VectorPushBack(std.ih* vector, elsystem.Object** _Val)
+    {
+        uint oldLast = (uint)(*(int*)((byte*)vector + 4));
+        bool inside = !((uint)_Val >= oldLast) && !((uint)(*(int*)vector) > (uint)_Val);
+        if (inside) {
+            int index = ((int)_Val - *(int*)vector) >> 2;
+            if ((int)oldLast == *(int*)((byte*)vector + 8)) {
+                jqz(vector, 1u);
+            }
+            elsystem.Object** source = (elsystem.Object**)(index * 4 + *(int*)vector);
+            elsystem.Object** dest = (elsystem.Object**)*(int*)((byte*)vector + 4);
+            bool stored = false;
+            try {
+                if (dest != null) {
+                    *(int*)dest = *(int*)source;
+                }
+                stored = true;
+            } finally {
+                if (!stored) {
+                    delete((void*)dest, (void*)dest);
+                }
+            }
+            *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 4;
+        } else {
+            if ((int)oldLast == *(int*)((byte*)vector + 8)) {
+                jqz(vector, 1u);
+            }
+            void* dest = (void*)*(int*)((byte*)vector + 4);
+            bool stored = false;
+            try {
+                if (dest != null) {
+                    *(int*)dest = *(int*)_Val;
+                }
+                stored = true;
+            } finally {
+                if (!stored) {
+                    delete(dest, dest);
+                }
+            }
+            *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 4;
+        }
+    }
+
+    internal unsafe static elsystem.Object** IteratorDereference(std.jk* iterator)
+    {
+        return (elsystem.Object**)*(int*)iterator;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal unsafe static bool IteratorNotEqual(std.jh* iterator, std.jh* _Right)
+    {
+        return *(int*)iterator != *(int*)_Right;
+    }
+
+    internal unsafe static std.fn* TreeIteratorValue(std.fo* iterator)
+    {
+        return (std.fn*)(*(int*)iterator + 12);
+    }
+
+    internal unsafe static std.fa* StringMoveAssign(std.fa* str, std.fa* _Right)
+    {
+        if (str != _Right) {
+            if (16u <= (uint)(*(int*)((byte*)str + 20))) {
+                delete((void*)*(int*)str);
+            }
+            *(int*)((byte*)str + 20) = 15;
+            *(int*)((byte*)str + 16) = 0;
+            *(sbyte*)str = 0;
+            if ((uint)(*(int*)((byte*)_Right + 20)) < 16u) {
+                memmove((void*)str, (void*)_Right, (uint)(*(int*)((byte*)_Right + 16) + 1));
+            } else {
+                *(int*)str = *(int*)_Right;
+                *(int*)_Right = 0;
+            }
+            *(int*)((byte*)str + 16) = *(int*)((byte*)_Right + 16);
+            *(int*)((byte*)str + 20) = *(int*)((byte*)_Right + 20);
+            *(int*)((byte*)_Right + 20) = 15;
+            *(int*)((byte*)_Right + 16) = 0;
+            *(sbyte*)_Right = 0;
+        }
+        return str;
+    }
+
+    internal unsafe static std.fa* StringAssign(std.fa* str, sbyte* _Ptr)
+    {
+        sbyte* end = _Ptr;
+        if (*_Ptr != 0) {
+            do {
+                end += 1;
+            } while (*end != 0);
+        }
+        int length = (int)(end - _Ptr);
+        return isw(str, _Ptr, (uint)length);
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal unsafe static bool StringInside(std.fa* str, sbyte* _Ptr)
+    {
+        if (_Ptr != null) {
+            uint capacity = (uint)(*(int*)((byte*)str + 20));
+            sbyte* data = 16u <= capacity ? (sbyte*)*(int*)str : (sbyte*)str;
+            if ((uint)_Ptr >= (uint)data) {
+                if ((uint)(*(int*)((byte*)str + 16) + (int)data) > (uint)_Ptr) {
+                    return true;
+                }
+            }
+        }
+        return false;
+    }
+
+    internal unsafe static void AllocatorDeallocate(std.jl* allocator, elsystem.Object** _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal unsafe static elsystem.Object** MoveRange(std.ih* vector, elsystem.Object** _First, elsystem.Object** _Last, elsystem.Object** _Ptr)
+    {
+        uint count = (uint)((((int)_Last - (int)_First) >> 2) * 4);
+        return (elsystem.Object**)((byte*)memmove((void*)_Ptr, (void*)_First, count) + (int)count);
+    }
+
+    internal unsafe static void CheckBox_Construct(elsystem.windows.forms.CheckBox* checkBox)
+    {
+        Control_Construct((elsystem.windows.forms.Control*)checkBox);
+    }
+
+    internal unsafe static void CheckBox_FinalConstruct(elsystem.windows.forms.CheckBox* checkBox)
+    {
+        jvk((elsystem.windows.forms.Control*)checkBox);
+    }
+
+    internal unsafe static void CheckBox_FinalRelease(elsystem.windows.forms.CheckBox* checkBox)
+    {
+        lmj((elsystem.Object**)((byte*)checkBox + 92), null);
+        Control_FinalRelease((elsystem.windows.forms.Control*)checkBox);
+    }
+
+    internal unsafe static void CheckBox_OnNotify(elsystem.windows.forms.CheckBox* checkBox, int lParam)
+    {
+        if (lParam == 1) {
+            elsystem.windows.forms.OnClickEventHandler* handler = *(elsystem.windows.forms.OnClickEventHandler**)((byte*)checkBox + 92);
+            if (handler != null) {
+                lpa(handler, (elsystem.Object*)checkBox, null);
+            }
+        }
+    }
+
+    internal unsafe static void CheckBox_RaiseClick(elsystem.windows.forms.CheckBox* checkBox)
+    {
+        elsystem.windows.forms.OnClickEventHandler* handler = *(elsystem.windows.forms.OnClickEventHandler**)((byte*)checkBox + 92);
+        if (handler != null) {
+            lpa(handler, (elsystem.Object*)checkBox, null);
+        }
+    }
+
+    internal unsafe static int CheckBox_GetClick(elsystem.windows.forms.CheckBox* checkBox, elsystem.windows.forms.OnClickEventHandler** ppRetVal)
+    {
+        elsystem.windows.forms.OnClickEventHandler** ppEvent = (elsystem.windows.forms.OnClickEventHandler**)((byte*)checkBox + 92);
+        if (*ppEvent == null) {
+            int result = lpb(ppEvent);
+            if (result != 1) {
+                return result;
+            }
+        }
+        if (ppRetVal != null) {
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*ppEvent);
+        }
+        return 1;
+    }
+
+    internal unsafe static void ComboBox_Construct(elsystem.windows.forms.ComboBox* comboBox)
+    {
+        Control_Construct((elsystem.windows.forms.Control*)comboBox);
+    }
+
+    internal unsafe static void ComboBox_FinalConstruct(elsystem.windows.forms.ComboBox* comboBox)
+    {
+        jvk((elsystem.windows.forms.Control*)comboBox);
+    }
+
+    internal unsafe static void ComboBox_FinalRelease(elsystem.windows.forms.ComboBox* comboBox)
+    {
+        lmj((elsystem.Object**)((byte*)comboBox + 92), null);
+        Control_FinalRelease((elsystem.windows.forms.Control*)comboBox);
+    }
+
+    internal unsafe static void ComboBox_OnNotify(elsystem.windows.forms.ComboBox* comboBox, int lParam)
+    {
+        if (lParam == 2) {
+            elsystem.windows.forms.OnSelectedIndexChangedEventHandler* handler = *(elsystem.windows.forms.OnSelectedIndexChangedEventHandler**)((byte*)comboBox + 92);
+            if (handler != null) {
+                lrg(handler, (elsystem.Object*)comboBox, null);
+            }
+        }
+    }
+
+    internal unsafe static void ComboBox_RaiseSelectedIndexChanged(elsystem.windows.forms.ComboBox* comboBox)
+    {
+        elsystem.windows.forms.OnSelectedIndexChangedEventHandler* handler = *(elsystem.windows.forms.OnSelectedIndexChangedEventHandler**)((byte*)comboBox + 92);
+        if (handler != null) {
+            lrg(handler, (elsystem.Object*)comboBox, null);
+        }
+    }
+
+    internal unsafe static int ComboBox_GetSelectedIndexChanged(elsystem.windows.forms.ComboBox* comboBox, elsystem.windows.forms.OnSelectedIndexChangedEventHandler** ppRetVal)
+    {
+        elsystem.windows.forms.OnSelectedIndexChangedEventHandler** ppEvent = (elsystem.windows.forms.OnSelectedIndexChangedEventHandler**)((byte*)comboBox + 92);
+        if (*ppEvent == null) {
+            int result = lrh(ppEvent);
+            if (result != 1) {
+                return result;
+            }
+        }
+        if (ppRetVal != null) {
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*ppEvent);
+        }
+        return 1;
+    }
+
+    internal unsafe static int ContainerControl_CreateInstance(elsystem.windows.forms.ContainerControl** ppRetVal)
+    {
+        return 1;
+    }
+
+    internal unsafe static void ContainerControl_Construct(elsystem.windows.forms.ContainerControl* container)
+    {
+        Control_Construct((elsystem.windows.forms.Control*)container);
+    }
+
+    internal unsafe static void ContainerControl_FinalConstruct(elsystem.windows.forms.ContainerControl* container)
+    {
+        jvk((elsystem.windows.forms.Control*)container);
+    }
+
+    internal unsafe static void ContainerControl_FinalRelease(elsystem.windows.forms.ContainerControl* container)
+    {
+        Control_FinalRelease((elsystem.windows.forms.Control*)container);
+    }
+
+    internal unsafe static void SingleLock_Destroy(CSingleLock* singleLock)
+    {
+        lrq(singleLock);
+    }
+
+    internal unsafe static int ELWFComponent_CreateInstance(elsystem.windows.forms.ELWFComponent** ppRetVal)
+    {
+        return 1;
+    }
+
+    internal unsafe static void ELWFComponent_Construct(elsystem.windows.forms.ELWFComponent* component)
+    {
+        lrr((elsystem.ELComponent*)component);
+    }
+
+    internal unsafe static int Control_GetClassId(elsystem.windows.forms.Control* control)
+    {
+        return dhk;
+    }
+
+    internal unsafe static int Control_CreateInstance(elsystem.windows.forms.Control** ppRetVal)
+    {
+        return 1;
+    }
+
+    internal unsafe static void Control_Construct(elsystem.windows.forms.Control* control)
+    {
+        lne((elsystem.DotNetObject*)control);
+        *(int*)((byte*)control + 64) = -1;
+        *(int*)((byte*)control + 68) = -1;
+        *(int*)((byte*)control + 72) = 0;
+        *(int*)((byte*)control + 76) = 0;
+        *(int*)((byte*)control + 80) = 0;
+        HiddenMsgWindow* memory = (HiddenMsgWindow*)@new(116u);
+        HiddenMsgWindow* msgWindow;
+        bool constructed = false;
+        try {
+            if (memory != null) {
+                msgWindow = lhp(memory);
+            } else {
+                msgWindow = null;
+            }
+            constructed = true;
+        } finally {
+            if (!constructed) {
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&itt), (void*)memory);
+            }
+        }
+        lrk(control, msgWindow);
+        jws((elsystem.windows.forms.ControlCollection**)((byte*)control + 84));
+        elsystem.drawing.Point** location = (elsystem.drawing.Point**)((byte*)control + 88);
+        ksy(location);
+        kte(*location, 0);
+        ktf(*location, 0);
+        *(int*)((byte*)control + 56) = 0;
+    }
+
+    internal unsafe static void Control_FinalRelease(elsystem.windows.forms.Control* control)
+    {
+        lmi((elsystem.Object*)*(int*)((byte*)control + 84));
+        *(int*)((byte*)control + 84) = 0;
+        elsystem.Object* location = (elsystem.Object*)*(int*)((byte*)control + 88);
+        if (location != null) {
+            lmi(location);
+            *(int*)((byte*)control + 88) = 0;
+        }
+        elsystem.Object* tag = (elsystem.Object*)*(int*)((byte*)control + 56);
+        if (tag != null) {
+            lmi(tag);
+            *(int*)((byte*)control + 56) = 0;
+        }
+        lnf((elsystem.DotNetObject*)control);
+    }
+
+    internal unsafe static int Control_GetParent(elsystem.windows.forms.Control* control, elsystem.windows.forms.Control** ppRetVal)
+    {
+        lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)((byte*)control + 52));
+        return 1;
+    }
+
+    internal unsafe static void Control_OnNotify(elsystem.windows.forms.Control* control, int lParam)
+    {
+    }
+
+    internal unsafe static void Control_SetTag(elsystem.windows.forms.Control* control, elsystem.Object* value)
+    {
+        lmj((elsystem.Object**)((byte*)control + 56), value);
+    }
+
+    internal unsafe static int Control_GetTag(elsystem.windows.forms.Control* control, elsystem.Object** ppRetVal)
+    {
+        lmj(ppRetVal, (elsystem.Object*)*(int*)((byte*)control + 56));
+        return 1;
+    }
+
+    internal unsafe static void Control_Update(elsystem.windows.forms.Control* control)
+    {
+    }
+
+    internal unsafe static void ControlCollection_Construct(elsystem.windows.forms.ControlCollection* collection)
+    {
+        lne((elsystem.DotNetObject*)collection);
+        std.ih* memory = (std.ih*)@new(16u);
+        std.ih* items;
+        bool constructed = false;
+        try {
+            if (memory != null) {
+                *(int*)memory = 0;
+                *(int*)((byte*)memory + 4) = 0;
+                *(int*)((byte*)memory + 8) = 0;
+                items = memory;
+            } else {
+                items = null;
+            }
+            constructed = true;
+        } finally {
+            if (!constructed) {
+                delete((void*)memory);
+            }
+        }
+        *(int*)((byte*)collection + 32) = (int)items;
+    }
+
+    internal unsafe static void ControlCollection_FinalConstruct(elsystem.windows.forms.ControlCollection* collection)
+    {
+        lnd((elsystem.DotNetObject*)collection);
+    }
+
+    internal unsafe static void ControlCollection_FinalRelease(elsystem.windows.forms.ControlCollection* collection)
+    {
+        jwv(collection);
+        std.ih* items = (std.ih*)*(int*)((byte*)collection + 32);
+        if (items != null) {
+            if (*(int*)items != 0) {
+                llw((std._Container_base0*)items);
+                delete((void*)*(int*)items);
+            }
+            *(int*)items = 0;
+            *(int*)((byte*)items + 4) = 0;
+            *(int*)((byte*)items + 8) = 0;
+            delete((void*)items);
+        }
+        *(int*)((byte*)collection + 32) = 0;
+        lnf((elsystem.DotNetObject*)collection);
+    }
+
+    internal unsafe static int ControlCollection_GetCount(elsystem.windows.forms.ControlCollection* collection)
+    {
+        int result = 0;
+        std.ih* items = (std.ih*)*(int*)((byte*)collection + 32);
+        if (items != null) {
+            result = (*(int*)((byte*)items + 4) - *(int*)items) >> 2;
+        }
+        return result;
+    }
+
+    internal unsafe static void WideStringBuffer_Destroy(ATL.bc* buffer)
+    {
+        char* text = (char*)*(int*)buffer;
+        if ((byte*)text != (byte*)buffer + 4) {
+            free((void*)text);
+        }
+    }
+
+    internal unsafe static void WideStringBuffer_Initialize(ATL.bc* buffer, sbyte* psz, uint nCodePage)
+    {
+        if (psz == null) {
+            *(int*)buffer = 0;
+            return;
+        }
+        int length = lstrlenA(psz) + 1;
+        AllocateBuffer((char**)buffer, length, (char*)((byte*)buffer + 4), 128);
+        if (0 == MultiByteToWideChar(nCodePage, 0u, psz, length, (char*)*(int*)buffer, length)) {
+            if (GetLastError() == 122u) {
+                int required = MultiByteToWideChar(nCodePage, 0u, psz, length, null, 0);
+                AllocateBuffer((char**)buffer, required, (char*)((byte*)buffer + 4), 128);
+                if (0 != MultiByteToWideChar(nCodePage, 0u, psz, length, (char*)*(int*)buffer, required)) {
+                    return;
+                }
+            }
+            ixq();
+        }
+    }
+
+    internal unsafe static void AllocateBuffer(char** ppBuff, int nLength, char* pszFixedBuffer, int nFixedBufferLength)
+    {
+        if (ppBuff == null) {
+            iqf(-2147024809);
+        }
+        if (nLength < 0) {
+            iqf(-2147024809);
+        }
+        if (pszFixedBuffer == null) {
+            iqf(-2147024809);
+        }
+        char* current = *ppBuff;
+        if (current != pszFixedBuffer) {
+            if (nLength > nFixedBufferLength) {
+                char* grown = (char*)_recalloc((void*)current, (uint)nLength, 2u);
+                if (grown == null) {
+                    iqf(-2147024882);
+                }
+                *ppBuff = grown;
+            } else {
+                free((void*)current);
+                *ppBuff = pszFixedBuffer;
+            }
+        } else if (nLength > nFixedBufferLength) {
+            *ppBuff = (char*)calloc((uint)nLength, 2u);
+        } else {
+            *ppBuff = pszFixedBuffer;
+        }
+        if (*ppBuff == null) {
+            iqf(-2147024882);
+        }
+    }
+
+    internal unsafe static int Cursor_Validate(elsystem.windows.forms.Cursor* cursor)
+    {
+        return 1;
+    }
+
+    internal unsafe static void Cursor_Construct(elsystem.windows.forms.Cursor* cursor)
+    {
+        lne((elsystem.DotNetObject*)cursor);
+    }
+
+    internal unsafe static void Cursor_FinalConstruct(elsystem.windows.forms.Cursor* cursor)
+    {
+        lnd((elsystem.DotNetObject*)cursor);
+    }
+
+    internal unsafe static void Cursor_FinalRelease(elsystem.windows.forms.Cursor* cursor)
+    {
+        lnf((elsystem.DotNetObject*)cursor);
+    }
+
+    internal unsafe static void DateTimePicker_Construct(elsystem.windows.forms.DateTimePicker* picker)
+    {
+        Control_Construct((elsystem.windows.forms.Control*)picker);
+    }
+
+    internal unsafe static void DateTimePicker_FinalConstruct(elsystem.windows.forms.DateTimePicker* picker)
+    {
+        jvk((elsystem.windows.forms.Control*)picker);
+    }
+
+    internal unsafe static void DateTimePicker_FinalRelease(elsystem.windows.forms.DateTimePicker* picker)
+    {
+        lmj((elsystem.Object**)((byte*)picker + 92), null);
+        Control_FinalRelease((elsystem.windows.forms.Control*)picker);
+    }
+
+    internal unsafe static void DateTimePicker_RaiseValueChanged(elsystem.windows.forms.DateTimePicker* picker)
+    {
+        elsystem.windows.forms.OnValueChangedEventHandler* handler = *(elsystem.windows.forms.OnValueChangedEventHandler**)((byte*)picker + 92);
+        if (handler != null) {
+            lrt(handler, (elsystem.Object*)picker, null);
+        }
+    }
+
+    internal unsafe static int DateTimePicker_GetValueChanged(elsystem.windows.forms.DateTimePicker* picker, elsystem.windows.forms.OnValueChangedEventHandler** ppRetVal)
+    {
+        elsystem.windows.forms.OnValueChangedEventHandler** ppEvent = (elsystem.windows.forms.OnValueChangedEventHandler**)((byte*)picker + 92);
+        if (*ppEvent == null) {
+            int result = lrx(ppEvent);
+            if (result != 1) {
+                return result;
+            }
+        }
+        if (ppRetVal != null) {
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*ppEvent);
+        }
+        return 1;
+    }
+
+    internal unsafe static void DateTimePicker_OnNotify(elsystem.windows.forms.DateTimePicker* picker, int lParam)
+    {
+        if (lParam == 3) {
+            elsystem.windows.forms.OnValueChangedEventHandler* handler = *(elsystem.windows.forms.OnValueChangedEventHandler**)((byte*)picker + 92);
+            if (handler != null) {
+                lrt(handler, (elsystem.Object*)picker, null);
+            }
+        }
+    }
+
+    internal unsafe static void FlatButtonAppearance_Construct(elsystem.windows.forms.FlatButtonAppearance* appearance)
+    {
+        lne((elsystem.DotNetObject*)appearance);
+    }
+
+    internal unsafe static void FlatButtonAppearance_FinalConstruct(elsystem.windows.forms.FlatButtonAppearance* appearance)
+    {
+        lnd((elsystem.DotNetObject*)appearance);
+    }
+
+    internal unsafe static void FlatButtonAppearance_FinalRelease(elsystem.windows.forms.FlatButtonAppearance* appearance)
+    {
+        lnf((elsystem.DotNetObject*)appearance);
+    }
+
+    internal unsafe static int GetMessage(tagMSG* lpMsg, HWND__* hWnd, uint wMsgFilterMin, uint wMsgFilterMax)
+    {
+        return GetMessageW(lpMsg, hWnd, wMsgFilterMin, wMsgFilterMax);
+    }
+
+    internal unsafe static CObject* CObject_Self(CObject* obj)
+    {
+        return obj;
+    }
+
+    internal unsafe static void CObject_Destroy(CObject* obj)
+    {
+    }
+
+    internal unsafe static int Archive_IsStoring(CArchive* archive)
+    {
+        return (*(int*)((byte*)archive + 24) & 1) == 0 ? 1 : 0;
+    }
+
+    internal unsafe static void Archive_EnsureRead(CArchive* archive, void* lpBuf, uint nCount)
+    {
+        if (lsb(archive, lpBuf, nCount) != nCount) {
+            AfxThrowArchiveException(3, null);
+        }
+    }
+
+    internal unsafe static void* Plex_Data(CPlex* plex)
+    {
+        return (void*)((byte*)plex + 4);
+    }
+
+    internal static void InitializeHeapOffset()
+    {
+        eba = unchecked(4u - 64u);
+    }
+
+    internal unsafe static void Form_Construct(elsystem.windows.forms.Form* form)
+    {
+        ContainerControl_Construct((elsystem.windows.forms.ContainerControl*)form);
+        *(sbyte*)((byte*)form + 92) = 0;
+        lqu((elsystem.drawing.Color**)((byte*)form + 164));
+        lpg((elsystem.drawing.Color*)*(int*)((byte*)form + 164), -986896);
+        lqu((elsystem.drawing.Color**)((byte*)form + 168));
+        lpg((elsystem.drawing.Color*)*(int*)((byte*)form + 168), -16777216);
+        *(int*)((byte*)form + 100) = 0;
+        lrs((elsystem.drawing.Font**)((byte*)form + 172));
+        *(int*)((byte*)form + 176) = 0;
+        if (*(int*)((byte*)form + 176) == 0) {
+            lnw((elsystem.AnalysisTechnique**)((byte*)form + 176));
+        }
+        *(int*)((byte*)form + 156) = 0;
+        *(int*)((byte*)form + 160) = 0;
+        *(int*)((byte*)form + 152) = 4;
+    }
+
+    internal unsafe static void Form_FinalRelease(elsystem.windows.forms.Form* form)
+    {
+        if (*(int*)((byte*)form + 176) != 0) {
+            lmi((elsystem.Object*)*(int*)((byte*)form + 176));
+            *(int*)((byte*)form + 176) = 0;
+        }
+        lmj((elsystem.Object**)((byte*)form + 164), null);
+        lmj((elsystem.Object**)((byte*)form + 168), null);
+        lmj((elsystem.Object**)((byte*)form + 172), null);
+        lmj((elsystem.Object**)((byte*)form + 180), null);
+        ContainerControl_FinalRelease((elsystem.windows.forms.ContainerControl*)form);
+    }
+
+    internal unsafe static void Form_SetDialogResult(elsystem.windows.forms.Form* form, elsystem.windows.forms.DialogResult.values value)
+    {
+        *(int*)((byte*)form + 96) = (int)value;
+    }
+
+    internal unsafe static elsystem.windows.forms.DialogResult.values Form_GetDialogResult(elsystem.windows.forms.Form* form)
+    {
+        return (elsystem.windows.forms.DialogResult.values)(*(int*)((byte*)form + 96));
+    }
+
+    internal unsafe static void Form_RaiseResize(elsystem.windows.forms.Form* form)
+    {
+        if (0 != *(int*)((byte*)form + 180)) {
+            lrz((elsystem.windows.forms.OnResizeEventHandler*)*(int*)((byte*)form + 180), (elsystem.Object*)form, null);
+        }
+    }
+
+    internal unsafe static int Form_GetResize(elsystem.windows.forms.Form* form, elsystem.windows.forms.OnResizeEventHandler** ppRetVal)
+    {
+        elsystem.windows.forms.OnResizeEventHandler** ppEvent = (elsystem.windows.forms.OnResizeEventHandler**)((byte*)form + 180);
+        if (*ppEvent == null) {
+            int result = lsl(ppEvent);
+            if (result != 1) {
+                return result;
+            }
+        }
+        if (ppRetVal != null) {
+            AssignResizeHandler(ppRetVal, *ppEvent);
+        }
+        return 1;
+    }
+
+    internal unsafe static std.fa* StringAssignText(std.fa* str, sbyte* _Ptr)
+    {
+        return StringAssign(str, _Ptr);
+    }
+
+    internal unsafe static __POSITION* PtrList_GetHeadPosition(eb* list)
+    {
+        return (__POSITION*)*(int*)((byte*)list + 4);
+    }
+
+    internal unsafe static void** PtrList_GetNext(eb* list, __POSITION** rPosition)
+    {
+        eb.CNode* node = (eb.CNode*)*(int*)rPosition;
+        *(int*)rPosition = *(int*)node;
+        return (void**)((byte*)node + 8);
+    }
+
+    internal unsafe static void AssignResizeHandler(elsystem.windows.forms.OnResizeEventHandler** ppTarget, elsystem.windows.forms.OnResizeEventHandler* pValue)
+    {
+        lmj((elsystem.Object**)ppTarget, (elsystem.Object*)pValue);
+    }
+
+    internal unsafe static void PtrList_RemoveAll(eb* list)
+    {
+        eb.CNode* node = (eb.CNode*)*(int*)((byte*)list + 4);
+        while (node != null) {
+            node = (eb.CNode*)*(int*)node;
+        }
+        *(int*)((byte*)list + 12) = 0;
+        *(int*)((byte*)list + 16) = 0;
+        *(int*)((byte*)list + 8) = 0;
+        *(int*)((byte*)list + 4) = 0;
+        lsk((CPlex*)*(int*)((byte*)list + 20));
+        *(int*)((byte*)list + 20) = 0;
+    }
+
+    internal unsafe static void SerializeElements(CArchive* ar, void** pElements, int nCount)
+    {
+        if (nCount != 0 && pElements == null) {
+            AfxThrowInvalidArgException();
+        }
+        if (Archive_IsStoring(ar) != 0) {
+            uint remaining = (uint)nCount;
+            void** position = pElements;
+            while (remaining > 0u) {
+                uint chunk = remaining < 536870911u ? remaining : 536870911u;
+                lsc(ar, (void*)position, chunk * 4u);
+                remaining = remaining - chunk;
+                position = (void**)((byte*)position + (int)(chunk * 4u));
+            }
+        } else {
+            uint remaining = (uint)nCount;
+            void** position = pElements;
+            while (remaining > 0u) {
+                uint chunk = remaining < 536870911u ? remaining : 536870911u;
+                Archive_EnsureRead(ar, (void*)position, chunk * 4u);
+                remaining = remaining - chunk;
+                position = (void**)((byte*)position + (int)(chunk * 4u));
+            }
+        }
+    }
+
+    internal unsafe static void DataGridView_Construct(elsystem.windows.forms.DataGridView* grid)
+    {
+        Control_Construct((elsystem.windows.forms.Control*)grid);
+    }
+
+    internal unsafe static void DataGridView_FinalConstruct(elsystem.windows.forms.DataGridView* grid)
+    {
+        jvk((elsystem.windows.forms.Control*)grid);
+    }
+
+    internal unsafe static void DataGridView_FinalRelease(elsystem.windows.forms.DataGridView* grid)
+    {
+        Control_FinalRelease((elsystem.windows.forms.Control*)grid);
+    }
+
+    internal unsafe static int DataGridView_GetCellClick(elsystem.windows.forms.DataGridView* grid, elsystem.windows.forms.OnCellClickEventHandler** ppRetVal)
+    {
+        elsystem.windows.forms.OnCellClickEventHandler** ppEvent = (elsystem.windows.forms.OnCellClickEventHandler**)((byte*)grid + 100);
+        if (*ppEvent == null) {
+            int result = lss(ppEvent);
+            if (result != 1) {
+                return result;
+            }
+        }
+        if (ppRetVal != null) {
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*ppEvent);
+        }
+        return 1;
+    }
+
+    internal unsafe static void DataGridView_OnNotify(elsystem.windows.forms.DataGridView* grid, int lParam)
+    {
+        if (lParam == 25) {
+            kec(grid);
+        }
+    }
+
+    internal unsafe static void DataGridViewColumnCollection_Construct(elsystem.windows.forms.DataGridViewColumnCollection* columns)
+    {
+        lne((elsystem.DotNetObject*)columns);
+    }
+
+    internal unsafe static void DataGridViewColumnCollection_FinalConstruct(elsystem.windows.forms.DataGridViewColumnCollection* columns)
+    {
+        lnd((elsystem.DotNetObject*)columns);
+    }
+
+    internal unsafe static void DataGridViewColumnCollection_FinalRelease(elsystem.windows.forms.DataGridViewColumnCollection* columns)
+    {
+        lnf((elsystem.DotNetObject*)columns);
+    }
+
+    internal unsafe static void DataGridViewColumn_Construct(elsystem.windows.forms.DataGridViewColumn* column)
+    {
+        lne((elsystem.DotNetObject*)column);
+    }
+
+    internal unsafe static void DataGridViewColumn_FinalConstruct(elsystem.windows.forms.DataGridViewColumn* column)
+    {
+        lnd((elsystem.DotNetObject*)column);
+    }
+
+    internal unsafe static void DataGridViewColumn_FinalRelease(elsystem.windows.forms.DataGridViewColumn* column)
+    {
+        lnf((elsystem.DotNetObject*)column);
+    }
+
+    internal unsafe static int DataGridViewRowCollection_Validate(elsystem.windows.forms.DataGridViewRowCollection* rows)
+    {
+        return 1;
+    }
+
+    internal unsafe static void DataGridViewRowCollection_Construct(elsystem.windows.forms.DataGridViewRowCollection* rows)
+    {
+        lne((elsystem.DotNetObject*)rows);
+    }
+
+    internal unsafe static void DataGridViewRowCollection_FinalConstruct(elsystem.windows.forms.DataGridViewRowCollection* rows)
+    {
+        lnd((elsystem.DotNetObject*)rows);
+    }
+
+    internal unsafe static void DataGridViewRowCollection_FinalRelease(elsystem.windows.forms.DataGridViewRowCollection* rows)
+    {
+        lnf((elsystem.DotNetObject*)rows);
+    }
+
+    internal unsafe static int DataGridViewRow_Create(sbyte* text, elsystem.windows.forms.DataGridViewRow** ppRetVal)
+    {
+        kgh(ppRetVal);
+        kgm(*ppRetVal, text);
+        return 1;
+    }
+
+    internal unsafe static void DataGridViewRow_FinalConstruct(elsystem.windows.forms.DataGridViewRow* row)
+    {
+        lnd((elsystem.DotNetObject*)row);
+    }
+
+    internal unsafe static void DataGridViewRow_FinalRelease(elsystem.windows.forms.DataGridViewRow* row)
+    {
+        lnf((elsystem.DotNetObject*)row);
+    }
+
+    internal unsafe static void DataGridViewCellCollection_Construct(elsystem.windows.forms.DataGridViewCellCollection* cells)
+    {
+        lne((elsystem.DotNetObject*)cells);
+    }
+
+    internal unsafe static void DataGridViewCellCollection_FinalConstruct(elsystem.windows.forms.DataGridViewCellCollection* cells)
+    {
+        lnd((elsystem.DotNetObject*)cells);
+    }
+
+    internal unsafe static void DataGridViewCellCollection_FinalRelease(elsystem.windows.forms.DataGridViewCellCollection* cells)
+    {
+        lnf((elsystem.DotNetObject*)cells);
+    }
+
+    internal unsafe static void DataGridViewCell_Construct(elsystem.windows.forms.DataGridViewCell* cell)
+    {
+        lne((elsystem.DotNetObject*)cell);
+    }
+
+    internal unsafe static void DataGridViewCell_FinalConstruct(elsystem.windows.forms.DataGridViewCell* cell)
+    {
+        lnd((elsystem.DotNetObject*)cell);
+    }
+
+    internal unsafe static void DataGridViewCell_FinalRelease(elsystem.windows.forms.DataGridViewCell* cell)
+    {
+        lnf((elsystem.DotNetObject*)cell);
+    }
+
+    internal unsafe static int DataGridViewCellEventArgs_Create(int rowIndex, int columnIndex, elsystem.windows.forms.DataGridViewCellEventArgs** ppRetVal)
+    {
+        khl(ppRetVal);
+        elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs = *ppRetVal;
+        *(int*)((byte*)cellArgs + 28) = rowIndex;
+        *(int*)((byte*)cellArgs + 32) = columnIndex;
+        return 1;
+    }
+
+    internal unsafe static void DataGridViewCellEventArgs_Construct(elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs)
+    {
+        lmx((elsystem.Object*)cellArgs);
+    }
+
+    internal unsafe static void DataGridViewCellEventArgs_Initialize(elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs)
+    {
+        lmz((elsystem.EventArgs*)cellArgs);
+    }
+
+    internal unsafe static void DataGridViewCellEventArgs_Destroy(elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs)
+    {
+        lmy((elsystem.Object*)cellArgs);
+    }
+
+    internal unsafe static int DataGridViewCellEventArgs_GetRowIndex(elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs)
+    {
+        return *(int*)((byte*)cellArgs + 28);
+    }
+
+    internal unsafe static int DataGridViewCellEventArgs_GetColumnIndex(elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs)
+    {
+        return *(int*)((byte*)cellArgs + 32);
+    }
+
+    internal unsafe static void DataGridViewColumnCollectionTypeDescriptor_Construct(elsystem.windows.forms.DataGridViewColumnCollectionTypeDescriptor* descriptor)
+    {
+        lqv((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor);
+    }
+
+    internal unsafe static void DataGridViewColumnCollectionTypeDescriptor_FinalConstruct(elsystem.windows.forms.DataGridViewColumnCollectionTypeDescriptor* descriptor)
+    {
+        lqx((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor);
+    }
+
+    internal unsafe static void DataGridViewColumnCollectionTypeDescriptor_FinalRelease(elsystem.windows.forms.DataGridViewColumnCollectionTypeDescriptor* descriptor)
+    {
+        lqz((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor);
+    }
+
+    internal unsafe static sbyte* DataGridViewColumnCollectionTypeDescriptor_GetTypeName(elsystem.windows.forms.DataGridViewColumnCollectionTypeDescriptor* descriptor)
+    {
+        return lqy((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor, false);
+    }
+}

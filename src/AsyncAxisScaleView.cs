@@ -1,0 +1,23 @@
+using System.Windows.Forms.DataVisualization.Charting;
+using System.Windows.Forms;
+using ELUI;
+using System.ComponentModel.Design;
+
+public class AsyncAxisScaleView:AxisScaleView
+{
+    private uint _elHandle;
+
+    public AsyncAxisScaleView()
+        : base()
+	{
+	}
+
+	public uint GetELHandle()
+    {
+        return _elHandle;
+    }
+    public void SetELHandle(uint elHandle)
+    {
+        _elHandle = elHandle;
+    }
+}

@@ -1,0 +1,545 @@
+using System;
+using System.Runtime.InteropServices;
+using ELUI;
+using ELUI.Host.Metadata;
+using System.Drawing;
+using System.Windows.Forms;
+
+public class AsyncControl : Control
+{
+    public static void SetFont(object obj, object font)
+    {
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            SetFontDelegate method = new SetFontDelegate(AsyncControl.SetFont);
+            object[] objArray = new object[] { obj, font };
+            ((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            try
+            {
+                Font font2 = (Font)font;
+                ((Control)obj).Font = font2;
+            }
+            catch (ArgumentException)
+            {
+            }
+        }
+    }
+
+    public static void SetBackColor(object obj, int color)
+    {
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            SetBackColorDelegate method = new SetBackColorDelegate(AsyncControl.SetBackColor);
+            object[] objArray = new object[] { obj, color };
+            ((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            int alpha = (int)((uint)color >> 0x18);
+            int red = (color >> 0x10) & 0xff;
+            int green = (color >> 8) & 0xff;
+            int blue = color & 0xff;
+            if (alpha == 0)
+            {
+                alpha = 0xff;
+            }
+            Color color2 = Color.FromArgb(alpha, red, green, blue);
+            ((Control)obj).BackColor = color2;
+        }
+    }
+
+    public static int GetBackColor(object obj)
+    {
+        int num;
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            GetBackColorDelegate method = new GetBackColorDelegate(AsyncControl.GetBackColor);
+            object[] objArray = new object[] { obj };
+            num = (int)((Control)obj).Invoke(method, objArray);
+            return num;
+        }
+        Color backColor = ((Control)obj).BackColor;
+        num = backColor.ToArgb();
+        return num;
+    }
+
+    public static void SetForeColor(object obj, int color)
+    {
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            SetForeColorDelegate method = new SetForeColorDelegate(AsyncControl.SetForeColor);
+            object[] objArray = new object[] { obj, color };
+            ((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            int alpha = (int)((uint)color >> 0x18);
+            int red = (color >> 0x10) & 0xff;
+            int green = (color >> 8) & 0xff;
+            int blue = color & 0xff;
+            if (alpha == 0)
+            {
+                alpha = 0xff;
+            }
+            Color color2 = Color.FromArgb(alpha, red, green, blue);
+            ((Control)obj).ForeColor = color2;
+        }
+    }
+
+    public static int GetForeColor(object obj)
+    {
+        int num;
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            GetForeColorDelegate method = new GetForeColorDelegate(AsyncControl.GetForeColor);
+            object[] objArray = new object[] { obj };
+            num = (int)((Control)obj).Invoke(method, objArray);
+            return num;
+        }
+        Color foreColor = ((Control)obj).ForeColor;
+        num = foreColor.ToArgb();
+        return num;
+    }
+
+    public static void SetWidth(object obj, int width)
+    {
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            SetWidthDelegate method = new SetWidthDelegate(AsyncControl.SetWidth);
+            object[] objArray = new object[] { obj, width };
+            ((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            ((Control)obj).Width = width;
+        }
+    }
+
+    public static int GetWidth(object obj)
+    {
+        int width;
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            GetWidthDelegate method = new GetWidthDelegate(AsyncControl.GetWidth);
+            object[] objArray = new object[] { obj };
+            width = (int)((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            width = ((Control)obj).Width;
+        }
+        return width;
+    }
+
+    public static string GetText(object obj)
+    {
+        string text;
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            GetTextDelegate method = new GetTextDelegate(AsyncControl.GetText);
+            object[] objArray = new object[] { obj };
+            text = (string)((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            text = ((Control)obj).Text;
+        }
+        return text;
+    }
+
+    public static void SetText(object obj, string text)
+    {
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            SetTextDelegate method = new SetTextDelegate(AsyncControl.SetText);
+            object[] objArray = new object[] { obj, text };
+            ((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            ((Control)obj).Text = text;
+        }
+    }
+
+    public static void SetHeight(object obj, int height)
+    {
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            SetHeightDelegate method = new SetHeightDelegate(AsyncControl.SetHeight);
+            object[] objArray = new object[] { obj, height };
+            ((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            ((Control)obj).Height = height;
+        }
+    }
+
+    public static int GetHeight(object obj)
+    {
+        int height;
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            GetHeightDelegate method = new GetHeightDelegate(AsyncControl.GetHeight);
+            object[] objArray = new object[] { obj };
+            height = (int)((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            height = ((Control)obj).Height;
+        }
+        return height;
+    }
+
+    public static DockStyle GetDock(object obj)
+    {
+        DockStyle dock;
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            GetDockDelegate method = new GetDockDelegate(AsyncControl.GetDock);
+            object[] objArray = new object[] { obj };
+            dock = (DockStyle)((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            dock = ((Control)obj).Dock;
+        }
+        return dock;
+    }
+
+    public static void SetDock(object obj, int dockStyle)
+    {
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            SetDockDelegate method = new SetDockDelegate(AsyncControl.SetDock);
+            object[] objArray = new object[] { obj, dockStyle };
+            ((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            ((Control)obj).Dock = (DockStyle)dockStyle;
+        }
+    }
+
+    public static void Location(object obj, Point point)
+    {
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            LocationDelegate method = new LocationDelegate(AsyncControl.Location);
+            object[] objArray = new object[] { obj, point };
+            ((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            ((Control)obj).Location = point;
+        }
+    }
+
+    public static void SetControlLocation(object obj, Point point)
+    {
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            SetControlLocationDelegate method = new SetControlLocationDelegate(AsyncControl.SetControlLocation);
+            object[] objArray = new object[] { obj, point };
+            ((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            ((Control)obj).Location = point;
+        }
+    }
+
+    public static Point GetControlLocation(object obj)
+    {
+        Control control = (Control)obj;
+        bool value = true;
+        Point location = new Point();
+        if (control.InvokeRequired == value)
+        {
+            GetControlLocationDelegate method = new GetControlLocationDelegate(AsyncControl.GetControlLocation);
+            object[] objArray = new object[] { obj };
+            location = (Point)control.Invoke(method, objArray);
+            return location;
+        }
+        location = control.Location;
+        return location;
+    }
+
+    public static Point PointToClient(object obj, Point point)
+    {
+        Control c = (Control)obj;
+        bool value = true;
+        Point point2 = new Point();
+        if (c.InvokeRequired == value)
+        {
+            PointToClientDelegate method = new PointToClientDelegate(AsyncControl.PointToClient);
+            object[] objArray = new object[] { obj, point };
+            point2 = (Point)c.Invoke(method, objArray);
+            return point2;
+        }
+        point2 = c.PointToClient(point);
+        return point2;
+    }
+
+    public static int GetLeft(object obj)
+    {
+        int left;
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            GetLeftDelegate method = new GetLeftDelegate(AsyncControl.GetLeft);
+            object[] objArray = new object[] { obj };
+            left = (int)((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            left = ((Control)obj).Left;
+        }
+        return left;
+    }
+
+    public static int GetTop(object obj)
+    {
+        int top;
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            GetTopDelegate method = new GetTopDelegate(AsyncControl.GetTop);
+            object[] objArray = new object[] { obj };
+            top = (int)((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            top = ((Control)obj).Top;
+        }
+        return top;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static bool GetVisible(object obj)
+    {
+        bool visible;
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            GetVisibleDelegate method = new GetVisibleDelegate(AsyncControl.GetVisible);
+            object[] objArray = new object[] { obj };
+            visible = (bool)((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            visible = ((Control)obj).Visible;
+        }
+        return visible;
+    }
+
+    public static void SetVisible(object obj, [MarshalAs(UnmanagedType.U1)] bool value)
+    {
+        bool value2 = true;
+        if (((Control)obj).InvokeRequired == value2)
+        {
+            SetVisibleDelegate method = new SetVisibleDelegate(AsyncControl.SetVisible);
+            object[] objArray = new object[] { obj, value };
+            ((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            ((Control)obj).Visible = value;
+        }
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static bool GetEnabled(object obj)
+    {
+        bool enabled;
+        bool value = true;
+        if (((Control)obj).InvokeRequired == value)
+        {
+            GetEnabledDelegate method = new GetEnabledDelegate(AsyncControl.GetEnabled);
+            object[] objArray = new object[] { obj };
+            enabled = (bool)((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            enabled = ((Control)obj).Enabled;
+        }
+        return enabled;
+    }
+
+    public static void SetEnabled(object obj, [MarshalAs(UnmanagedType.U1)] bool value)
+    {
+        bool value2 = true;
+        if (((Control)obj).InvokeRequired == value2)
+        {
+            SetEnabledDelegate method = new SetEnabledDelegate(AsyncControl.SetEnabled);
+            object[] objArray = new object[] { obj, value };
+            ((Control)obj).Invoke(method, objArray);
+        }
+        else
+        {
+            ((Control)obj).Enabled = value;
+        }
+    }
+
+    public static void Add(object objCol, object obj)
+    {
+        Control ctrlAdd = (Control)obj;
+        Control ctrl = (Control)objCol;
+        bool value = true;
+        if (ctrl != null)
+        {
+            if (ctrl.InvokeRequired == value)
+            {
+                AddDelegate method = new AddDelegate(AsyncControl.Add);
+                object[] objArray = new object[] { ctrl, ctrlAdd };
+                ctrl.Invoke(method, objArray);
+            }
+            else
+            {
+                try
+                {
+                    ctrl.Controls.Add(ctrlAdd);
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+    }
+
+    public Control.ControlCollection GetControls()
+    {
+        return base.Controls;
+    }
+
+    public static PointF GetTextPosition(SizeF size, ContentAlignment alignment, int width, int height)
+    {
+        PointF tf = new PointF();
+
+        if (alignment == ContentAlignment.MiddleCenter)
+        {
+            PointF tf7 = new PointF((float)((width - size.Width) * 0.5), (float)((height - size.Height) * 0.5));
+            tf = tf7;
+            return tf;
+        }
+        if (alignment == ContentAlignment.MiddleLeft)
+        {
+            PointF tf6 = new PointF(0f, (float)((height - size.Height) * 0.5));
+            tf = tf6;
+            return tf;
+        }
+        if (alignment == ContentAlignment.MiddleRight)
+        {
+            PointF tf5 = new PointF((float)(width - size.Width), (float)((height - size.Height) * 0.5));
+            tf = tf5;
+            return tf;
+        }
+        if (alignment == ContentAlignment.BottomCenter)
+        {
+            PointF tf4 = new PointF((float)((width - size.Width) * 0.5), (float)(height - size.Height));
+            tf = tf4;
+            return tf;
+        }
+        if (alignment == ContentAlignment.BottomLeft)
+        {
+            PointF tf3 = new PointF(0f, (float)(height - size.Height));
+            tf = tf3;
+            return tf;
+        }
+        if (alignment == ContentAlignment.BottomRight)
+        {
+            PointF tf2 = new PointF((float)(width - size.Width), (float)(height - size.Height));
+            tf = tf2;
+            return tf;
+        }
+        if (alignment == ContentAlignment.TopLeft)
+        {
+            PointF tf8 = new PointF(0f, 0f);
+            tf = tf8;
+            return tf;
+        }
+        if (alignment == ContentAlignment.TopCenter)
+        {
+            PointF tf10 = new PointF((float)((width - size.Width) * 0.5), 0f);
+            tf = tf10;
+            return tf;
+        }
+        if (alignment == ContentAlignment.TopRight)
+        {
+            PointF tf9 = new PointF((float)(width - size.Width), 0f);
+            tf = tf9;
+            return tf;
+        }
+        PointF tf11 = new PointF((float)((width - size.Width) * 0.5), (float)((height - size.Height) * 0.5));
+        tf = tf11;
+        return tf;
+    }
+
+    private delegate void AddDelegate(object objCol, object obj);
+
+    private delegate int GetBackColorDelegate(object obj);
+
+    private delegate Point GetControlLocationDelegate(object obj);
+
+    private delegate DockStyle GetDockDelegate(object obj);
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    private delegate bool GetEnabledDelegate(object obj);
+
+    private delegate int GetForeColorDelegate(object obj);
+
+    private delegate int GetHeightDelegate(object obj);
+
+    private delegate int GetLeftDelegate(object obj);
+
+    private delegate string GetTextDelegate(object obj);
+
+    private delegate int GetTopDelegate(object obj);
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    private delegate bool GetVisibleDelegate(object obj);
+
+    private delegate int GetWidthDelegate(object obj);
+
+    private delegate void LocationDelegate(object obj, Point point);
+
+    private delegate Point PointToClientDelegate(object obj, Point point);
+
+    private delegate void SetBackColorDelegate(object obj, int color);
+
+    private delegate void SetControlLocationDelegate(object obj, Point point);
+
+    private delegate void SetDockDelegate(object obj, int dockStyle);
+
+    private delegate void SetEnabledDelegate(object obj, [MarshalAs(UnmanagedType.U1)] bool value);
+
+    private delegate void SetFontDelegate(object obj, object font);
+
+    private delegate void SetForeColorDelegate(object obj, int color);
+
+    private delegate void SetHeightDelegate(object obj, int height);
+
+    private delegate void SetTextDelegate(object obj, string text);
+
+    private delegate void SetVisibleDelegate(object obj, [MarshalAs(UnmanagedType.U1)] bool value);
+
+    private delegate void SetWidthDelegate(object obj, int width);
+}

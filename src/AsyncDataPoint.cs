@@ -1,0 +1,28 @@
+using System.Windows.Forms.DataVisualization.Charting;
+using System.Windows.Forms;
+using ELUI;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Reflection;
+
+[DefaultMember("Item")]
+public class AsyncDataPoint : DataPoint
+{
+    private uint _elHandle;
+
+    public AsyncDataPoint()
+	{
+        Color color = Color.FromArgb(0, 128, 0xff);
+        Color = color;
+	}
+
+	public uint GetELHandle()
+    {
+        return _elHandle;
+    }
+    public void SetELHandle(uint elHandle)
+    {
+        _elHandle = elHandle;
+    }
+
+   }

@@ -1,0 +1,76 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+public class AsyncOpenFileDialog : AsyncFileDialog
+{
+    private void openFileDialog1_FileOk(object sender, CancelEventArgs e)
+    {
+        Module1.lky(GetELHandle());
+    }
+
+    private void Dialog_HelpRequest(object sender, EventArgs e)
+    {
+        Module1.lkz(GetELHandle());
+    }
+    
+    public override int ShowDialog()
+    {
+        return(int)m_ofd.ShowDialog();
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public override bool GetCheckFileExists()
+    {
+        return ((OpenFileDialog)m_ofd).CheckFileExists;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public bool GetMultiselect()
+    {
+        return ((OpenFileDialog)m_ofd).Multiselect;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public bool GetReadOnlyChecked()
+    {
+        return ((OpenFileDialog)m_ofd).ReadOnlyChecked;
+    }
+
+    public String GetSafeFileName()
+    {
+        return ((OpenFileDialog)m_ofd).SafeFileName;
+    }
+
+    public String[] GetSafeFileNames()
+    {
+        return ((OpenFileDialog)m_ofd).SafeFileNames;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public bool GetShowReadOnly()
+    {
+        return ((OpenFileDialog)m_ofd).ShowReadOnly;
+    }
+
+     public override void SetCheckFileExists([MarshalAs(UnmanagedType.U1)] bool value)
+    {
+        ((OpenFileDialog)m_ofd).CheckFileExists = value;
+    }
+
+    public void SetMultiselect([MarshalAs(UnmanagedType.U1)] bool value)
+    {
+        ((OpenFileDialog)m_ofd).Multiselect = value;
+    }
+
+    public void SetReadOnlyChecked([MarshalAs(UnmanagedType.U1)] bool value)
+    {
+        ((OpenFileDialog)m_ofd).ReadOnlyChecked = value;
+    }
+
+    public void SetShowReadOnly([MarshalAs(UnmanagedType.U1)] bool value)
+    {
+        ((OpenFileDialog)m_ofd).ShowReadOnly = value;
+    }
+}

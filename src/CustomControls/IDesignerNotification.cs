@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+public unsafe interface IDesignerNotification
+{
+	void SetView(void* pV);
+}

@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+public interface IRecreateable
+{
+	void CopyFrom(Control Source);
+}
