@@ -23,7 +23,7 @@ public class AsyncLinkLabel : LinkLabel
 
   private void linkLabel_Clicked(object sender, LinkLabelLinkClickedEventArgs e)
   {
-    Native.OnLinkClicked(GetELHandle());
+    Module1.llk(GetELHandle());
   }
 
   public int GetFlatStyle()

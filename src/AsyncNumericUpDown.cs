@@ -13,7 +13,7 @@ public class AsyncNumericUpDown : NumericUpDown {
     
     void numericUpDown1_ValueChanged(object sender, EventArgs e)
     {
-        ELWinForms.lls(GetELHandle());
+        Module1.lls(GetELHandle());
     }
 
     public Double GetValue()

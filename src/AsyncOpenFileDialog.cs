@@ -5,6 +5,14 @@ using System.Windows.Forms;
 
 public class AsyncOpenFileDialog : AsyncFileDialog
 {
+    public AsyncOpenFileDialog()
+    {
+        FileDialog dialog = new OpenFileDialog();
+        dialog.FileOk += new CancelEventHandler(openFileDialog1_FileOk);
+        dialog.HelpRequest += new EventHandler(Dialog_HelpRequest);
+        m_ofd = dialog;
+    }
+
     private void openFileDialog1_FileOk(object sender, CancelEventArgs e)
     {
         Module1.lky(GetELHandle());

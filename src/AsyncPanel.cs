@@ -150,7 +150,7 @@ internal class DesignerAsyncPanel : AsyncPanel, IDesignerNotification {
       {
         CDocument* pDoc=(CDocument*)*(Int32*)(((Byte*)m_pView)+0x74);
         void* pLong = GlobalHandle.set(this);
-        ELWinForms.PostMessageW(*(int*)(((byte *)m_pView) + 0x20), 0x403, pDoc, (void *)pLong);
+        Module1.PostMessageW((void*)*(int*)(((byte *)m_pView) + 0x20), 0x403, pDoc, (void *)pLong);
       }
     }
 

@@ -5,6 +5,14 @@ using System.Windows.Forms;
 
 public class AsyncSaveFileDialog : AsyncFileDialog
 {
+    public AsyncSaveFileDialog()
+    {
+        FileDialog dialog = new SaveFileDialog();
+        dialog.FileOk += new CancelEventHandler(saveFileDialog1_FileOk);
+        dialog.HelpRequest += new EventHandler(Dialog_HelpRequest);
+        m_ofd = dialog;
+    }
+
     private void saveFileDialog1_FileOk(object sender, CancelEventArgs e)
     {
         Module1.lky(GetELHandle());

@@ -63,12 +63,12 @@ public class AsyncTabControl : TabControl {
 
     private void TabPageSelected(object sender, TabControlEventArgs e)
     {
-        ELWinForms.lmg(GetELHandle());
+        Module1.lmg(GetELHandle());
     }
 
     private void TabPageDeselected(object sender, TabControlEventArgs e)
     {
-        ELWinForms.lmh(GetELHandle(), e.TabPageIndex);
+        Module1.lmh(GetELHandle(), e.TabPageIndex);
     }
 }
 
@@ -85,7 +85,7 @@ internal class DesignerAsyncTabControl : AsyncTabControl, IDesignerNotification 
       {
         CDocument* pDoc=(CDocument*)*(Int32*)(((Byte*)m_pView)+0x74);
         void* pLong = GlobalHandle.set(this);
-        ELWinForms.PostMessageW(*(int*)(((byte *)m_pView) + 0x20), 0x403, pDoc, (void *)pLong);
+        Module1.PostMessageW((void*)*(int*)(((byte *)m_pView) + 0x20), 0x403, pDoc, (void *)pLong);
       }
     }
 

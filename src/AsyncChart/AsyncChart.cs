@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
-using ALLERIA.Host.Metadata;
+using ELUI.Host.Metadata;
 
 public partial class AsyncChart : Chart
 {
@@ -65,7 +65,7 @@ public partial class AsyncChart : Chart
     private void chart1_Click_1(object sender, MouseEventArgs e)
     {
         SetMouseButton(e.Button);
-        llk(GetELHandle());
+        Module1.llk(GetELHandle());
     }
 
     private void chart1_MouseHover_1(object sender, MouseEventArgs e)
@@ -82,12 +82,12 @@ public partial class AsyncChart : Chart
                previousSeriesIndex != m_seriesIndex ||
                previousPointIndex != m_dataPointIndex)
             {
-                lll(GetELHandle());
+                Module1.lll(GetELHandle());
             }
         }
         else
         {
-            llm(GetELHandle());
+            Module1.llm(GetELHandle());
         }
     }
 
@@ -95,14 +95,14 @@ public partial class AsyncChart : Chart
     {
         SetMouseButton(e.Button);
         ProcessMessage(e.X, e.Y);
-        lln(GetELHandle());
+        Module1.lln(GetELHandle());
     }
 
     private void chart1_MouseUp_1(object sender, MouseEventArgs e)
     {
         SetMouseButton(e.Button);
         ProcessMessage(e.X, e.Y);
-        llo(GetELHandle());
+        Module1.llo(GetELHandle());
     }
 
     private uint _elHandle;

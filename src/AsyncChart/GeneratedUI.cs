@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ALLERIA.Host.Metadata;
+using ELUI.Host.Metadata;
 
 [Designer(typeof(ELControlDesigner))]
 class DesignerAsyncChart : AsyncChart, IDesignerNotification

@@ -19,7 +19,7 @@ internal unsafe class DesignerAsyncTabPage : AsyncTabPage, IDesignerNotification
         {
             void *pLocalReference = GlobalHandle.set(this);
             CDocument* pDoc = (CDocument*) m_pView->m_pDoc;
-            NativeMethods.PostMessageW((void*) (IntPtr)((UInt32) m_pView->m_hFormWindow), 1027u, pDoc, pLocalReference);
+            Module1.PostMessageW((void*) (IntPtr)((UInt32) m_pView->m_hFormWindow), 1027u, pDoc, pLocalReference);
         }
     }
 

@@ -67,7 +67,7 @@ public class AsyncDataGridView : DataGridView
   {
     m_rowIndex = e.RowIndex;
     m_columnIndex = e.ColumnIndex;
-    Native.OnCellClick(GetELHandle());
+    Module1.OnCellClick(GetELHandle());
   }
 
   #region IMPORT

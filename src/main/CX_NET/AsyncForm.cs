@@ -70,7 +70,7 @@ public class AsyncForm: Form
         this.Visible = false;
         if (GetELHandle() != 0)
         {
-            Xbasic.llt(GetELHandle());
+            Module1.llt(GetELHandle());
         }
         if (_modalDialog)
         {
@@ -191,12 +191,12 @@ public class AsyncForm: Form
     {
         if (GetELHandle() != 0)
         {
-            Xbasic.llu(GetELHandle());
+            Module1.llu(GetELHandle());
         }
     }
     void AsyncForm_Activated(Object sender, EventArgs e)
     {
-        Xbasic.llv(GetELHandle());
+        Module1.llv(GetELHandle());
     }
 
     public void SetWindowState(FormWindowState FWS)

@@ -78,7 +78,7 @@ public class AsyncListView : System.Windows.Forms.ListView
 
     private void listView1_SelectedIndexChanged(object sender, EventArgs e)
     {
-        ELUI.ELWinFormsManaged.ListViewSelectionChanged(GetELHandle());
+        Module1.llp(GetELHandle());
     }
 
     public void AddColumns(ColumnHeader col1, ColumnHeader col2, ColumnHeader col3, ColumnHeader col4, ColumnHeader col5)
@@ -772,7 +772,7 @@ public class AsyncMenuItem: MenuItem
 
     void menuitem1_Click_1(object sender, EventArgs e)
     {
-        ELUI.ELWinFormsManaged.MenuClick(GetELHandle());
+        Module1.llk(GetELHandle());
     }
 
     public uint GetELHandle()
