@@ -466,7 +466,7 @@ public partial class AsyncChart : Chart
         {
             InitializeDesignerChartAreaDelegate instance = new InitializeDesignerChartAreaDelegate(InitializeDesignerChartArea);
             object[] ae = new object[] { obj, chartAreaName };
-            result = (void*)(int)chart.Invoke(instance, ae);
+            result = System.Reflection.Pointer.Unbox(chart.Invoke(instance, ae));
         }
         else
         {
@@ -497,7 +497,7 @@ public partial class AsyncChart : Chart
         {
             InitializeDesignerSeriesDelegate instance = new InitializeDesignerSeriesDelegate(InitializeDesignerSeries);
             object[] ae = new object[] { obj, seriesName };
-            result = (void*)(int)chart.Invoke(instance, ae);
+            result = System.Reflection.Pointer.Unbox(chart.Invoke(instance, ae));
         }
         else
         {
