@@ -11,7 +11,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 {
     public class Chart : Control
     {
-        private const int Margin = 10;
+        private const int AreaMargin = 10;
         private static readonly Color[] Palette = { Color.SteelBlue, Color.OrangeRed, Color.SeaGreen, Color.Goldenrod };
 
         public ChartAreaCollection ChartAreas { get; } = new ChartAreaCollection();
@@ -72,7 +72,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal Rectangle AreaBounds(int index)
         {
             int height = ClientSize.Height / ChartAreas.Count;
-            return Rectangle.Inflate(new Rectangle(0, index * height, ClientSize.Width, height), -Margin, -Margin);
+            return Rectangle.Inflate(new Rectangle(0, index * height, ClientSize.Width, height), -AreaMargin, -AreaMargin);
         }
 
         // Where each visible point is drawn, series by series in order: its area, series, index and pixel.

@@ -55,14 +55,13 @@ public class ChartTests
         var point = new AsyncDataPoint();
         AsyncChart.SetX(chart, point, 2);
         AsyncChart.set_value(chart, point, 20, 0);
-        AsyncChart.Add(chart, point, 1);
         AsyncChart.AddXY(chart, 1, 1, 5);
-        AsyncChart.Set(chart, new AsyncDataPoint(), 1, 1);
         AsyncChart.Clear(chart, 1);
-        AsyncChart.Add(chart, point, 1);
-        Assert.Equal(2, AsyncChart.TotalPoints(chart, 0));
-        Assert.Equal(1, AsyncChart.TotalPoints(chart, 1));
-        Assert.Equal(2, AsyncChart.GetX(chart, chart.GetSeries()[1].Points[0]));
+        AsyncChart.Add(chart, new AsyncDataPoint(), 1);
+        AsyncChart.Set(chart, point, 1, 0);
+        Assert.Equal((2, 1), (AsyncChart.TotalPoints(chart, 0), AsyncChart.TotalPoints(chart, 1)));
+        Assert.Same(point, chart.GetSeries()[1].Points[0]);
+        Assert.Equal(2, AsyncChart.GetX(chart, point));
         Assert.Equal(20, AsyncChart.at(chart, point, 0));
 
         AsyncChart.SetAxisMinimum(chart, area.AxisX, 0);
@@ -77,7 +76,8 @@ public class ChartTests
         AsyncChartArea.SetBackGradientStyle(area, 3);
         AsyncChart.AddLegend(chart, "Quotes");
         AsyncChart.ScrollX(chart, 0, 1);
-        Assert.Equal((0, 4), (area.AxisX.Minimum, area.AxisX.Maximum));
+        AsyncChart.ScrollY(chart, 0, 10);
+        Assert.Equal((0, 4, 1, 10), (area.AxisX.Minimum, area.AxisX.Maximum, area.AxisX.ScaleView.Position, area.AxisY.ScaleView.Position));
         Assert.Equal((3, 2, 9), (AsyncChartSeries.GetChartType(first), AsyncChartSeries.GetMarkerStyle(second), AsyncChartSeries.GetMarkerSize(second)));
         Assert.Equal((10, 20, 40), (area.Area3DStyle.Inclination, area.Area3DStyle.PointDepth, area.Area3DStyle.Rotation));
         Assert.Equal((2, 3), (AsyncChart.GetBackGradientStyle(chart), AsyncChartArea.GetBackGradientStyle(area)));
