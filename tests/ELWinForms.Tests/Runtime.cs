@@ -12,9 +12,10 @@ internal static unsafe class Runtime
         s_seen.Add(((uint)elObject, code));
     }
 
-    // A new handle bound to the recorder.
+    // A new handle bound to the recorder; what earlier tests left posted is pumped away first.
     public static uint Handle()
     {
+        ELRuntime.Pump();
         uint handle = ++s_next;
         ELRuntime.Bind(handle, (void*)handle, &Record);
         return handle;
