@@ -22,7 +22,7 @@ internal static unsafe class ELRuntime
     private struct Binding
     {
         public void* Object;
-        public delegate*<void*, int, void> OnNotify;
+        public System.IntPtr OnNotify; // delegate*<void*, int, void>: Mono's generics don't take function pointer fields
     }
 
     private static readonly Dictionary<uint, Binding> s_bindings = new Dictionary<uint, Binding>();
@@ -33,7 +33,7 @@ internal static unsafe class ELRuntime
     {
         lock (s_bindings)
         {
-            s_bindings[handle] = new Binding { Object = elObject, OnNotify = onNotify };
+            s_bindings[handle] = new Binding { Object = elObject, OnNotify = (System.IntPtr)onNotify };
         }
     }
 
@@ -43,7 +43,7 @@ internal static unsafe class ELRuntime
         {
             bool found = s_bindings.TryGetValue(handle, out Binding binding);
             elObject = binding.Object;
-            onNotify = binding.OnNotify;
+            onNotify = (delegate*<void*, int, void>)binding.OnNotify;
             return found;
         }
     }
