@@ -63,6 +63,10 @@ public class AsyncDataGridView : DataGridView
     this.ResumeLayout();
   }
 
+  // The grid's columns and rows are the thread-safe collections.
+  protected override DataGridViewColumnCollection CreateColumnsInstance() { return new AsyncDataGridViewColumnCollection(this); }
+  protected override DataGridViewRowCollection CreateRowsInstance() { return new AsyncDataGridViewRowCollection(this); }
+
   private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
   {
     m_rowIndex = e.RowIndex;

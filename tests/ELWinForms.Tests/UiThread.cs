@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -50,5 +51,13 @@ internal static class UiThread
             host.Show();
             return control;
         });
+    }
+
+    // Calls the target's protected On<Event>(args) on the UI thread, as the control does when the user acts.
+    public static void Raise(object target, string method, EventArgs args)
+    {
+        MethodInfo raise = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public,
+            null, new[] { args.GetType() }, null);
+        Run(() => raise.Invoke(target, new object[] { args }));
     }
 }
