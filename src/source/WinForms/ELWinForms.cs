@@ -224,7 +224,7 @@ public class AsyncListView : System.Windows.Forms.ListView
 
     private void CheckNumberOfRows()
     {
-        if (this.Items.Count > _maxNumberOfRows)
+        if (this.Items.Count >= _maxNumberOfRows && this.Items.Count > 0)
         {
             this.Items.RemoveAt(0);
         }
