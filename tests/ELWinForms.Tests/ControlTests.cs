@@ -6,13 +6,6 @@ using Xunit;
 
 public class ControlTests
 {
-    // Raises a control's event as a user's action would, through its protected OnXxx on the UI thread.
-    internal static void Fire(Control control, string onEvent, EventArgs args = null)
-    {
-        UiThread.Run(() => control.GetType().GetMethod(onEvent, System.Reflection.BindingFlags.Instance
-            | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { args ?? EventArgs.Empty }));
-    }
-
     private static T Bound<T>(Func<T> create, out uint handle) where T : Control
     {
         T control = UiThread.Create(create);
@@ -101,9 +94,9 @@ public class ControlTests
         button.SetRadialGradient(Color.Lime, Color.Black);
         Assert.True(Pixel(40).G > 150);
 
-        Fire(button, "OnMouseEnter");
+        UiThread.Raise(button, "OnMouseEnter", EventArgs.Empty);
         Assert.Equal(Color.Lime, UiThread.Run(() => button.BackColor));
-        Fire(button, "OnMouseLeave");
+        UiThread.Raise(button, "OnMouseLeave", EventArgs.Empty);
     }
 
     [Fact]
@@ -124,8 +117,8 @@ public class ControlTests
         check.SetChecked(true);
         radio.SetChecked(true);
         Assert.True(check.GetChecked() && radio.GetChecked());
-        Fire(check, "OnClick");
-        Fire(radio, "OnClick");
+        UiThread.Raise(check, "OnClick", EventArgs.Empty);
+        UiThread.Raise(radio, "OnClick", EventArgs.Empty);
         Assert.Equal(new[] { (checkHandle, 1), (radioHandle, 1) }, Runtime.Pump());
     }
 
@@ -182,7 +175,7 @@ public class ControlTests
         AsyncSlider.SetOrientation(slider, (int)Orientation.Vertical);
         Assert.Equal((10, 20, 15), UiThread.Run(() => (slider.Minimum, slider.Maximum, slider.Value)));
         Assert.Equal((int)Orientation.Vertical, AsyncSlider.GetOrientation(slider));
-        Fire(slider, "OnScroll");
+        UiThread.Raise(slider, "OnScroll", EventArgs.Empty);
         Assert.Equal(new[] { (sliderHandle, 4) }, Runtime.Pump());
 
         var progress = UiThread.Create(() => new AsyncProgressBar());

@@ -224,7 +224,7 @@ public class AsyncListView : System.Windows.Forms.ListView
 
     private void CheckNumberOfRows()
     {
-        if (this.Items.Count >= _maxNumberOfRows && this.Items.Count > 0)
+        if (this.Items.Count >= _maxNumberOfRows)
         {
             this.Items.RemoveAt(0);
         }
