@@ -28,7 +28,7 @@ internal partial class Module1
             while (iqa != null)
             {
                 ptr = iqa;
-                iqa = *(_Fac_node**)ptr;
+                iqa = (_Fac_node*)*(int*)ptr;
                 DestroyFacetNode(ptr, 1u);
             }
             return;
@@ -71,8 +71,8 @@ internal partial class Module1
         {
             if (ptr != null)
             {
-                *(_Fac_node**)ptr = iqa;
-                *(locale.facet**)((nint)ptr + 4) = facet;
+                *(int*)ptr = (int)iqa;
+                *(int*)((nint)ptr + 4) = (int)facet;
                 created = ptr;
                 flag = true;
             }

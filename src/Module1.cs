@@ -20,6 +20,14 @@ internal partial class Module1
         _atexit_m(&iro);
     }
 
+    // The module's static CTSString that irn's atexit entry destroys.
+    internal static CTSString iroString;
+
+    internal static unsafe void iro()
+    {
+        fixed (CTSString* self = &iroString) irp(self);
+    }
+
     internal static unsafe void irp(CTSString* self)
     {
         lla((ATL.ba*)self);
@@ -104,6 +112,14 @@ internal partial class Module1
     internal unsafe static CTSString* isd(CTSString* self)
     {
         lkx((ATL.ba*)self);
+        return self;
+    }
+
+    internal unsafe static CTSString* isd(CTSString* self, string text)
+    {
+        sbyte* copy = (sbyte*)lma((uint)text.Length + 1);
+        for (int i = 0; i < text.Length; i++) copy[i] = (sbyte)text[i];
+        *(int*)self = (int)copy;
         return self;
     }
 
@@ -317,9 +333,19 @@ internal partial class Module1
         lnc((elsystem.ELEvent*)self);
     }
 
+    internal unsafe static int iup(elsystem.windows.forms.OnCancelEventHandler** ppRetVal)
+    {
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnCancelEventHandler*, void>)&iuq);
+    }
+
     internal unsafe static void ius(elsystem.windows.forms.OnEventHandler* self)
     {
         lnc((elsystem.ELEvent*)self);
+    }
+
+    internal unsafe static int iur(elsystem.windows.forms.OnEventHandler** ppRetVal)
+    {
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnEventHandler*, void>)&ius);
     }
 
     internal unsafe static int iut(elsystem.windows.forms.CommonDialog* self, elsystem.windows.forms.OnStatusChangedEventHandler** ppRetVal)
@@ -335,7 +361,7 @@ internal partial class Module1
         }
         if (null != ppRetVal)
         {
-            lmj((elsystem.Object**)ppRetVal, *(System.IntPtr*)ptr);
+            lmj((elsystem.Object**)ppRetVal, *(System.Int32*)ptr);
         }
         return 1;
     }
@@ -356,6 +382,14 @@ internal partial class Module1
         if (0u != num)
         {
             lmm(num, (elsystem.Object*)self, 0);
+        }
+    }
+
+    internal unsafe static void ivd(elsystem.windows.forms.CommonDialog* self, int lParam)
+    {
+        if (lParam == 23) // HelpRequest: code 23, posted by lkz
+        {
+            iuy(self);
         }
     }
 
@@ -409,7 +443,7 @@ internal partial class Module1
         }
         if (null != ppRetVal)
         {
-            lmj((elsystem.Object**)ppRetVal, *(System.IntPtr*)ptr);
+            lmj((elsystem.Object**)ppRetVal, *(System.Int32*)ptr);
         }
         return 1;
     }
@@ -434,7 +468,7 @@ internal partial class Module1
         }
         if (null != ppRetVal)
         {
-            lmj((elsystem.Object**)ppRetVal, *(System.IntPtr*)ptr);
+            lmj((elsystem.Object**)ppRetVal, *(System.Int32*)ptr);
         }
         return 1;
     }
@@ -458,6 +492,19 @@ internal partial class Module1
         }
         *(sbyte*)((byte*)self + 76) = 0;
         ivj(self);
+    }
+
+    internal unsafe static void ivj(elsystem.windows.forms.FileDialog* self)
+    {
+        uint handler = (uint)(*(System.Int32*)((byte*)self + 80));
+        if (0u != handler)
+        {
+            elsystem.windows.forms.CancelEventArgs* e = null;
+            ELRuntime.Create((elsystem.Object**)&e, 32u, (delegate*<elsystem.windows.forms.CancelEventArgs*, void>)&iul, (delegate*<elsystem.windows.forms.CancelEventArgs*, void>)&iuk, (delegate*<elsystem.windows.forms.CancelEventArgs*, void>)&ium);
+            ELRuntime.Raise((void*)handler, self, e);
+            *(System.Boolean*)((byte*)self + 76) = iun(e);
+            lmi((elsystem.Object*)e);
+        }
     }
 
     internal unsafe static void iwb(elsystem.windows.forms.FileDialog* self)
@@ -759,6 +806,11 @@ internal partial class Module1
         lnc((elsystem.ELEvent*)self);
     }
 
+    internal unsafe static int jaf(elsystem.windows.forms.OnStatusChangedEventHandler** ppRetVal)
+    {
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnStatusChangedEventHandler*, void>)&jag);
+    }
+
     internal unsafe static void jai(elsystem.windows.forms.SymbolListDialog* self)
     {
         iuz((elsystem.windows.forms.CommonDialog*)self);
@@ -766,7 +818,7 @@ internal partial class Module1
 
     internal unsafe static int jaj(elsystem.windows.forms.SymbolListDialog* self)
     {
-        return (int)lnl(*(System.IntPtr*)((byte*)self + 80));
+        return (int)lnl(*(System.Int32*)((byte*)self + 80));
     }
 
     internal unsafe static void jal(elsystem.windows.forms.SymbolListDialog* self)
@@ -817,27 +869,27 @@ internal partial class Module1
 
     internal unsafe static void jao(elsystem.windows.forms.SymbolListDialog* self, CTSString* strSymbol)
     {
-        lno(*(System.IntPtr*)((byte*)self + 80), strSymbol);
+        lno(*(System.Int32*)((byte*)self + 80), strSymbol);
     }
 
     internal unsafe static void jaq(elsystem.windows.forms.SymbolListDialog* self)
     {
         elsystem.windows.forms.SymbolListDialog* ptr = (elsystem.windows.forms.SymbolListDialog*)((byte*)self + 44);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
-        lnp(*(System.IntPtr*)((byte*)self + 80));
+        lnp(*(System.Int32*)((byte*)self + 80));
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
     }
 
     internal unsafe static ATL.ip* jas(ATL.ip* self, char* psz)
     {
-        *(void**)self = (void*)((byte*)self + 4);
+        *(int*)self = (int)((byte*)self + 4);
         jav(self, psz, 3u);
         return self;
     }
 
     internal unsafe static void jat(ATL.ip* self)
     {
-        sbyte* ptr = *(sbyte**)self;
+        sbyte* ptr = (sbyte*)*(int*)self;
         if (ptr != (void*)((byte*)self + 4))
         {
             free((void*)ptr);
@@ -846,26 +898,26 @@ internal partial class Module1
 
     internal unsafe static sbyte* jau(ATL.ip* self)
     {
-        return *(sbyte**)self;
+        return (sbyte*)*(int*)self;
     }
 
     internal unsafe static void jav(ATL.ip* self, char* psz, uint nConvertCodePage)
     {
         if (psz == null)
         {
-            *(void**)self = null;
+            *(int*)self = 0;
             return;
         }
         int num = lstrlenW(psz) + 1;
         int num2 = num << 2;
         jaw((sbyte**)self, num2, (sbyte*)((byte*)self + 4), 128);
-        if (0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, num, *(sbyte**)self, num2, 0, 0))
+        if (0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, num, *(int*)self, num2, 0, 0))
         {
             if (GetLastError() == 122u)
             {
                 num2 = WideCharToMultiByte(nConvertCodePage, 0u, psz, num, 0, 0, 0, 0);
                 jaw((sbyte**)self, num2, (sbyte*)((byte*)self + 4), 128);
-                if (0 != WideCharToMultiByte(nConvertCodePage, 0u, psz, num, *(sbyte**)self, num2, 0, 0))
+                if (0 != WideCharToMultiByte(nConvertCodePage, 0u, psz, num, *(int*)self, num2, 0, 0))
                 {
                     return;
                 }
@@ -888,7 +940,7 @@ internal partial class Module1
         {
             iqf(-2147024809);
         }
-        uint num = (uint)(*(void**)ppBuff);
+        uint num = (uint)(*(int*)ppBuff);
         if ((long)((CTSString*)num) != (long)((CTSString*)pszFixedBuffer))
         {
             if (nLength > nFixedBufferLength)
@@ -898,23 +950,23 @@ internal partial class Module1
                 {
                     iqf(-2147024882);
                 }
-                *(void**)ppBuff = (void*)ptr;
+                *(int*)ppBuff = (int)ptr;
             }
             else
             {
                 free((void*)num);
-                *(void**)ppBuff = (void*)pszFixedBuffer;
+                *(int*)ppBuff = (int)pszFixedBuffer;
             }
         }
         else if (nLength > nFixedBufferLength)
         {
-            *(void**)ppBuff = calloc((uint)nLength, 1u);
+            *(int*)ppBuff = (int)calloc((uint)nLength, 1u);
         }
         else
         {
-            *(void**)ppBuff = (void*)pszFixedBuffer;
+            *(int*)ppBuff = (int)pszFixedBuffer;
         }
-        if (*(void**)ppBuff == null)
+        if (*(int*)ppBuff == 0)
         {
             iqf(-2147024882);
         }
@@ -954,10 +1006,22 @@ internal partial class Module1
         lmz((elsystem.EventArgs*)self);
     }
 
+    internal unsafe static void iui(CTlsString* self, int text)
+    {
+        llz(*(System.Int32*)self);
+        *(System.Int32*)self = 0;
+        if (text != 0)
+        {
+            uint size = (uint)lstrlenA((sbyte*)text) + 1;
+            *(System.Int32*)self = (int)lma(size);
+            strcpy_s((sbyte*)*(System.Int32*)self, size, (sbyte*)text);
+        }
+    }
+
     internal unsafe static sbyte* jbo(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self)
     {
         CTlsString* ptr = lbe();
-        iui(ptr, *(System.IntPtr*)((byte*)self + 28));
+        iui(ptr, *(System.Int32*)((byte*)self + 28));
         return *(sbyte**)ptr;
     }
 
@@ -969,7 +1033,7 @@ internal partial class Module1
 
     internal unsafe static void jbq(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self, sbyte* value)
     {
-        llz(*(System.IntPtr*)((byte*)self + 28));
+        llz(*(System.Int32*)((byte*)self + 28));
         sbyte* value2 = value;
         if (*value != 0)
         {
@@ -987,7 +1051,7 @@ internal partial class Module1
 
     internal unsafe static void jbr(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self)
     {
-        llz(*(System.IntPtr*)((byte*)self + 28));
+        llz(*(System.Int32*)((byte*)self + 28));
         *(System.Int32*)((byte*)self + 28) = 0;
         lmy((elsystem.Object*)self);
     }
@@ -1000,7 +1064,7 @@ internal partial class Module1
     internal static unsafe sbyte* jbu(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self)
     {
         CTlsString* ptr = lbe();
-        iui(ptr, *(System.IntPtr*)((byte*)self + 28));
+        iui(ptr, *(System.Int32*)((byte*)self + 28));
         return *(sbyte**)ptr;
     }
 
@@ -1012,7 +1076,7 @@ internal partial class Module1
 
     internal unsafe static void jbw(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self, sbyte* value)
     {
-        llz(*(System.IntPtr*)((byte*)self + 28));
+        llz(*(System.Int32*)((byte*)self + 28));
         sbyte* value2 = value;
         if (*value != 0)
         {
@@ -1030,7 +1094,7 @@ internal partial class Module1
 
     internal unsafe static void jbx(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self)
     {
-        llz(*(System.IntPtr*)((byte*)self + 28));
+        llz(*(System.Int32*)((byte*)self + 28));
         *(System.Int32*)((byte*)self + 28) = 0;
         lmy((elsystem.Object*)self);
     }
@@ -1043,7 +1107,7 @@ internal partial class Module1
     internal static unsafe sbyte* jca(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self)
     {
         CTlsString* ptr = lbe();
-        iui(ptr, *(System.IntPtr*)((byte*)self + 28));
+        iui(ptr, *(System.Int32*)((byte*)self + 28));
         return *(sbyte**)ptr;
     }
 
@@ -1056,7 +1120,7 @@ internal partial class Module1
 
     internal unsafe static void jcc(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self, sbyte* value)
     {
-        llz(*(System.IntPtr*)((byte*)self + 28));
+        llz(*(System.Int32*)((byte*)self + 28));
         sbyte* value2 = value;
         if (*value != 0)
         {
@@ -1074,7 +1138,7 @@ internal partial class Module1
 
     internal unsafe static void jcd(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self)
     {
-        llz(*(System.IntPtr*)((byte*)self + 28));
+        llz(*(System.Int32*)((byte*)self + 28));
         *(System.Int32*)((byte*)self + 28) = 0;
         lmy((elsystem.Object*)self);
     }
@@ -1155,5 +1219,45 @@ internal partial class Module1
     internal unsafe static void jdb(elsystem.windows.forms.OnStatusTextChangedEventHandler* self)
     {
         lnc((elsystem.ELEvent*)self);
+    }
+
+    internal unsafe static int jcm(elsystem.windows.forms.OnCanGoBackChangedEventHandler** ppRetVal)
+    {
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnCanGoBackChangedEventHandler*, void>)&jcn);
+    }
+
+    internal unsafe static int jco(elsystem.windows.forms.OnCanGoForwardChangedEventHandler** ppRetVal)
+    {
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnCanGoForwardChangedEventHandler*, void>)&jcp);
+    }
+
+    internal unsafe static int jcq(elsystem.windows.forms.OnDocumentCompletedEventHandler** ppRetVal)
+    {
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnDocumentCompletedEventHandler*, void>)&jcr);
+    }
+
+    internal unsafe static int jcs(elsystem.windows.forms.OnDocumentTitleChangedEventHandler** ppRetVal)
+    {
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnDocumentTitleChangedEventHandler*, void>)&jct);
+    }
+
+    internal unsafe static int jcu(elsystem.windows.forms.OnNavigatedEventHandler** ppRetVal)
+    {
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnNavigatedEventHandler*, void>)&jcv);
+    }
+
+    internal unsafe static int jcw(elsystem.windows.forms.OnNavigatingEventHandler** ppRetVal)
+    {
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnNavigatingEventHandler*, void>)&jcx);
+    }
+
+    internal unsafe static int jcy(elsystem.windows.forms.OnProgressChangedEventHandler** ppRetVal)
+    {
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnProgressChangedEventHandler*, void>)&jcz);
+    }
+
+    internal unsafe static int jda(elsystem.windows.forms.OnStatusTextChangedEventHandler** ppRetVal)
+    {
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnStatusTextChangedEventHandler*, void>)&jdb);
     }
 }

@@ -21,17 +21,17 @@ internal partial class Module1
 
     internal static unsafe void GroupBoxCreate(elsystem.windows.forms.GroupBox* self)
     {
-        juh((elsystem.windows.forms.ContainerControl*)self);
+        ContainerControl_Construct((elsystem.windows.forms.ContainerControl*)self);
     }
 
     internal static unsafe void GroupBoxInit(elsystem.windows.forms.GroupBox* self)
     {
-        jui((elsystem.windows.forms.ContainerControl*)self);
+        ContainerControl_FinalConstruct((elsystem.windows.forms.ContainerControl*)self);
     }
 
     internal static unsafe void GroupBoxRelease(elsystem.windows.forms.GroupBox* self)
     {
-        juj((elsystem.windows.forms.ContainerControl*)self);
+        ContainerControl_FinalRelease((elsystem.windows.forms.ContainerControl*)self);
     }
 
     internal static unsafe void LabelInit(elsystem.windows.forms.Label* self)
@@ -41,7 +41,7 @@ internal partial class Module1
 
     internal static unsafe void LabelRelease(elsystem.windows.forms.Label* self)
     {
-        jvl((elsystem.windows.forms.Control*)self);
+        Control_FinalRelease((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe void LinkLabelInit(elsystem.windows.forms.LinkLabel* self)
@@ -90,7 +90,7 @@ internal partial class Module1
 
         if (!(0 == (nint)ppRetVal))
         {
-            lmj((elsystem.Object**)ppRetVal, *(elsystem.Object**)handlerField);
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
 
         return 1;
@@ -114,7 +114,7 @@ internal partial class Module1
 
     internal static unsafe sbyte* ColumnHeaderGetText(elsystem.windows.forms.ColumnHeader* self)
     {
-        return *(sbyte**)((nint)self + 28);
+        return (sbyte*)*(int*)((nint)self + 28);
     }
 
     internal static unsafe elsystem.windows.forms.HorizontalAlignment.values ColumnHeaderGetTextAlign(elsystem.windows.forms.ColumnHeader* self)
@@ -143,7 +143,7 @@ internal partial class Module1
         void* buffer;
         int size = (int)((nint)end - (nint)sText + 1);
         buffer = lma((uint)size);
-        *(void**)((nint)self + 28) = buffer;
+        *(int*)((nint)self + 28) = (int)buffer;
         strcpy_s((sbyte*)buffer, (uint)size, sText);
     }
 
@@ -174,7 +174,7 @@ internal partial class Module1
 
     internal static unsafe void ListViewCreate(elsystem.windows.forms.ListView* self)
     {
-        jvj((elsystem.windows.forms.Control*)self);
+        Control_Construct((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe void ListViewInit(elsystem.windows.forms.ListView* self)
@@ -184,7 +184,7 @@ internal partial class Module1
 
     internal static unsafe void ListViewRelease(elsystem.windows.forms.ListView* self)
     {
-        jvl((elsystem.windows.forms.Control*)self);
+        Control_FinalRelease((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe System.Windows.Forms.ColumnHeader CreateColumnHeader(sbyte* colText, int ncolWidth, int nAlignment)
@@ -198,7 +198,7 @@ internal partial class Module1
 
     internal static unsafe void* ListViewAddRow(elsystem.windows.forms.ListView* self, void* Source, js* ItemList)
     {
-        __POSITION* node = *(__POSITION**)((nint)ItemList + 4);
+        __POSITION* node = (__POSITION*)*(int*)((nint)ItemList + 4);
         System.Collections.Generic.List<string> values;
         string text;
         AsyncListView listView = (AsyncListView)GlobalHandle.get(Source);
@@ -208,7 +208,7 @@ internal partial class Module1
             do
             {
                 __POSITION* current = node;
-                node = *(__POSITION**)node;
+                node = (__POSITION*)*(int*)node;
                 text = new string(lmp((ATL.dz*)((nint)current + 8)));
                 values.Add(text);
             }
@@ -232,7 +232,7 @@ internal partial class Module1
 
         if (!(0 == (nint)ppRetVal))
         {
-            lmj((elsystem.Object**)ppRetVal, *(elsystem.Object**)handlerField);
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
 
         return 1;
@@ -261,7 +261,7 @@ internal partial class Module1
 
     internal static unsafe void* ListViewInsertRow(elsystem.windows.forms.ListView* self, void* Source, jt* ItemList, int index)
     {
-        __POSITION* node = *(__POSITION**)((nint)ItemList + 4);
+        __POSITION* node = (__POSITION*)*(int*)((nint)ItemList + 4);
         System.Collections.Generic.List<string> values;
         string text;
         AsyncListView listView = (AsyncListView)GlobalHandle.get(Source);
@@ -271,7 +271,7 @@ internal partial class Module1
             do
             {
                 __POSITION* current = node;
-                node = *(__POSITION**)node;
+                node = (__POSITION*)*(int*)node;
                 text = new string(lms((ATL.bb*)((nint)current + 8)));
                 values.Add(text);
             }
@@ -283,13 +283,13 @@ internal partial class Module1
 
     internal static unsafe void AnsiStringListRemoveAll(js* list)
     {
-        js.CNode* node = *(js.CNode**)((nint)list + 4);
+        js.CNode* node = (js.CNode*)*(int*)((nint)list + 4);
         if (node != null)
         {
             do
             {
                 lmr((ATL.ea*)((nint)node + 8));
-                node = *(js.CNode**)node;
+                node = (js.CNode*)*(int*)node;
             }
             while (node != null);
         }
@@ -304,14 +304,14 @@ internal partial class Module1
 
     internal static unsafe void StringListRemoveAll(jt* list)
     {
-        jt.CNode* node = *(jt.CNode**)((nint)list + 4);
+        jt.CNode* node = (jt.CNode*)*(int*)((nint)list + 4);
         if (node != null)
         {
             do
             {
                 CTSString* text = (CTSString*)((nint)node + 8);
                 lla((ATL.ba*)text);
-                node = *(jt.CNode**)node;
+                node = (jt.CNode*)*(int*)node;
             }
             while (node != null);
         }
@@ -344,7 +344,7 @@ internal partial class Module1
 
     internal static unsafe void ContextMenuFormCreate(elsystem.windows.forms.ContextMenuForm* self)
     {
-        kbl((elsystem.windows.forms.Form*)self);
+        Form_Construct((elsystem.windows.forms.Form*)self);
     }
 
     internal static unsafe void ContextMenuFormInit(elsystem.windows.forms.ContextMenuForm* self)
@@ -354,7 +354,7 @@ internal partial class Module1
 
     internal static unsafe void ContextMenuFormRelease(elsystem.windows.forms.ContextMenuForm* self)
     {
-        kbm((elsystem.windows.forms.Form*)self);
+        Form_FinalRelease((elsystem.windows.forms.Form*)self);
     }
 
     internal static unsafe void ContextMenuFormDispose(elsystem.windows.forms.ContextMenuForm* self)
@@ -364,7 +364,7 @@ internal partial class Module1
 
     internal static unsafe void MenuItemCreate(elsystem.windows.forms.MenuItem* self)
     {
-        jvj((elsystem.windows.forms.Control*)self);
+        Control_Construct((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe void MenuItemInit(elsystem.windows.forms.MenuItem* self)
@@ -376,7 +376,7 @@ internal partial class Module1
     {
         lmj((elsystem.Object**)((nint)self + 92), null);
         lmj((elsystem.Object**)((nint)self + 96), null);
-        jvl((elsystem.windows.forms.Control*)self);
+        Control_FinalRelease((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe void MenuItemRaiseClick(elsystem.windows.forms.MenuItem* self)
@@ -407,7 +407,7 @@ internal partial class Module1
 
     internal static unsafe int MenuItemGetTag(elsystem.windows.forms.MenuItem* self, elsystem.Object** ppRetVal)
     {
-        lmj(ppRetVal, *(elsystem.Object**)((nint)self + 96));
+        lmj(ppRetVal, *(int*)((nint)self + 96));
         return 1;
     }
 
@@ -425,7 +425,7 @@ internal partial class Module1
 
         if (!(0 == (nint)ppRetVal))
         {
-            lmj((elsystem.Object**)ppRetVal, *(elsystem.Object**)handlerField);
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
 
         return 1;
@@ -461,7 +461,7 @@ internal partial class Module1
 
     internal static unsafe void NumericUpDownCreate(elsystem.windows.forms.NumericUpDown* self)
     {
-        jvj((elsystem.windows.forms.Control*)self);
+        Control_Construct((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe void NumericUpDownInit(elsystem.windows.forms.NumericUpDown* self)
@@ -472,7 +472,7 @@ internal partial class Module1
     internal static unsafe void NumericUpDownRelease(elsystem.windows.forms.NumericUpDown* self)
     {
         lmj((elsystem.Object**)((nint)self + 92), null);
-        jvl((elsystem.windows.forms.Control*)self);
+        Control_FinalRelease((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe void NumericUpDownOnNotify(elsystem.windows.forms.NumericUpDown* self, int lParam)
@@ -510,7 +510,7 @@ internal partial class Module1
 
         if (!(0 == (nint)ppRetVal))
         {
-            lmj((elsystem.Object**)ppRetVal, *(elsystem.Object**)handlerField);
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
 
         return 1;
@@ -518,17 +518,17 @@ internal partial class Module1
 
     internal static unsafe void PanelCreate(elsystem.windows.forms.Panel* self)
     {
-        juh((elsystem.windows.forms.ContainerControl*)self);
+        ContainerControl_Construct((elsystem.windows.forms.ContainerControl*)self);
     }
 
     internal static unsafe void PanelInit(elsystem.windows.forms.Panel* self)
     {
-        jui((elsystem.windows.forms.ContainerControl*)self);
+        ContainerControl_FinalConstruct((elsystem.windows.forms.ContainerControl*)self);
     }
 
     internal static unsafe void PanelRelease(elsystem.windows.forms.Panel* self)
     {
-        juj((elsystem.windows.forms.ContainerControl*)self);
+        ContainerControl_FinalRelease((elsystem.windows.forms.ContainerControl*)self);
     }
 
     internal static unsafe void PointInit(elsystem.drawing.Point* self)
@@ -546,9 +546,24 @@ internal partial class Module1
         lnf((elsystem.DotNetObject*)self);
     }
 
+    internal static unsafe int ksy(elsystem.drawing.Point** ppRetVal)
+    {
+        return ELRuntime.Create((elsystem.Object**)ppRetVal, 40u, (delegate*<elsystem.drawing.Point*, void>)&PointInit, (delegate*<elsystem.drawing.Point*, void>)&PointCreate, (delegate*<elsystem.drawing.Point*, void>)&PointRelease);
+    }
+
+    internal static unsafe void kte(elsystem.drawing.Point* self, int x)
+    {
+        *(int*)((nint)self + 32) = x;
+    }
+
+    internal static unsafe void ktf(elsystem.drawing.Point* self, int y)
+    {
+        *(int*)((nint)self + 36) = y;
+    }
+
     internal static unsafe void ProgressBarCreate(elsystem.windows.forms.ProgressBar* self)
     {
-        jvj((elsystem.windows.forms.Control*)self);
+        Control_Construct((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe void ProgressBarInit(elsystem.windows.forms.ProgressBar* self)
@@ -558,12 +573,12 @@ internal partial class Module1
 
     internal static unsafe void ProgressBarRelease(elsystem.windows.forms.ProgressBar* self)
     {
-        jvl((elsystem.windows.forms.Control*)self);
+        Control_FinalRelease((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe void RadioButtonCreate(elsystem.windows.forms.RadioButton* self)
     {
-        jvj((elsystem.windows.forms.Control*)self);
+        Control_Construct((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe void RadioButtonInit(elsystem.windows.forms.RadioButton* self)
@@ -574,7 +589,7 @@ internal partial class Module1
     internal static unsafe void RadioButtonRelease(elsystem.windows.forms.RadioButton* self)
     {
         lmj((elsystem.Object**)((nint)self + 92), null);
-        jvl((elsystem.windows.forms.Control*)self);
+        Control_FinalRelease((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe void RadioButtonOnNotify(elsystem.windows.forms.RadioButton* self, int lParam)
@@ -612,7 +627,7 @@ internal partial class Module1
 
         if (!(0 == (nint)ppRetVal))
         {
-            lmj((elsystem.Object**)ppRetVal, *(elsystem.Object**)handlerField);
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
 
         return 1;
@@ -620,7 +635,7 @@ internal partial class Module1
 
     internal static unsafe void SliderCreate(elsystem.windows.forms.Slider* self)
     {
-        jvj((elsystem.windows.forms.Control*)self);
+        Control_Construct((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe void SliderInit(elsystem.windows.forms.Slider* self)
@@ -631,7 +646,19 @@ internal partial class Module1
     internal static unsafe void SliderRelease(elsystem.windows.forms.Slider* self)
     {
         lmj((elsystem.Object**)((nint)self + 92), null);
-        jvl((elsystem.windows.forms.Control*)self);
+        Control_FinalRelease((elsystem.windows.forms.Control*)self);
+    }
+
+    internal static unsafe void SliderOnNotify(elsystem.windows.forms.Slider* self, int lParam)
+    {
+        if (lParam == 4) // Scroll: code 4, posted by lmf
+        {
+            uint handler = (uint)(*(int*)((nint)self + 92));
+            if (0u != handler)
+            {
+                ELRuntime.Raise((void*)handler, self, null);
+            }
+        }
     }
 
     internal static unsafe int SliderGetScroll(elsystem.windows.forms.Slider* self, elsystem.windows.forms.OnScrollEventHandler** ppRetVal)
@@ -648,7 +675,7 @@ internal partial class Module1
 
         if (!(0 == (nint)ppRetVal))
         {
-            lmj((elsystem.Object**)ppRetVal, *(elsystem.Object**)handlerField);
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
 
         return 1;
@@ -657,6 +684,11 @@ internal partial class Module1
     internal static unsafe void ScrollEventHandlerInit(elsystem.windows.forms.OnScrollEventHandler* self)
     {
         lnc((elsystem.ELEvent*)self);
+    }
+
+    internal static unsafe int kwl(elsystem.windows.forms.OnScrollEventHandler** ppRetVal)
+    {
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnScrollEventHandler*, void>)&ScrollEventHandlerInit);
     }
 
     internal static unsafe int NewTabControlEventArgs(elsystem.windows.forms.TabControlAction.values action, int tabPageIndex, elsystem.windows.forms.TabPage* tp, elsystem.windows.forms.TabControlEventArgs** ppRetVal)
@@ -684,6 +716,11 @@ internal partial class Module1
         lmy((elsystem.Object*)self);
     }
 
+    internal static unsafe int kxa(elsystem.windows.forms.TabControlEventArgs** ppRetVal)
+    {
+        return ELRuntime.Create((elsystem.Object**)ppRetVal, 40u, (delegate*<elsystem.windows.forms.TabControlEventArgs*, void>)&TabControlEventArgsCreate, (delegate*<elsystem.windows.forms.TabControlEventArgs*, void>)&TabControlEventArgsInit, (delegate*<elsystem.windows.forms.TabControlEventArgs*, void>)&TabControlEventArgsRelease);
+    }
+
     internal static unsafe elsystem.windows.forms.TabControlAction.values TabControlEventArgsGetAction(elsystem.windows.forms.TabControlEventArgs* self)
     {
         return (elsystem.windows.forms.TabControlAction.values)(*(int*)((nint)self + 28));
@@ -702,19 +739,19 @@ internal partial class Module1
 
     internal static unsafe void TabControlCreate(elsystem.windows.forms.TabControl* self)
     {
-        juh((elsystem.windows.forms.ContainerControl*)self);
+        ContainerControl_Construct((elsystem.windows.forms.ContainerControl*)self);
     }
 
     internal static unsafe void TabControlInit(elsystem.windows.forms.TabControl* self)
     {
-        jui((elsystem.windows.forms.ContainerControl*)self);
+        ContainerControl_FinalConstruct((elsystem.windows.forms.ContainerControl*)self);
     }
 
     internal static unsafe void TabControlRelease(elsystem.windows.forms.TabControl* self)
     {
         lmj((elsystem.Object**)((nint)self + 92), null);
         lmj((elsystem.Object**)((nint)self + 96), null);
-        juj((elsystem.windows.forms.ContainerControl*)self);
+        ContainerControl_FinalRelease((elsystem.windows.forms.ContainerControl*)self);
     }
 
     internal static unsafe void TabControlOnNotify(elsystem.windows.forms.TabControl* self, int lParam)
@@ -732,6 +769,30 @@ internal partial class Module1
         }
     }
 
+    // Page changing (14): the deselected page's index comes in the message's wParam (lmh).
+    internal static unsafe void kxq(elsystem.windows.forms.TabControl* self)
+    {
+        RaiseTabPageChanged(self, 92, 3, (int)AfxGetCurrentMessage()->wParam);
+    }
+
+    // Page changed (15): the managed tab control's selected index.
+    internal static unsafe void kxr(elsystem.windows.forms.TabControl* self)
+    {
+        RaiseTabPageChanged(self, 96, 1, ((AsyncTabControl)GlobalHandle.get((void*)*(int*)((nint)self + 28))).GetSelectedIndex());
+    }
+
+    private static unsafe void RaiseTabPageChanged(elsystem.windows.forms.TabControl* self, int offset, int action, int index)
+    {
+        uint handler = (uint)(*(int*)((nint)self + offset));
+        if (0u != handler)
+        {
+            elsystem.windows.forms.TabControlEventArgs* args = null;
+            NewTabControlEventArgs((elsystem.windows.forms.TabControlAction.values)action, index, null, &args);
+            ELRuntime.Raise((void*)handler, self, args);
+            lmi((elsystem.Object*)args);
+        }
+    }
+
     internal static unsafe int TabControlGetPageChangingEvent(elsystem.windows.forms.TabControl* self, elsystem.windows.forms.OnTabPageChangedEventHandler** ppRetVal)
     {
         elsystem.windows.forms.TabControl* handlerField = (elsystem.windows.forms.TabControl*)((nint)self + 92);
@@ -746,7 +807,7 @@ internal partial class Module1
 
         if (!(0 == (nint)ppRetVal))
         {
-            lmj((elsystem.Object**)ppRetVal, *(elsystem.Object**)handlerField);
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
 
         return 1;
@@ -766,7 +827,7 @@ internal partial class Module1
 
         if (!(0 == (nint)ppRetVal))
         {
-            lmj((elsystem.Object**)ppRetVal, *(elsystem.Object**)handlerField);
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
 
         return 1;
@@ -774,7 +835,7 @@ internal partial class Module1
 
     internal static unsafe void TableLayoutPanelCreate(elsystem.windows.forms.TableLayoutPanel* self)
     {
-        jvj((elsystem.windows.forms.Control*)self);
+        Control_Construct((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe void TableLayoutPanelInit(elsystem.windows.forms.TableLayoutPanel* self)
@@ -784,27 +845,27 @@ internal partial class Module1
 
     internal static unsafe void TableLayoutPanelRelease(elsystem.windows.forms.TableLayoutPanel* self)
     {
-        jvl((elsystem.windows.forms.Control*)self);
+        Control_FinalRelease((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe void TabPageCreate(elsystem.windows.forms.TabPage* self)
     {
-        juh((elsystem.windows.forms.ContainerControl*)self);
+        ContainerControl_Construct((elsystem.windows.forms.ContainerControl*)self);
     }
 
     internal static unsafe void TabPageInit(elsystem.windows.forms.TabPage* self)
     {
-        jui((elsystem.windows.forms.ContainerControl*)self);
+        ContainerControl_FinalConstruct((elsystem.windows.forms.ContainerControl*)self);
     }
 
     internal static unsafe void TabPageRelease(elsystem.windows.forms.TabPage* self)
     {
-        juj((elsystem.windows.forms.ContainerControl*)self);
+        ContainerControl_FinalRelease((elsystem.windows.forms.ContainerControl*)self);
     }
 
     internal static unsafe void TextBoxCreate(elsystem.windows.forms.TextBox* self)
     {
-        jvj((elsystem.windows.forms.Control*)self);
+        Control_Construct((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe void TextBoxInit(elsystem.windows.forms.TextBox* self)
@@ -814,7 +875,7 @@ internal partial class Module1
 
     internal static unsafe void TextBoxRelease(elsystem.windows.forms.TextBox* self)
     {
-        jvl((elsystem.windows.forms.Control*)self);
+        Control_FinalRelease((elsystem.windows.forms.Control*)self);
     }
 
     internal static unsafe void* RefCountGetDeleter(std.tr1._Ref_count_base* refCount, type_info* type)

@@ -16,7 +16,7 @@ namespace std
       *(int*)((ulong)Format + 20uL) = 15;
       *(int*)((ulong)Format + 16uL) = 0;
       *(sbyte*)Format = 0;
-      Native.Assign(Format, a2, 0, uint.MaxValue);
+      Module1.Assign(Format, a2, 0, uint.MaxValue);
     }
 
     [SpecialName]
@@ -24,7 +24,7 @@ namespace std
     {
       if (16u <= (uint)*(int*)((ulong)a1 + 20uL))
       {
-        Native.delete(*(int*)a1);
+        Module1.delete(*(int*)a1);
       }
       *(int*)((ulong)a1 + 16uL) = 0;
       *(int*)((ulong)a1 + 20uL) = 15;

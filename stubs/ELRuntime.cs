@@ -2,9 +2,15 @@
 // Win32 calls its message path uses. Not the real runtime: it binds a handle to an EL object and its
 // OnNotify function, queues the event codes that the controls' native entry points post for a handle
 // (PostMessageW), and pumps them on the caller's thread (GetMessageW / DispatchMessageW), calling
-// OnNotify(object, code) as the platform does on its EL thread.
+// OnNotify(object, code) as the platform does on its EL thread. It also keeps the runtime's part of every EL
+// object: memory below 2 GB (pointers live in 4-byte fields), the Object header (+0 release function
+// index, +4 reference count), DotNetObject's managed handle (+28), strings, event objects with their
+// subscribed handlers, and the few runtime classes (Color, Font, AnalysisTechnique, type descriptors).
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using System.Threading;
+using elsystem;
+using elsystem.windows.forms;
 
 public struct tagMSG
 {
@@ -48,14 +54,151 @@ internal static unsafe class ELRuntime
         }
     }
 
+    [DllImport("libc")]
+    private static extern void* mmap(void* addr, nuint length, int prot, int flags, int fd, nint offset);
+
+    private const uint HeapSize = 64u << 20;
+    private static byte* s_heap, s_top;
+    private static readonly Dictionary<uint, Stack<uint>> s_free = new Dictionary<uint, Stack<uint>>();
+    private static readonly List<nint> s_releases = new List<nint> { 0 };
+    private static readonly Dictionary<uint, List<nint>> s_handlers = new Dictionary<uint, List<nint>>();
+
+    // Zeroed memory below 2 GB from one MAP_32BIT region: 8-byte blocks with their size in front.
+    public static void* Alloc(uint size)
+    {
+        lock (s_free)
+        {
+            if (s_heap == null)
+            {
+                s_heap = s_top = (byte*)mmap(null, HeapSize, 3, 0x22 | 0x40, -1, 0);
+                if ((nint)s_heap == -1 || (ulong)s_heap + HeapSize > 0x7fffffffUL)
+                {
+                    throw new System.OutOfMemoryException("no memory below 2 GB");
+                }
+            }
+            size = (size + 7u) & ~7u;
+            byte* block;
+            if (s_free.TryGetValue(size, out Stack<uint> list) && list.Count > 0)
+            {
+                block = (byte*)list.Pop();
+            }
+            else
+            {
+                if (s_top + size + 8 > s_heap + HeapSize)
+                {
+                    throw new System.OutOfMemoryException();
+                }
+                block = s_top + 8;
+                s_top += size + 8;
+                *(uint*)(block - 8) = size;
+            }
+            for (uint i = 0; i < size / 8; i++) ((ulong*)block)[i] = 0;
+            return block;
+        }
+    }
+
+    public static uint SizeOf(void* block) => *(uint*)((byte*)block - 8);
+
+    public static void Free(void* block)
+    {
+        if (block == null)
+        {
+            return;
+        }
+        lock (s_free)
+        {
+            if (!s_free.TryGetValue(SizeOf(block), out Stack<uint> list))
+            {
+                s_free[SizeOf(block)] = list = new Stack<uint>();
+            }
+            list.Push((uint)block);
+        }
+    }
+
+    // A new EL object of the size with no references yet; finalRelease runs when the last one goes.
+    public static Object* New(uint size, void* finalRelease)
+    {
+        Object* obj = (Object*)Alloc(size);
+        lock (s_releases)
+        {
+            int index = s_releases.IndexOf((nint)finalRelease);
+            if (index < 0)
+            {
+                index = s_releases.Count;
+                s_releases.Add((nint)finalRelease);
+            }
+            *(int*)obj = index;
+        }
+        return obj;
+    }
+
+    // The host's and the library's CreateInstance: allocate, construct, final-construct, add a reference.
+    public static int Create(Object** ppRetVal, uint size, void* construct, void* finalConstruct, void* finalRelease)
+    {
+        Object* obj = New(size, finalRelease);
+        if (construct != null) ((delegate*<void*, void>)construct)(obj);
+        if (finalConstruct != null) ((delegate*<void*, void>)finalConstruct)(obj);
+        Module1.lmj(ppRetVal, obj);
+        return 1;
+    }
+
+    public static int RefCount(void* obj) => *(int*)((byte*)obj + 4);
+
+    internal static void Release(Object* obj)
+    {
+        if (obj == null || Interlocked.Decrement(ref *(int*)((byte*)obj + 4)) != 0)
+        {
+            return;
+        }
+        nint finalRelease;
+        lock (s_releases) finalRelease = s_releases[*(int*)obj];
+        if (finalRelease != 0) ((delegate*<void*, void>)finalRelease)(obj);
+        lock (s_handlers) s_handlers.Remove((uint)obj);
+        Free(obj);
+    }
+
+    // An EL script's handler method subscribes to an EL event object (what `Click += OnClick` does).
+    public static void Subscribe(void* elEvent, delegate*<void*, void*, void> handler)
+    {
+        lock (s_handlers)
+        {
+            if (!s_handlers.TryGetValue((uint)elEvent, out List<nint> list))
+            {
+                s_handlers[(uint)elEvent] = list = new List<nint>();
+            }
+            list.Add((nint)handler);
+        }
+    }
+
+    // Raises an EL event object: every subscribed handler runs with the sender and the args.
+    public static void Raise(void* elEvent, void* sender, void* args)
+    {
+        List<nint> list;
+        lock (s_handlers)
+        {
+            if (elEvent == null || !s_handlers.TryGetValue((uint)elEvent, out list)) return;
+            list = new List<nint>(list);
+        }
+        foreach (nint handler in list)
+        {
+            ((delegate*<void*, void*, void>)handler)(sender, args);
+        }
+    }
+
+    // The event object an event getter creates (lpb, lrh, … and the library's own iup, jcm, kwl, …).
+    public static int CreateEvent(void* ppRetVal, void* construct)
+    {
+        return Create((Object**)ppRetVal, 32u, construct, null, null);
+    }
+
     // The EL thread's loop: dispatches every message posted so far; returns how many.
     public static int Pump()
     {
         int count = 0;
         tagMSG msg;
-        while (Pending() > 0 && Module1.GetMessageW(&msg, null, 0, 0) > 0)
+        while (Pending() > 0 && Module1.GetMessage(&msg, null, 0, 0) > 0)
         {
-            Module1.DispatchMessageW(&msg);
+            Module1.DispatchMessage(&msg);
             count++;
         }
         return count;
@@ -106,10 +249,16 @@ internal partial class Module1
         if (lpMsg->message == ELRuntime.WM_ELNOTIFY
             && ELRuntime.TryGetBinding((uint)lpMsg->hwnd, out void* elObject, out delegate*<void*, int, void> onNotify))
         {
+            s_current = lpMsg;
             onNotify(elObject, (int)lpMsg->lParam);
         }
         return 0;
     }
+
+    [System.ThreadStatic] internal static unsafe tagMSG* s_current;
+
+    // MFC's AfxGetCurrentMessage: the message being dispatched (an OnNotify reads its wParam).
+    internal static unsafe tagMSG* AfxGetCurrentMessage() => s_current;
 
     private static unsafe void Notify(uint handle, int code, int wParam = 0)
     {
@@ -133,4 +282,160 @@ internal partial class Module1
     internal static void lky(uint handle) => Notify(handle, 22);        // file dialog FileOk
     internal static void lkz(uint handle) => Notify(handle, 23);        // file dialog HelpRequest
     internal static void OnCellClick(uint handle) => Notify(handle, 25); // DataGridView cell click
+}
+
+// The runtime's exports that Module1 calls: objects and references, strings, events, runtime classes.
+internal unsafe partial class Module1
+{
+    internal static void* lma(uint size) => ELRuntime.Alloc(size);
+    internal static void llz(long text) => ELRuntime.Free((void*)text);
+    internal static void lmi(Object* obj) => ELRuntime.Release(obj);
+
+    // Assigns a reference held in a 4-byte field: adds one to the new object, releases the old one.
+    internal static void lmj(Object** target, Object* value)
+    {
+        if (value != null) Interlocked.Increment(ref *(int*)((byte*)value + 4));
+        Object* old = (Object*)*(uint*)target;
+        *(uint*)target = (uint)value;
+        lmi(old);
+    }
+
+    internal static void lmj(Object** target, int value) => lmj(target, (Object*)(uint)value);
+
+    // Object, EventArgs, ELEvent, ELComponent, DotNetObject: construct, final-construct, final-release.
+    internal static void lmx(Object* self) => *(int*)((byte*)self + 4) = 0;
+    internal static void lsx(Object* self) => lmx(self);
+    internal static void lmy(Object* self) { }
+    internal static void lmz(elsystem.EventArgs* self) { }
+    internal static void lnc(ELEvent* self) => lmx((Object*)self);
+    internal static void lrr(ELComponent* self) => lmx((Object*)self);
+    internal static void lne(DotNetObject* self) { lmx((Object*)self); *(int*)((byte*)self + 28) = 0; }
+    internal static void lnd(DotNetObject* self) { }
+
+    // Frees the managed object's GlobalHandle that the host put at +28.
+    internal static void lnf(DotNetObject* self)
+    {
+        int handle = *(int*)((byte*)self + 28);
+        if (handle != 0) GCHandle.FromIntPtr((System.IntPtr)handle).Free();
+        *(int*)((byte*)self + 28) = 0;
+    }
+
+    // Event objects: create one in the field (the getters), raise one (OnNotify, Raise*).
+    internal static int lpb(OnClickEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
+    internal static int lrh(OnSelectedIndexChangedEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
+    internal static int lrx(OnValueChangedEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
+    internal static int lsu(OnLinkClickedEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
+    internal static int ltf(OnTabPageChangedEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
+    internal static int lsl(OnResizeEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
+    internal static int lss(OnCellClickEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
+    internal static int lqo(OnChartClickEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
+    internal static int lqp(OnMouseDownEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
+    internal static int lqq(OnMouseMoveEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
+    internal static int lqr(OnChartMouseHoverEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
+    internal static int lqs(OnMouseUpEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
+    internal static void lpa(OnClickEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void lpa(uint h, Object* sender, int e) => ELRuntime.Raise((void*)h, sender, (void*)e);
+    internal static void lrg(OnSelectedIndexChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void lrg(uint h, Object* sender, int e) => ELRuntime.Raise((void*)h, sender, (void*)e);
+    internal static void lrt(OnValueChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void lrt(uint h, Object* sender, int e) => ELRuntime.Raise((void*)h, sender, (void*)e);
+    internal static void lst(uint h, Object* sender, int e) => ELRuntime.Raise((void*)h, sender, (void*)e);
+    internal static void lmm(uint h, Object* sender, int e) => ELRuntime.Raise((void*)h, sender, (void*)e);
+    internal static void lrz(OnResizeEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void loc(OnCanGoBackChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void lod(OnCanGoForwardChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void loe(OnDocumentCompletedEventHandler* h, Object* sender, WebBrowserDocumentCompletedEventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void lof(OnDocumentTitleChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void log(OnNavigatedEventHandler* h, Object* sender, WebBrowserNavigatedEventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void loh(OnNavigatingEventHandler* h, Object* sender, WebBrowserNavigatingEventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void loi(OnProgressChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void loj(OnStatusTextChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+
+    // Runtime classes the forms create: Color (ARGB at +28), Font, the running AnalysisTechnique.
+    internal static void lqu(elsystem.drawing.Color** pp) => ELRuntime.Create((Object**)pp, 32u, (delegate*<Object*, void>)&lmx, null, null);
+    internal static void lpg(elsystem.drawing.Color* color, int argb) => *(int*)((byte*)color + 28) = argb;
+    internal static void lrs(elsystem.drawing.Font** pp) => ELRuntime.Create((Object**)pp, 32u, (delegate*<Object*, void>)&lmx, null, null);
+    internal static void lnw(AnalysisTechnique** pp) => ELRuntime.Create((Object**)pp, 32u, (delegate*<Object*, void>)&lmx, null, null);
+
+    // Collection type descriptors: the described instance at +28.
+    internal static void lqv(elsystem.elcomponentmodel.CollectionTypeDescriptor* self) => lmx((Object*)self);
+    internal static void lqx(elsystem.elcomponentmodel.CollectionTypeDescriptor* self) { }
+    internal static void lqz(elsystem.elcomponentmodel.CollectionTypeDescriptor* self) => lra(self);
+    internal static void lra(elsystem.elcomponentmodel.CollectionTypeDescriptor* self) => lmj((Object**)((byte*)self + 28), null);
+    internal static sbyte* lqy(elsystem.elcomponentmodel.CollectionTypeDescriptor* self, bool fullName) => GetStrRes(fullName ? 2 : 1);
+    internal static int lqw(elsystem.elcomponentmodel.CollectionTypeDescriptor* self, elsystem.collections.Vector* vCompNames, elsystem.collections.Vector* vLocalVars, elsystem.collections.Vector** ppRetVal)
+    {
+        lmj((Object**)ppRetVal, (Object*)vCompNames);
+        return 1;
+    }
+    internal static int lrb(elsystem.elcomponentmodel.BaseTypeDescriptor* self, Object** ppRetVal)
+    {
+        lmj(ppRetVal, *(int*)((byte*)self + 28));
+        return 1;
+    }
+
+    // The runtime's string resources (no resource file here: the id's name, made once per id).
+    private static readonly Dictionary<int, nint> s_resources = new Dictionary<int, nint>();
+    internal static sbyte* GetStrRes(int id)
+    {
+        lock (s_resources)
+        {
+            if (!s_resources.TryGetValue(id, out nint text))
+            {
+                s_resources[id] = text = (nint)Marshal.StringToHGlobalAnsi("IDS_" + id);
+            }
+            return (sbyte*)text;
+        }
+    }
+    internal static sbyte* GetStringResource(int id) => GetStrRes(id);
+
+    // The thread's CTlsString (a char* in its first 4 bytes) that string getters return through.
+    [System.ThreadStatic] private static CTlsString* s_tls;
+    internal static CTlsString* lbe() => s_tls != null ? s_tls : (s_tls = (CTlsString*)ELRuntime.Alloc(8));
+    internal static void lbb()
+    {
+        if (s_tls != null) TlsStringDeletingDestructor(s_tls, 1u);
+        s_tls = null;
+    }
+
+    // The hidden message window each EL control gets, and where the control keeps it (+32).
+    private static int s_windows;
+    internal static HiddenMsgWindow* lhp(HiddenMsgWindow* self)
+    {
+        *(int*)self = Interlocked.Increment(ref s_windows);
+        return self;
+    }
+    internal static void lrk(Control* control, HiddenMsgWindow* window) => *(int*)((byte*)control + 32) = (int)window;
+
+    // The series index a collection hands out (+36 of the EL ChartSeries).
+    internal static void lpy(ChartSeries* series, int index) => *(int*)((byte*)series + 36) = index;
+
+    // The symbol list of the SymbolListDialog: count, then a growing array of CTSString.
+    internal static std.fj* lnj(std.fj* self)
+    {
+        *(int*)self = 0;
+        *(int*)((byte*)self + 4) = (int)ELRuntime.Alloc(64);
+        return self;
+    }
+    internal static uint lnl(int list) => *(uint*)list;
+    internal static void lno(int list, CTSString* symbol)
+    {
+        int count = *(int*)list;
+        int* items = (int*)*(int*)(list + 4);
+        if ((uint)(count + 1) * 4 > ELRuntime.SizeOf(items))
+        {
+            int* grown = (int*)ELRuntime.Alloc((uint)count * 8);
+            System.Buffer.MemoryCopy(items, grown, count * 4, count * 4);
+            ELRuntime.Free(items);
+            *(int*)(list + 4) = (int)(items = grown);
+        }
+        CTSString.CopyConstruct((CTSString*)(items + count), symbol);
+        *(int*)list = count + 1;
+    }
+    internal static void lnp(int list)
+    {
+        int* items = (int*)*(int*)(list + 4);
+        for (int i = 0; i < *(int*)list; i++) lla((ATL.ba*)(items + i));
+        *(int*)list = 0;
+    }
 }

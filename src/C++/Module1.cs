@@ -113,7 +113,7 @@ internal partial class Module1 {
 		jvk((Control*)a);
 	}
 	internal static unsafe void jek(WebBrowser* a) { // Constructors
-		jvj((Control*)a);
+		Control_Construct((Control*)a);
 		*(int*)((byte*)a + 96) = 0; // Browser
 		*(int*)((byte*)a + 120) = 0; // Document
 		*(sbyte*)((byte*)a + 125) = 1;
@@ -145,7 +145,7 @@ internal partial class Module1 {
 		*(int*)((byte*)a + 96) = 0;
 		llz(*(int*)((byte*)a + 120)); // Document
 		*(int*)((byte*)a + 120) = 0;
-		jvl((Control*)a);
+		Control_FinalRelease((Control*)a);
 	}
 	internal static unsafe void jfi(WebBrowser* a, int lParam) { // OnControlMsg
 		switch (lParam) {
@@ -287,26 +287,26 @@ internal partial class Module1 {
 		return 1;
 	}
 	internal static unsafe void jgp(ButtonBase* a) { // Constructors
-		jvj((Control*)a);
+		Control_Construct((Control*)a);
 	}
 	internal static unsafe void jgq(ButtonBase* a) {
 		jvk((Control*)a);
 	}
 	internal static unsafe void jgr(ButtonBase* a) {
-		jvl((Control*)a);
+		Control_FinalRelease((Control*)a);
 	}
 	//////////////////////////////////////////////////////////////////////////////////////
 	// Button
 	//////////////////////////////////////////////////////////////////////////////////////
 	internal static unsafe void jhm(Button* a) { // Constructors
-		jvj((Control*)a);
+		Control_Construct((Control*)a);
 	}
 	internal static unsafe void jhn(Button* a) {
 		jvk((Control*)a);
 	}
 	internal static unsafe void jho(Button* a) {
 		lmj((elsystem.Object**)((byte*)a + 92), null); // Click
-		jvl((Control*)a);
+		Control_FinalRelease((Control*)a);
 	}
 	internal static unsafe void jhp(Button* a, int lParam) { // OnControlMsg
 		if (lParam == 1) {
@@ -449,7 +449,7 @@ internal partial class Module1 {
 	// Chart
 	//////////////////////////////////////////////////////////////////////////////////////
 	internal static unsafe void jlx(Chart* a) { // Constructors
-		jvj((Control*)a);
+		Control_Construct((Control*)a);
 	}
 	internal static unsafe void jly(Chart* a) {
 		jvk((Control*)a);
@@ -462,7 +462,7 @@ internal partial class Module1 {
 		lmj((elsystem.Object**)((byte*)a + 116), null); // MouseUp
 		lmj((elsystem.Object**)((byte*)a + 108), null); // MouseMove
 		lmj((elsystem.Object**)((byte*)a + 100), null); // Click
-		jvl((Control*)a);
+		Control_FinalRelease((Control*)a);
 	}
 	internal static unsafe void jmw(Chart* a, int lParam) { // OnControlMsg
 		switch (lParam) {
@@ -727,5 +727,108 @@ internal partial class Module1 {
 	}
 	internal static unsafe sbyte* jqe(DataPointCollectionTypeDescriptor* x) {
 		return lqy((elsystem.elcomponentmodel.CollectionTypeDescriptor*)x, false);
+	}
+
+	//////////////////////////////////////////////////////////////////////////////////////
+	// This library's own functions that the first commit calls without a body
+	//////////////////////////////////////////////////////////////////////////////////////
+	internal static unsafe void jel(WebBrowser* a, uint browser) { // releases the browser (+96)
+		llz(browser);
+		*(int*)((byte*)a + 96) = 0;
+	}
+	internal static unsafe WebBrowserDocumentCompletedEventArgs* jfe(WebBrowser* a) {
+		WebBrowserDocumentCompletedEventArgs* e = null;
+		ELRuntime.Create((elsystem.Object**)&e, 32u, (delegate*<WebBrowserDocumentCompletedEventArgs*, void>)&jbp, (delegate*<WebBrowserDocumentCompletedEventArgs*, void>)&jbn, (delegate*<WebBrowserDocumentCompletedEventArgs*, void>)&jbr);
+		if (0 != *(int*)((byte*)a + 92)) {
+			jbq(e, (sbyte*)*(int*)((byte*)a + 92)); // Url
+		}
+		return e;
+	}
+	internal static unsafe WebBrowserNavigatedEventArgs* jff(WebBrowser* a) {
+		WebBrowserNavigatedEventArgs* e = null;
+		ELRuntime.Create((elsystem.Object**)&e, 32u, (delegate*<WebBrowserNavigatedEventArgs*, void>)&jbv, (delegate*<WebBrowserNavigatedEventArgs*, void>)&jbt, (delegate*<WebBrowserNavigatedEventArgs*, void>)&jbx);
+		if (0 != *(int*)((byte*)a + 92)) {
+			jbw(e, (sbyte*)*(int*)((byte*)a + 92)); // Url
+		}
+		return e;
+	}
+	internal static unsafe WebBrowserNavigatingEventArgs* jfg(WebBrowser* a) {
+		WebBrowserNavigatingEventArgs* e = null;
+		ELRuntime.Create((elsystem.Object**)&e, 36u, (delegate*<WebBrowserNavigatingEventArgs*, void>)&jcb, (delegate*<WebBrowserNavigatingEventArgs*, void>)&jbz, (delegate*<WebBrowserNavigatingEventArgs*, void>)&jcd);
+		if (0 != *(int*)((byte*)a + 92)) {
+			jcc(e, (sbyte*)*(int*)((byte*)a + 92)); // Url
+		}
+		jcf(e, *((byte*)a + 100) != 0); // Cancel
+		return e;
+	}
+	internal static unsafe WebBrowserProgressChangedEventArgs* jfh(WebBrowser* a) {
+		WebBrowserProgressChangedEventArgs* e = null;
+		ELRuntime.Create((elsystem.Object**)&e, 48u, (delegate*<WebBrowserProgressChangedEventArgs*, void>)&jci, (delegate*<WebBrowserProgressChangedEventArgs*, void>)&jch, (delegate*<WebBrowserProgressChangedEventArgs*, void>)&jcj);
+		*(long*)((byte*)e + 32) = *(long*)((byte*)a + 104); // CurrentProgress
+		*(long*)((byte*)e + 40) = *(long*)((byte*)a + 112); // MaximumProgress
+		return e;
+	}
+	internal static unsafe int jfw(HtmlDocument* a, sbyte* scriptName, int args, elsystem.Object** ppRetVal) { // InvokeScript
+		var document = (System.Windows.Forms.HtmlDocument)GlobalHandle.@get((void*)*(int*)((byte*)a + 28));
+		document.InvokeScript(new string(scriptName));
+		lmj(ppRetVal, args);
+		return 1;
+	}
+	internal static unsafe int jfz(std.fa* _Left, uint _Off, uint _N0, sbyte* _Right, uint _Count) { // compare
+		sbyte* data = 16u <= (uint)*(int*)((byte*)_Left + 20) ? (sbyte*)*(int*)_Left : (sbyte*)_Left;
+		uint length = System.Math.Min(_N0, (uint)*(int*)((byte*)_Left + 16) - _Off);
+		int result = jay(data + _Off, _Right, System.Math.Min(length, _Count));
+		return result != 0 ? result : length < _Count ? -1 : length > _Count ? 1 : 0;
+	}
+	internal static unsafe double jkf(DataPoint* x, int index) { // YValues[index]
+		return ((System.Windows.Forms.DataVisualization.Charting.DataPoint)GlobalHandle.@get((void*)*(int*)((byte*)x + 28))).YValues[index];
+	}
+	internal static unsafe void jkg(DataPoint* x, int index, double y) {
+		((System.Windows.Forms.DataVisualization.Charting.DataPoint)GlobalHandle.@get((void*)*(int*)((byte*)x + 28))).YValues[index] = y;
+	}
+	internal static unsafe int jkv(ChartArea** ppRetVal) {
+		return ELRuntime.Create((elsystem.Object**)ppRetVal, 36u, (delegate*<ChartArea*, void>)&jkw, (delegate*<ChartArea*, void>)&jkx, (delegate*<ChartArea*, void>)&jky);
+	}
+	internal static unsafe void jla(ChartArea* a, sbyte* text) { // Name
+		llz(*(int*)((byte*)a + 32));
+		uint length = (uint)lstrlenA(text) + 1;
+		*(int*)((byte*)a + 32) = (int)lma(length);
+		strcpy_s((sbyte*)*(int*)((byte*)a + 32), length, text);
+	}
+	// Chart events: the args carry the managed chart's hit (area, series, point), position and button.
+	private static unsafe void RaiseChartEvent(Chart* a, int offset) {
+		int handler = *(int*)((byte*)a + offset);
+		if (0 != handler) {
+			var chart = (AsyncChart)GlobalHandle.@get((void*)*(int*)((byte*)a + 28));
+			ChartControlEventArgs* e = null;
+			jop(chart.GetMouseButton(), chart.GetMouseX(), chart.GetMouseY(), chart.GetChartAreaIndex(), chart.GetSeriesIndex(), chart.GetPointIndex(), &e);
+			ELRuntime.Raise((void*)handler, a, e);
+			lmi((elsystem.Object*)e);
+		}
+	}
+	internal static unsafe void jmp(Chart* a) { RaiseChartEvent(a, 100); } // Click
+	internal static unsafe void jmq(Chart* a) { RaiseChartEvent(a, 104); } // MouseHover
+	internal static unsafe void jmr(Chart* a) { RaiseChartEvent(a, 108); } // MouseMove
+	internal static unsafe void jms(Chart* a) { RaiseChartEvent(a, 112); } // MouseDown
+	internal static unsafe void jmt(Chart* a) { RaiseChartEvent(a, 116); } // MouseUp
+	internal static unsafe int jop(ChartControlEventArgs** ppRetVal) {
+		return ELRuntime.Create((elsystem.Object**)ppRetVal, 52u, (delegate*<ChartControlEventArgs*, void>)&joq, (delegate*<ChartControlEventArgs*, void>)&jor, (delegate*<ChartControlEventArgs*, void>)&jos);
+	}
+	// vector<Object*> (begin, end, end of storage as 4-byte pointers): element, room for more.
+	internal static unsafe elsystem.Object** jqr(std.ih* vector, uint index) {
+		return (elsystem.Object**)(*(int*)vector + (int)index * 4);
+	}
+	internal static unsafe void jqz(std.ih* vector, uint count) {
+		int* v = (int*)vector;
+		uint size = (uint)(v[1] - v[0]) >> 2;
+		uint capacity = System.Math.Max(size + count, (uint)(v[2] - v[0]) >> 1);
+		int grown = (int)@new(capacity * 4);
+		if (v[0] != 0) {
+			memmove((void*)grown, (void*)v[0], size * 4);
+			delete(v[0]);
+		}
+		v[0] = grown;
+		v[1] = grown + (int)size * 4;
+		v[2] = grown + (int)capacity * 4;
 	}
 }

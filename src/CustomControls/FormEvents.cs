@@ -26,12 +26,12 @@ internal unsafe class FormCreatorThread
     public Icon LoadIconFromResource()
     {
         Icon icon = null;
-        HICON__* HiconToDestroy = NativeMethods.LoadIconW(NativeMethods.GetResourceHandle(), 8478);
+        HICON__* HiconToDestroy = Module1.LoadIconW(Module1.GetResourceHandle(), 8478);
         IntPtr RegularIconHandle = new IntPtr(HiconToDestroy);
         icon = Icon.FromHandle(RegularIconHandle);
         
         IntPtr hIcon = icon.Handle;
-        NativeMethods.DestroyIcon((HICON__*) hIcon.ToPointer());
+        Module1.DestroyIcon((HICON__*) hIcon.ToPointer());
         
         return icon;       
     }
@@ -52,9 +52,9 @@ internal unsafe class FormCreatorThread
     public void FormCreatorMethodNoThread()
     {
         _form = new AsyncForm();
-        NativeMethods.form1_SetMyObject(m_dwSource, GlobalHandle.set(_form));
+        Module1.form1_SetMyObject(m_dwSource, GlobalHandle.set(_form));
         elsystem.windows.forms.Form* pForm = (elsystem.windows.forms.Form*) m_dwSource;
-        NativeMethods.form1_Initialize(pForm, GlobalHandle.set(_form));
+        Module1.form1_Initialize(pForm, GlobalHandle.set(_form));
         FormCreatorMethod();
     }
 
@@ -64,7 +64,7 @@ internal unsafe class FormCreatorThread
 
         _form.SetModal(m_bModal);
         
-        NativeMethods.Form1_CreateControl(m_dwSource);
+        Module1.Form1_CreateControl(m_dwSource);
 
         _form.AutoScroll = true;
 
@@ -87,7 +87,7 @@ internal unsafe class FormCreatorThread
 
         IntPtr hWndAux = _form.Handle;
         HWND__* hWnd = (HWND__*)(Int32)hWndAux;
-        _form.SetWindowHandle(hWnd);
+        _form.SetWindowHandle((nint)hWnd);
 
         m_bReady = true;
 

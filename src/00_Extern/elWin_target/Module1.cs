@@ -186,7 +186,7 @@ internal partial class Module1
     internal unsafe static void CheckBox_OnNotify(elsystem.windows.forms.CheckBox* checkBox, int lParam)
     {
         if (lParam == 1) {
-            elsystem.windows.forms.OnClickEventHandler* handler = *(elsystem.windows.forms.OnClickEventHandler**)((byte*)checkBox + 92);
+            elsystem.windows.forms.OnClickEventHandler* handler = (elsystem.windows.forms.OnClickEventHandler*)*(int*)((byte*)checkBox + 92);
             if (handler != null) {
                 lpa(handler, (elsystem.Object*)checkBox, null);
             }
@@ -195,7 +195,7 @@ internal partial class Module1
 
     internal unsafe static void CheckBox_RaiseClick(elsystem.windows.forms.CheckBox* checkBox)
     {
-        elsystem.windows.forms.OnClickEventHandler* handler = *(elsystem.windows.forms.OnClickEventHandler**)((byte*)checkBox + 92);
+        elsystem.windows.forms.OnClickEventHandler* handler = (elsystem.windows.forms.OnClickEventHandler*)*(int*)((byte*)checkBox + 92);
         if (handler != null) {
             lpa(handler, (elsystem.Object*)checkBox, null);
         }
@@ -204,14 +204,14 @@ internal partial class Module1
     internal unsafe static int CheckBox_GetClick(elsystem.windows.forms.CheckBox* checkBox, elsystem.windows.forms.OnClickEventHandler** ppRetVal)
     {
         elsystem.windows.forms.OnClickEventHandler** ppEvent = (elsystem.windows.forms.OnClickEventHandler**)((byte*)checkBox + 92);
-        if (*ppEvent == null) {
+        if (*(int*)ppEvent == 0) {
             int result = lpb(ppEvent);
             if (result != 1) {
                 return result;
             }
         }
         if (ppRetVal != null) {
-            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*ppEvent);
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)ppEvent);
         }
         return 1;
     }
@@ -235,7 +235,7 @@ internal partial class Module1
     internal unsafe static void ComboBox_OnNotify(elsystem.windows.forms.ComboBox* comboBox, int lParam)
     {
         if (lParam == 2) {
-            elsystem.windows.forms.OnSelectedIndexChangedEventHandler* handler = *(elsystem.windows.forms.OnSelectedIndexChangedEventHandler**)((byte*)comboBox + 92);
+            elsystem.windows.forms.OnSelectedIndexChangedEventHandler* handler = (elsystem.windows.forms.OnSelectedIndexChangedEventHandler*)*(int*)((byte*)comboBox + 92);
             if (handler != null) {
                 lrg(handler, (elsystem.Object*)comboBox, null);
             }
@@ -244,7 +244,7 @@ internal partial class Module1
 
     internal unsafe static void ComboBox_RaiseSelectedIndexChanged(elsystem.windows.forms.ComboBox* comboBox)
     {
-        elsystem.windows.forms.OnSelectedIndexChangedEventHandler* handler = *(elsystem.windows.forms.OnSelectedIndexChangedEventHandler**)((byte*)comboBox + 92);
+        elsystem.windows.forms.OnSelectedIndexChangedEventHandler* handler = (elsystem.windows.forms.OnSelectedIndexChangedEventHandler*)*(int*)((byte*)comboBox + 92);
         if (handler != null) {
             lrg(handler, (elsystem.Object*)comboBox, null);
         }
@@ -253,14 +253,14 @@ internal partial class Module1
     internal unsafe static int ComboBox_GetSelectedIndexChanged(elsystem.windows.forms.ComboBox* comboBox, elsystem.windows.forms.OnSelectedIndexChangedEventHandler** ppRetVal)
     {
         elsystem.windows.forms.OnSelectedIndexChangedEventHandler** ppEvent = (elsystem.windows.forms.OnSelectedIndexChangedEventHandler**)((byte*)comboBox + 92);
-        if (*ppEvent == null) {
+        if (*(int*)ppEvent == 0) {
             int result = lrh(ppEvent);
             if (result != 1) {
                 return result;
             }
         }
         if (ppRetVal != null) {
-            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*ppEvent);
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)ppEvent);
         }
         return 1;
     }
@@ -283,6 +283,11 @@ internal partial class Module1
     internal unsafe static void ContainerControl_FinalRelease(elsystem.windows.forms.ContainerControl* container)
     {
         Control_FinalRelease((elsystem.windows.forms.Control*)container);
+    }
+
+    internal unsafe static void jvk(elsystem.windows.forms.Control* control)
+    {
+        lnd((elsystem.DotNetObject*)control);
     }
 
     internal unsafe static void SingleLock_Destroy(CSingleLock* singleLock)
@@ -441,6 +446,22 @@ internal partial class Module1
         return result;
     }
 
+    internal unsafe static int jws(elsystem.windows.forms.ControlCollection** ppRetVal)
+    {
+        return ELRuntime.Create((elsystem.Object**)ppRetVal, 36u, (delegate*<elsystem.windows.forms.ControlCollection*, void>)&ControlCollection_Construct, (delegate*<elsystem.windows.forms.ControlCollection*, void>)&ControlCollection_FinalConstruct, (delegate*<elsystem.windows.forms.ControlCollection*, void>)&ControlCollection_FinalRelease);
+    }
+
+    internal unsafe static void jwv(elsystem.windows.forms.ControlCollection* collection)
+    {
+        int* items = (int*)*(int*)((byte*)collection + 32);
+        if (items != null) {
+            for (int* item = (int*)items[0]; item != (int*)items[1]; item++) {
+                lmi((elsystem.Object*)*item);
+            }
+            items[1] = items[0];
+        }
+    }
+
     internal unsafe static void WideStringBuffer_Destroy(ATL.bc* buffer)
     {
         char* text = (char*)*(int*)buffer;
@@ -480,24 +501,24 @@ internal partial class Module1
         if (pszFixedBuffer == null) {
             iqf(-2147024809);
         }
-        char* current = *ppBuff;
+        char* current = (char*)*(int*)ppBuff;
         if (current != pszFixedBuffer) {
             if (nLength > nFixedBufferLength) {
                 char* grown = (char*)_recalloc((void*)current, (uint)nLength, 2u);
                 if (grown == null) {
                     iqf(-2147024882);
                 }
-                *ppBuff = grown;
+                *(int*)ppBuff = (int)grown;
             } else {
                 free((void*)current);
-                *ppBuff = pszFixedBuffer;
+                *(int*)ppBuff = (int)pszFixedBuffer;
             }
         } else if (nLength > nFixedBufferLength) {
-            *ppBuff = (char*)calloc((uint)nLength, 2u);
+            *(int*)ppBuff = (int)calloc((uint)nLength, 2u);
         } else {
-            *ppBuff = pszFixedBuffer;
+            *(int*)ppBuff = (int)pszFixedBuffer;
         }
-        if (*ppBuff == null) {
+        if (*(int*)ppBuff == 0) {
             iqf(-2147024882);
         }
     }
@@ -540,7 +561,7 @@ internal partial class Module1
 
     internal unsafe static void DateTimePicker_RaiseValueChanged(elsystem.windows.forms.DateTimePicker* picker)
     {
-        elsystem.windows.forms.OnValueChangedEventHandler* handler = *(elsystem.windows.forms.OnValueChangedEventHandler**)((byte*)picker + 92);
+        elsystem.windows.forms.OnValueChangedEventHandler* handler = (elsystem.windows.forms.OnValueChangedEventHandler*)*(int*)((byte*)picker + 92);
         if (handler != null) {
             lrt(handler, (elsystem.Object*)picker, null);
         }
@@ -549,14 +570,14 @@ internal partial class Module1
     internal unsafe static int DateTimePicker_GetValueChanged(elsystem.windows.forms.DateTimePicker* picker, elsystem.windows.forms.OnValueChangedEventHandler** ppRetVal)
     {
         elsystem.windows.forms.OnValueChangedEventHandler** ppEvent = (elsystem.windows.forms.OnValueChangedEventHandler**)((byte*)picker + 92);
-        if (*ppEvent == null) {
+        if (*(int*)ppEvent == 0) {
             int result = lrx(ppEvent);
             if (result != 1) {
                 return result;
             }
         }
         if (ppRetVal != null) {
-            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*ppEvent);
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)ppEvent);
         }
         return 1;
     }
@@ -564,7 +585,7 @@ internal partial class Module1
     internal unsafe static void DateTimePicker_OnNotify(elsystem.windows.forms.DateTimePicker* picker, int lParam)
     {
         if (lParam == 3) {
-            elsystem.windows.forms.OnValueChangedEventHandler* handler = *(elsystem.windows.forms.OnValueChangedEventHandler**)((byte*)picker + 92);
+            elsystem.windows.forms.OnValueChangedEventHandler* handler = (elsystem.windows.forms.OnValueChangedEventHandler*)*(int*)((byte*)picker + 92);
             if (handler != null) {
                 lrt(handler, (elsystem.Object*)picker, null);
             }
@@ -654,6 +675,39 @@ internal partial class Module1
         ContainerControl_FinalRelease((elsystem.windows.forms.ContainerControl*)form);
     }
 
+    internal unsafe static void kbn(elsystem.windows.forms.Form* form)
+    {
+        ContainerControl_FinalConstruct((elsystem.windows.forms.ContainerControl*)form);
+    }
+
+    internal unsafe static void kbq(elsystem.windows.forms.Form* form)
+    {
+        int handle = *(int*)((byte*)form + 28);
+        if (handle != 0) {
+            var managed = (System.Windows.Forms.Form)GlobalHandle.@get((void*)handle);
+            managed.Invoke((System.Action)managed.Dispose);
+        }
+    }
+
+    // FormCreatorThread's calls: the EL form keeps its managed form (+28), which takes the EL form's
+    // colours (+164 back, +168 fore: Color objects with ARGB at +28), then gets its window.
+    internal unsafe static void form1_SetMyObject(uint source, void* form)
+    {
+        *(int*)((byte*)source + 28) = (int)form;
+    }
+
+    internal unsafe static void form1_Initialize(elsystem.windows.forms.Form* form, void* managed)
+    {
+        var target = (AsyncForm)GlobalHandle.@get(managed);
+        target.BackColor = System.Drawing.Color.FromArgb(*(int*)(*(int*)((byte*)form + 164) + 28));
+        target.ForeColor = System.Drawing.Color.FromArgb(*(int*)(*(int*)((byte*)form + 168) + 28));
+    }
+
+    internal unsafe static void Form1_CreateControl(uint source)
+    {
+        ((AsyncForm)GlobalHandle.@get((void*)*(int*)((byte*)source + 28))).CreateControl();
+    }
+
     internal unsafe static void Form_SetDialogResult(elsystem.windows.forms.Form* form, elsystem.windows.forms.DialogResult.values value)
     {
         *(int*)((byte*)form + 96) = (int)value;
@@ -671,17 +725,24 @@ internal partial class Module1
         }
     }
 
+    internal unsafe static void Form_OnNotify(elsystem.windows.forms.Form* form, int lParam)
+    {
+        if (lParam == 5) { // Resize: code 5, posted by llu
+            Form_RaiseResize(form);
+        }
+    }
+
     internal unsafe static int Form_GetResize(elsystem.windows.forms.Form* form, elsystem.windows.forms.OnResizeEventHandler** ppRetVal)
     {
         elsystem.windows.forms.OnResizeEventHandler** ppEvent = (elsystem.windows.forms.OnResizeEventHandler**)((byte*)form + 180);
-        if (*ppEvent == null) {
+        if (*(int*)ppEvent == 0) {
             int result = lsl(ppEvent);
             if (result != 1) {
                 return result;
             }
         }
         if (ppRetVal != null) {
-            AssignResizeHandler(ppRetVal, *ppEvent);
+            AssignResizeHandler(ppRetVal, (elsystem.windows.forms.OnResizeEventHandler*)*(int*)ppEvent);
         }
         return 1;
     }
@@ -689,6 +750,26 @@ internal partial class Module1
     internal unsafe static std.fa* StringAssignText(std.fa* str, sbyte* _Ptr)
     {
         return StringAssign(str, _Ptr);
+    }
+
+    internal unsafe static std.fa* isw(std.fa* str, sbyte* _Ptr, uint _Count)
+    {
+        byte[] copy = new byte[_Count];
+        System.Runtime.InteropServices.Marshal.Copy((System.IntPtr)_Ptr, copy, 0, (int)_Count);
+        if (16u <= (uint)(*(int*)((byte*)str + 20))) {
+            delete((void*)*(int*)str);
+        }
+        sbyte* data = (sbyte*)str;
+        *(int*)((byte*)str + 20) = 15;
+        if (_Count >= 16u) {
+            data = (sbyte*)@new(_Count + 1u);
+            *(int*)str = (int)data;
+            *(int*)((byte*)str + 20) = (int)_Count;
+        }
+        System.Runtime.InteropServices.Marshal.Copy(copy, 0, (System.IntPtr)data, (int)_Count);
+        data[_Count] = 0;
+        *(int*)((byte*)str + 16) = (int)_Count;
+        return str;
     }
 
     internal unsafe static __POSITION* PtrList_GetHeadPosition(eb* list)
@@ -766,14 +847,14 @@ internal partial class Module1
     internal unsafe static int DataGridView_GetCellClick(elsystem.windows.forms.DataGridView* grid, elsystem.windows.forms.OnCellClickEventHandler** ppRetVal)
     {
         elsystem.windows.forms.OnCellClickEventHandler** ppEvent = (elsystem.windows.forms.OnCellClickEventHandler**)((byte*)grid + 100);
-        if (*ppEvent == null) {
+        if (*(int*)ppEvent == 0) {
             int result = lss(ppEvent);
             if (result != 1) {
                 return result;
             }
         }
         if (ppRetVal != null) {
-            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*ppEvent);
+            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)ppEvent);
         }
         return 1;
     }
@@ -782,6 +863,18 @@ internal partial class Module1
     {
         if (lParam == 25) {
             kec(grid);
+        }
+    }
+
+    internal unsafe static void kec(elsystem.windows.forms.DataGridView* grid)
+    {
+        int handler = *(int*)((byte*)grid + 100);
+        if (handler != 0) {
+            var managed = (AsyncDataGridView)GlobalHandle.@get((void*)*(int*)((byte*)grid + 28));
+            elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs = null;
+            DataGridViewCellEventArgs_Create(managed.GetRowIndex(), managed.GetColumnIndex(), &cellArgs);
+            ELRuntime.Raise((void*)handler, grid, cellArgs);
+            lmi((elsystem.Object*)cellArgs);
         }
     }
 
@@ -842,6 +935,19 @@ internal partial class Module1
         return 1;
     }
 
+    internal unsafe static int kgh(elsystem.windows.forms.DataGridViewRow** ppRetVal)
+    {
+        return ELRuntime.Create((elsystem.Object**)ppRetVal, 36u, (delegate*<elsystem.DotNetObject*, void>)&lne, (delegate*<elsystem.windows.forms.DataGridViewRow*, void>)&DataGridViewRow_FinalConstruct, (delegate*<elsystem.windows.forms.DataGridViewRow*, void>)&DataGridViewRow_FinalRelease);
+    }
+
+    internal unsafe static void kgm(elsystem.windows.forms.DataGridViewRow* row, sbyte* text)
+    {
+        llz(*(int*)((byte*)row + 32));
+        uint length = (uint)lstrlenA(text) + 1;
+        *(int*)((byte*)row + 32) = (int)lma(length);
+        strcpy_s((sbyte*)*(int*)((byte*)row + 32), length, text);
+    }
+
     internal unsafe static void DataGridViewRow_FinalConstruct(elsystem.windows.forms.DataGridViewRow* row)
     {
         lnd((elsystem.DotNetObject*)row);
@@ -891,6 +997,11 @@ internal partial class Module1
         return 1;
     }
 
+    internal unsafe static int khl(elsystem.windows.forms.DataGridViewCellEventArgs** ppRetVal)
+    {
+        return ELRuntime.Create((elsystem.Object**)ppRetVal, 36u, (delegate*<elsystem.windows.forms.DataGridViewCellEventArgs*, void>)&DataGridViewCellEventArgs_Construct, (delegate*<elsystem.windows.forms.DataGridViewCellEventArgs*, void>)&DataGridViewCellEventArgs_Initialize, (delegate*<elsystem.windows.forms.DataGridViewCellEventArgs*, void>)&DataGridViewCellEventArgs_Destroy);
+    }
+
     internal unsafe static void DataGridViewCellEventArgs_Construct(elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs)
     {
         lmx((elsystem.Object*)cellArgs);
@@ -935,4 +1046,10 @@ internal partial class Module1
     {
         return lqy((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor, false);
     }
+
+    // The module's globals: the class id, the heap offset, the facet list, the resource strings.
+    internal static int dhk, cfp;
+    internal static uint eba;
+    internal static unsafe f._Fac_node* iqa;
+    internal static unsafe sbyte* cey, cfd, cff, cfg, cfh, cfm, cfn, cfr, cfu, cfx, cfz, cgb, cgc, cgh, cgi, cgo, cgr, cgt, cgw, cgy, chd, chs, chv, chy, cid, cie, cil, cin, cip, cjf, cjh, cjp, cjr, cke, ckg, ckt, clb, cld;
 }
