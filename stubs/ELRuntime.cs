@@ -28,7 +28,7 @@ internal static unsafe class ELRuntime
     private struct Binding
     {
         public void* Object;
-        public delegate*<void*, int, void> OnNotify;
+        public nint OnNotify; // a function pointer (Mono can't keep delegate* fields in a generic's struct)
     }
 
     private static readonly Dictionary<uint, Binding> s_bindings = new Dictionary<uint, Binding>();
@@ -39,7 +39,7 @@ internal static unsafe class ELRuntime
     {
         lock (s_bindings)
         {
-            s_bindings[handle] = new Binding { Object = elObject, OnNotify = onNotify };
+            s_bindings[handle] = new Binding { Object = elObject, OnNotify = (nint)onNotify };
         }
     }
 
@@ -49,7 +49,7 @@ internal static unsafe class ELRuntime
         {
             bool found = s_bindings.TryGetValue(handle, out Binding binding);
             elObject = binding.Object;
-            onNotify = binding.OnNotify;
+            onNotify = (delegate*<void*, int, void>)binding.OnNotify;
             return found;
         }
     }
@@ -70,8 +70,16 @@ internal static unsafe class ELRuntime
         {
             if (s_heap == null)
             {
-                s_heap = s_top = (byte*)mmap(null, HeapSize, 3, 0x22 | 0x40, -1, 0);
-                if ((nint)s_heap == -1 || (ulong)s_heap + HeapSize > 0x7fffffffUL)
+                // MAP_PRIVATE | MAP_ANONYMOUS at a low hint (MAP_32BIT is x86-64 only); the hint is kept if free.
+                for (ulong hint = 0x10000000; s_heap == null && hint < 0x70000000; hint += 0x10000000)
+                {
+                    byte* region = (byte*)mmap((void*)hint, HeapSize, 3, 0x22, -1, 0);
+                    if ((nint)region != -1 && (ulong)region + HeapSize <= 0x7fffffffUL)
+                    {
+                        s_heap = s_top = region;
+                    }
+                }
+                if (s_heap == null)
                 {
                     throw new System.OutOfMemoryException("no memory below 2 GB");
                 }

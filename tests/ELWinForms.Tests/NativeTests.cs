@@ -1,0 +1,331 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using EL = elsystem.windows.forms;
+using ELObject = elsystem.Object;
+
+// The native EL side run by the runtime stand-in as the platform runs it: EL objects made by their
+// Construct/FinalConstruct, a managed control's event → entry point → pump → OnNotify → EL handler.
+public unsafe class NativeTests
+{
+    private static readonly List<(uint Sender, uint Args)> s_raised = new List<(uint, uint)>();
+    private static Action<IntPtr> s_onArgs = a => { };
+    private static uint s_next = 5000;
+
+    public NativeTests()
+    {
+        s_onArgs = a => { };
+    }
+
+    private static void Handler(void* sender, void* args)
+    {
+        s_raised.Add(((uint)sender, (uint)args));
+        s_onArgs((IntPtr)args);
+    }
+
+    // An EL string: the runtime's memory (lma), as the EL side gets them.
+    private static sbyte* Low(string text)
+    {
+        sbyte* copy = (sbyte*)Module1.lma((uint)text.Length + 1);
+        for (int i = 0; i < text.Length; i++) copy[i] = (sbyte)text[i];
+        return copy;
+    }
+
+    private static ELObject* New(uint size, void* construct, void* finalConstruct, void* finalRelease)
+    {
+        ELObject* obj = null;
+        ELRuntime.Create(&obj, size, construct, finalConstruct, finalRelease);
+        return obj;
+    }
+
+    // Binds a new handle to the EL object and its OnNotify, gives it to the managed object, and keeps
+    // the managed object's GlobalHandle in the EL object (DotNetObject +28), as the host does.
+    private static void Wire(object managed, void* el, void* onNotify)
+    {
+        uint handle = ++s_next;
+        ELRuntime.Bind(handle, el, (delegate*<void*, int, void>)onNotify);
+        managed.GetType().GetMethod("SetELHandle").Invoke(managed, new object[] { handle });
+        *(int*)((byte*)el + 28) = (int)GlobalHandle.set(managed);
+    }
+
+    // Subscribes Handler to the event object a getter returns.
+    private static void* Subscribe(void* el, void* getter)
+    {
+        void* evt = null;
+        ((delegate*<void*, void**, int>)getter)(el, &evt);
+        ELRuntime.Subscribe(evt, &Handler);
+        return evt;
+    }
+
+    // Raises the managed event on the UI thread through its protected On* method, then pumps.
+    private static List<(uint Sender, uint Args)> Fire(object target, string onEvent, object args)
+    {
+        s_raised.Clear();
+        UiThread.Run(() => FindMethod(target.GetType(), onEvent).Invoke(target, new[] { args }));
+        ELRuntime.Pump();
+        return new List<(uint, uint)>(s_raised);
+    }
+
+    private static MethodInfo FindMethod(Type type, string name)
+    {
+        return type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) ?? FindMethod(type.BaseType, name);
+    }
+
+    [Fact]
+    public void LifecycleReleasesWhatObjectsHoldAndGettersCreateOnce()
+    {
+        var button = (EL.Button*)New(100, (delegate*<EL.Button*, void>)&Module1.jhm, (delegate*<EL.Button*, void>)&Module1.jhn, (delegate*<EL.Button*, void>)&Module1.jho);
+        EL.OnClickEventHandler* first = null, second = null;
+        Module1.jhr(button, &first);
+        Module1.jhr(button, &second);
+        Assert.True(first == second);
+        Assert.Equal(3, ELRuntime.RefCount(first));
+        Module1.lmi((ELObject*)first);
+        Module1.lmi((ELObject*)second);
+        void* controls = (void*)*(int*)((byte*)button + 84);
+        Module1.lmi((ELObject*)button);
+        Assert.Equal(0, ELRuntime.RefCount(first));
+        Assert.Equal(0, ELRuntime.RefCount(controls));
+
+        var form = (EL.Form*)New(184, (delegate*<EL.Form*, void>)&Module1.Form_Construct, (delegate*<EL.Form*, void>)&Module1.kbn, (delegate*<EL.Form*, void>)&Module1.Form_FinalRelease);
+        void* backColor = (void*)*(int*)((byte*)form + 164);
+        Assert.Equal(-986896, *(int*)((byte*)backColor + 28));
+        Module1.lmi((ELObject*)form);
+        Assert.Equal(0, ELRuntime.RefCount(backColor));
+    }
+
+    [Fact]
+    public void ClickSelectionAndValueReachTheElHandler()
+    {
+        var managed = UiThread.Create(() => new AsyncButton());
+        var button = (EL.Button*)New(100, (delegate*<EL.Button*, void>)&Module1.jhm, (delegate*<EL.Button*, void>)&Module1.jhn, (delegate*<EL.Button*, void>)&Module1.jho);
+        Wire(managed, button, (delegate*<EL.Button*, int, void>)&Module1.jhp);
+        Subscribe(button, (delegate*<EL.Button*, EL.OnClickEventHandler**, int>)&Module1.jhr);
+        Assert.Equal(new[] { ((uint)button, 0u) }, Fire(managed, "OnClick", EventArgs.Empty));
+
+        var combo = UiThread.Create(() => new AsyncComboBox());
+        var elCombo = (EL.ComboBox*)New(96, (delegate*<EL.ComboBox*, void>)&Module1.ComboBox_Construct, (delegate*<EL.ComboBox*, void>)&Module1.ComboBox_FinalConstruct, (delegate*<EL.ComboBox*, void>)&Module1.ComboBox_FinalRelease);
+        Wire(combo, elCombo, (delegate*<EL.ComboBox*, int, void>)&Module1.ComboBox_OnNotify);
+        Subscribe(elCombo, (delegate*<EL.ComboBox*, EL.OnSelectedIndexChangedEventHandler**, int>)&Module1.ComboBox_GetSelectedIndexChanged);
+        Assert.Equal(new[] { ((uint)elCombo, 0u) }, Fire(combo, "OnSelectedIndexChanged", EventArgs.Empty));
+
+        var upDown = UiThread.Create(() => new AsyncNumericUpDown());
+        var elUpDown = (EL.NumericUpDown*)New(96, (delegate*<EL.NumericUpDown*, void>)&Module1.NumericUpDownCreate, (delegate*<EL.NumericUpDown*, void>)&Module1.NumericUpDownInit, (delegate*<EL.NumericUpDown*, void>)&Module1.NumericUpDownRelease);
+        Wire(upDown, elUpDown, (delegate*<EL.NumericUpDown*, int, void>)&Module1.NumericUpDownOnNotify);
+        Subscribe(elUpDown, (delegate*<EL.NumericUpDown*, EL.OnValueChangedEventHandler**, int>)&Module1.NumericUpDownGetValueChanged);
+        Assert.Equal(new[] { ((uint)elUpDown, 0u) }, Fire(upDown, "OnValueChanged", EventArgs.Empty));
+    }
+
+    [Fact]
+    public void SliderScrollFormResizeAndHelpRequestHaveTheirCases()
+    {
+        var slider = UiThread.Create(() => new AsyncSlider());
+        var elSlider = (EL.Slider*)New(96, (delegate*<EL.Slider*, void>)&Module1.SliderCreate, (delegate*<EL.Slider*, void>)&Module1.SliderInit, (delegate*<EL.Slider*, void>)&Module1.SliderRelease);
+        Wire(slider, elSlider, (delegate*<EL.Slider*, int, void>)&Module1.SliderOnNotify);
+        Subscribe(elSlider, (delegate*<EL.Slider*, EL.OnScrollEventHandler**, int>)&Module1.SliderGetScroll);
+        Assert.Equal(new[] { ((uint)elSlider, 0u) }, Fire(slider, "OnScroll", EventArgs.Empty));
+
+        var form = UiThread.Run(() => new AsyncForm());
+        var elForm = (EL.Form*)New(184, (delegate*<EL.Form*, void>)&Module1.Form_Construct, (delegate*<EL.Form*, void>)&Module1.kbn, (delegate*<EL.Form*, void>)&Module1.Form_FinalRelease);
+        Wire(form, elForm, (delegate*<EL.Form*, int, void>)&Module1.Form_OnNotify);
+        Subscribe(elForm, (delegate*<EL.Form*, EL.OnResizeEventHandler**, int>)&Module1.Form_GetResize);
+        Assert.Equal(new[] { ((uint)elForm, 0u) }, Fire(form, "OnResize", EventArgs.Empty));
+
+        var dialog = new AsyncOpenFileDialog();
+        var elDialog = (EL.FileDialog*)New(84, (delegate*<EL.FileDialog*, void>)&Module1.iwb, (delegate*<EL.FileDialog*, void>)&Module1.ivi, (delegate*<EL.FileDialog*, void>)&Module1.iwr);
+        Wire(dialog, elDialog, (delegate*<EL.FileDialog*, int, void>)&Module1.ivk);
+        Subscribe(elDialog, (delegate*<EL.CommonDialog*, EL.OnEventHandler**, int>)&Module1.ive);
+        var ofd = typeof(AsyncCommonDialog).GetField("m_ofd", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+        Assert.Equal(new[] { ((uint)elDialog, 0u) }, Fire(ofd, "OnHelpRequest", EventArgs.Empty));
+
+        // FileOk (22): the handler's Cancel comes back in the dialog's flag (+76).
+        Subscribe(elDialog, (delegate*<EL.FileDialog*, EL.OnCancelEventHandler**, int>)&Module1.ivg);
+        s_onArgs = a => Module1.iuo((EL.CancelEventArgs*)a, true);
+        var raised = Fire(ofd, "OnFileOk", new System.ComponentModel.CancelEventArgs());
+        s_onArgs = a => { };
+        Assert.Single(raised);
+        Assert.NotEqual(0u, raised[0].Args);
+        Assert.Equal(1, *((byte*)elDialog + 76));
+    }
+
+    [Fact]
+    public void TabControlAndDataGridViewCarryTheirArgs()
+    {
+        var tabs = UiThread.Create(() => { var t = new AsyncTabControl(); t.TabPages.Add("a"); t.TabPages.Add("b"); return t; });
+        var elTabs = (EL.TabControl*)New(100, (delegate*<EL.TabControl*, void>)&Module1.TabControlCreate, (delegate*<EL.TabControl*, void>)&Module1.TabControlInit, (delegate*<EL.TabControl*, void>)&Module1.TabControlRelease);
+        Wire(tabs, elTabs, (delegate*<EL.TabControl*, int, void>)&Module1.TabControlOnNotify);
+        Subscribe(elTabs, (delegate*<EL.TabControl*, EL.OnTabPageChangedEventHandler**, int>)&Module1.TabControlGetPageChangingEvent);
+        Subscribe(elTabs, (delegate*<EL.TabControl*, EL.OnTabPageChangedEventHandler**, int>)&Module1.TabControlGetPageChangedEvent);
+        var seen = new List<(int, int)>();
+        s_onArgs = a => seen.Add(((int)Module1.TabControlEventArgsGetAction((EL.TabControlEventArgs*)a), Module1.TabControlEventArgsGetTabPageIndex((EL.TabControlEventArgs*)a)));
+        s_raised.Clear();
+        UiThread.Run(() => tabs.SelectedIndex = 1);
+        ELRuntime.Pump();
+        Assert.Equal(new[] { (3, 0), (1, 1) }, seen);
+        Assert.All(s_raised, r => Assert.Equal((uint)elTabs, r.Sender));
+
+        var grid = UiThread.Create(() => new AsyncDataGridView { ColumnCount = 3, RowCount = 3 });
+        var elGrid = (EL.DataGridView*)New(104, (delegate*<EL.DataGridView*, void>)&Module1.DataGridView_Construct, (delegate*<EL.DataGridView*, void>)&Module1.DataGridView_FinalConstruct, (delegate*<EL.DataGridView*, void>)&Module1.DataGridView_FinalRelease);
+        Wire(grid, elGrid, (delegate*<EL.DataGridView*, int, void>)&Module1.DataGridView_OnNotify);
+        Subscribe(elGrid, (delegate*<EL.DataGridView*, EL.OnCellClickEventHandler**, int>)&Module1.DataGridView_GetCellClick);
+        seen.Clear();
+        s_onArgs = a => seen.Add((Module1.DataGridViewCellEventArgs_GetRowIndex((EL.DataGridViewCellEventArgs*)a), Module1.DataGridViewCellEventArgs_GetColumnIndex((EL.DataGridViewCellEventArgs*)a)));
+        Assert.Equal((uint)elGrid, Assert.Single(Fire(grid, "OnCellClick", new DataGridViewCellEventArgs(2, 1))).Sender);
+        s_onArgs = a => { };
+        Assert.Equal(new[] { (1, 2) }, seen);
+    }
+
+    [Fact]
+    public void WebBrowserCodesRaiseTheirEventsWithArgs()
+    {
+        var browser = (EL.WebBrowser*)New(164, (delegate*<EL.WebBrowser*, void>)&Module1.jek, (delegate*<EL.WebBrowser*, void>)&Module1.jdo, (delegate*<EL.WebBrowser*, void>)&Module1.jfd);
+        uint handle = ++s_next;
+        ELRuntime.Bind(handle, browser, (delegate*<void*, int, void>)(delegate*<EL.WebBrowser*, int, void>)&Module1.jfi);
+        var getters = new[] { (IntPtr)(delegate*<EL.WebBrowser*, EL.OnCanGoBackChangedEventHandler**, int>)&Module1.jdc, (IntPtr)(delegate*<EL.WebBrowser*, EL.OnCanGoForwardChangedEventHandler**, int>)&Module1.jdd,
+            (IntPtr)(delegate*<EL.WebBrowser*, EL.OnDocumentCompletedEventHandler**, int>)&Module1.jde, (IntPtr)(delegate*<EL.WebBrowser*, EL.OnDocumentTitleChangedEventHandler**, int>)&Module1.jdf,
+            (IntPtr)(delegate*<EL.WebBrowser*, EL.OnNavigatedEventHandler**, int>)&Module1.jdg, (IntPtr)(delegate*<EL.WebBrowser*, EL.OnNavigatingEventHandler**, int>)&Module1.jdh,
+            (IntPtr)(delegate*<EL.WebBrowser*, EL.OnProgressChangedEventHandler**, int>)&Module1.jdi, (IntPtr)(delegate*<EL.WebBrowser*, EL.OnStatusTextChangedEventHandler**, int>)&Module1.jdj };
+        foreach (IntPtr getter in getters)
+        {
+            Subscribe(browser, (void*)getter);
+        }
+        Module1.jfr(browser, Low("http://x/"));
+        *(long*)((byte*)browser + 104) = 40;
+        var seen = new List<string>();
+        s_onArgs = a =>
+        {
+            switch (s_raised.Count)
+            {
+                case 3: seen.Add(new string(Module1.jbo((EL.WebBrowserDocumentCompletedEventArgs*)a))); break;
+                case 5: seen.Add(new string(Module1.jbu((EL.WebBrowserNavigatedEventArgs*)a))); break;
+                case 6: seen.Add(new string(Module1.jca((EL.WebBrowserNavigatingEventArgs*)a))); Module1.jcf((EL.WebBrowserNavigatingEventArgs*)a, true); break;
+                case 7: seen.Add(Module1.jck((EL.WebBrowserProgressChangedEventArgs*)a).ToString()); break;
+                default: seen.Add(a.ToString()); break;
+            }
+        };
+        s_raised.Clear();
+        for (int code = 6; code <= 13; code++)
+        {
+            Module1.PostMessageW((void*)handle, ELRuntime.WM_ELNOTIFY, null, (void*)code);
+        }
+        ELRuntime.Pump();
+        s_onArgs = a => { };
+        Assert.Equal(8, s_raised.Count);
+        Assert.All(s_raised, r => Assert.Equal((uint)browser, r.Sender));
+        Assert.Equal(new[] { "0", "0", "http://x/", "0", "http://x/", "http://x/", "40", "0" }, seen);
+        Assert.Equal(1, *((byte*)browser + 100)); // the Navigating handler's Cancel
+    }
+
+    [Fact]
+    public void CollectionsValuesAndNativeLists()
+    {
+        // ListView rows from a native CTypedPtrList of strings: nodes (next, prev, char*).
+        var listView = UiThread.Create(() => new AsyncListView());
+        var list = (js*)ELRuntime.Alloc(24);
+        int* previous = null;
+        foreach (string text in new[] { "AAPL", "MSFT" })
+        {
+            int* node = (int*)ELRuntime.Alloc(12);
+            CTSString.CopyConstruct((CTSString*)(node + 2), null);
+            Module1.isd((CTSString*)(node + 2), text);
+            if (previous == null) *(int*)((byte*)list + 4) = (int)node; else *previous = (int)node;
+            previous = node;
+        }
+        var row = (ListViewItem)GlobalHandle.get(Module1.ListViewAddRow(null, GlobalHandle.set(listView), list));
+        Assert.Equal("AAPL", UiThread.Run(() => row.Text));
+        Assert.Equal("MSFT", UiThread.Run(() => row.SubItems[1].Text));
+        Module1.AnsiStringListRemoveAll(list);
+        var header = Module1.CreateColumnHeader(Low("Price"), 70, 2);
+        Assert.Equal(("Price", 70, HorizontalAlignment.Center), (header.Text, header.Width, header.TextAlign));
+
+        // Tag and parent: references held and given back.
+        var label = (EL.Label*)New(96, (delegate*<EL.Control*, void>)&Module1.Control_Construct, (delegate*<EL.Label*, void>)&Module1.LabelInit, (delegate*<EL.Label*, void>)&Module1.LabelRelease);
+        var tag = New(32, (delegate*<ELObject*, void>)&Module1.lmx, null, null);
+        Module1.Control_SetTag((EL.Control*)label, tag);
+        ELObject* back = null;
+        Module1.Control_GetTag((EL.Control*)label, &back);
+        Assert.True(back == tag);
+        Assert.Equal(3, ELRuntime.RefCount(tag));
+        Module1.lmi((ELObject*)label);
+        Assert.Equal(2, ELRuntime.RefCount(tag));
+
+        // SymbolListDialog's symbols and status.
+        var symbols = (EL.SymbolListDialog*)New(88, (delegate*<EL.SymbolListDialog*, void>)&Module1.jal, (delegate*<EL.SymbolListDialog*, void>)&Module1.jai, null);
+        var symbol = (CTSString*)ELRuntime.Alloc(4);
+        Module1.isd(symbol, "ESZ5");
+        Module1.jao(symbols, symbol);
+        Module1.jao(symbols, symbol);
+        Assert.Equal(2, Module1.jaj(symbols));
+        Module1.jaq(symbols);
+        Assert.Equal(0, Module1.jaj(symbols));
+        Module1.iuv((EL.CommonDialog*)symbols, (EL.DialogResult.values)1);
+        Assert.Equal(1, (int)Module1.iuu((EL.CommonDialog*)symbols));
+    }
+
+    [Fact]
+    public void NativeHelpersRoundTripTextAndVectors()
+    {
+        var str = (std.fa*)ELRuntime.Alloc(28);
+        var other = (std.fa*)ELRuntime.Alloc(28);
+        foreach (string text in new[] { "short", "a text longer than sixteen bytes" })
+        {
+            sbyte* bytes = Low(text);
+            Module1.StringConstruct(str, bytes);
+            Assert.True(Module1.jga(str, bytes));
+            Module1.StringConstruct(other, Low(""));
+            Module1.StringMoveAssign(other, str);
+            sbyte* data = 16u <= *(uint*)((byte*)other + 20) ? (sbyte*)*(int*)other : (sbyte*)other;
+            Assert.Equal(text, new string(data));
+            Module1.ist(other);
+
+            // ATL's CW2A / CA2W: 128-character fixed buffers, heap past them.
+            string wide = text + new string('w', text.Length > 5 ? 200 : 0);
+            var ip = (ATL.ip*)ELRuntime.Alloc(132);
+            fixed (char* chars = wide)
+            {
+                Module1.jas(ip, chars);
+            }
+            Assert.Equal(wide, new string(Module1.jau(ip)));
+            var bc = (ATL.bc*)ELRuntime.Alloc(260);
+            Module1.WideStringBuffer_Initialize(bc, Module1.jau(ip), 3);
+            Assert.Equal(wide, new string((char*)*(int*)bc));
+            Module1.WideStringBuffer_Destroy(bc);
+            Module1.jat(ip);
+        }
+
+        // push_back of an element of the same vector, when it has to grow.
+        var vector = (std.ih*)ELRuntime.Alloc(12);
+        ELObject* first = (ELObject*)0x1234;
+        Module1.VectorPushBack(vector, &first);
+        for (int i = 0; i < 5; i++)
+        {
+            Module1.VectorPushBack(vector, (ELObject**)*(int*)vector);
+        }
+        int* items = (int*)*(int*)vector;
+        Assert.Equal(6, (*((int*)vector + 1) - (int)items) / 4);
+        Assert.All(new[] { items[0], items[1], items[5] }, v => Assert.Equal(0x1234, v));
+    }
+
+    [Fact]
+    public void FormCreatorThreadBuildsTheFormAndButtonAppearance()
+    {
+        var elForm = (EL.Form*)New(184, (delegate*<EL.Form*, void>)&Module1.Form_Construct, (delegate*<EL.Form*, void>)&Module1.kbn, (delegate*<EL.Form*, void>)&Module1.Form_FinalRelease);
+        var updated = new ManualResetEvent(false);
+        var creator = new FormCreatorThread(false, (uint)elForm, new ManualResetEvent(false), updated);
+        UiThread.Run(() => { creator.FormCreatorMethodNoThread(); return 0; });
+        Assert.True(creator.IsReady() && updated.WaitOne(0));
+        AsyncForm form = creator.GetForm();
+        Assert.Same(form, GlobalHandle.get((void*)*(int*)((byte*)elForm + 28)));
+        Assert.Equal(-986896, UiThread.Run(() => form.BackColor.ToArgb()));
+        Assert.True(UiThread.Run(() => form.IsHandleCreated && form.TopMost));
+
+        var appearance = UiThread.Run(() => new Button().FlatAppearance);
+        void* source = GlobalHandle.set(appearance);
+        Module1.irx(source, 3);
+        appearance.MouseOverBackColor = System.Drawing.Color.Red;
+        Assert.Equal((3, System.Drawing.Color.Red.ToArgb()), (Module1.irs(source), Module1.irv(source)));
+    }
+}
