@@ -57,6 +57,9 @@ internal static unsafe class ELRuntime
     [DllImport("libc")]
     private static extern void* mmap(void* addr, nuint length, int prot, int flags, int fd, nint offset);
 
+    [DllImport("libc")]
+    private static extern int munmap(void* addr, nuint length);
+
     private const uint HeapSize = 64u << 20;
     private static byte* s_heap, s_top;
     private static readonly Dictionary<uint, Stack<uint>> s_free = new Dictionary<uint, Stack<uint>>();
@@ -77,6 +80,10 @@ internal static unsafe class ELRuntime
                     if ((nint)region != -1 && (ulong)region + HeapSize <= 0x7fffffffUL)
                     {
                         s_heap = s_top = region;
+                    }
+                    else if ((nint)region != -1)
+                    {
+                        munmap(region, HeapSize);
                     }
                 }
                 if (s_heap == null)
