@@ -74,6 +74,7 @@ internal static unsafe class Program
         list.AddRow("AAPL", "229.10");
         AsyncControl.SetControlLocation(chart, new System.Drawing.Point(220, 50));
         AsyncControl.SetWidth(chart, 280);
+        AsyncControl.SetHeight(chart, 200);
         AsyncChart.InitializeDesignerChartArea(chart, "prices");
         AsyncChart.InitializeDesignerSeries(chart, "last");
         AsyncChart.AddXY(chart, 0, 1, 410.5);
