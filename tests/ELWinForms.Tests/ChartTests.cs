@@ -7,7 +7,7 @@ using Xunit;
 public class ChartTests
 {
     // AsyncChart that receives the window messages a user's mouse sends, and paints onto a bitmap.
-    private class TestChart : AsyncChart
+    internal class TestChart : AsyncChart
     {
         public void Send(int message, MouseButtons button, PointF at)
         {
@@ -28,9 +28,9 @@ public class ChartTests
         }
     }
 
-    private const int WM_MOUSEMOVE = 0x200, WM_RBUTTONDOWN = 0x204, WM_RBUTTONUP = 0x205;
+    internal const int WM_MOUSEMOVE = 0x200, WM_RBUTTONDOWN = 0x204, WM_RBUTTONUP = 0x205;
 
-    private static PointF At(TestChart chart, int series, int index)
+    internal static PointF At(TestChart chart, int series, int index)
     {
         return UiThread.Run(() => chart.Plot().Single(p => p.Series == chart.Series[series] && p.Index == index).At);
     }

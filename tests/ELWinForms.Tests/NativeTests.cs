@@ -60,11 +60,11 @@ public unsafe class NativeTests
         return evt;
     }
 
-    // Raises the managed event on the UI thread through its protected On* method, then pumps.
-    private static List<(uint Sender, uint Args)> Fire(object target, string onEvent, object args)
+    // Raises the managed event on the UI thread through its protected On* method (or sends a message), then pumps.
+    private static List<(uint Sender, uint Args)> Fire(object target, string onEvent, params object[] args)
     {
         s_raised.Clear();
-        UiThread.Run(() => FindMethod(target.GetType(), onEvent).Invoke(target, new[] { args }));
+        UiThread.Run(() => FindMethod(target.GetType(), onEvent).Invoke(target, args));
         ELRuntime.Pump();
         return new List<(uint, uint)>(s_raised);
     }
@@ -176,6 +176,54 @@ public unsafe class NativeTests
         Assert.Equal((uint)elGrid, Assert.Single(Fire(grid, "OnCellClick", new DataGridViewCellEventArgs(2, 1))).Sender);
         s_onArgs = a => { };
         Assert.Equal(new[] { (1, 2) }, seen);
+    }
+
+    // Each code raises its own event only: the chart moves onto "bid", off it, then right-clicks "ask".
+    [Theory]
+    [InlineData(1)]
+    [InlineData(16)]
+    [InlineData(17)]
+    [InlineData(18)]
+    [InlineData(19)]
+    public void ChartMouseReachesTheElHandlerWithTheHit(int code)
+    {
+        var chart = UiThread.Create(() => new ChartTests.TestChart { Size = new System.Drawing.Size(300, 200) });
+        var elChart = (EL.Chart*)New(120, (delegate*<EL.Chart*, void>)&Module1.jlx, (delegate*<EL.Chart*, void>)&Module1.jly, (delegate*<EL.Chart*, void>)&Module1.jlz);
+        Wire(chart, elChart, (delegate*<EL.Chart*, int, void>)&Module1.jmw);
+        var getters = new Dictionary<int, IntPtr>
+        {
+            [1] = (IntPtr)(delegate*<EL.Chart*, EL.OnChartClickEventHandler**, int>)&Module1.jmx,
+            [16] = (IntPtr)(delegate*<EL.Chart*, EL.OnChartMouseHoverEventHandler**, int>)&Module1.jmy,
+            [17] = (IntPtr)(delegate*<EL.Chart*, EL.OnMouseMoveEventHandler**, int>)&Module1.jmz,
+            [18] = (IntPtr)(delegate*<EL.Chart*, EL.OnMouseDownEventHandler**, int>)&Module1.jna,
+            [19] = (IntPtr)(delegate*<EL.Chart*, EL.OnMouseUpEventHandler**, int>)&Module1.jnb,
+        };
+        Subscribe(elChart, (void*)getters[code]);
+        AsyncChart.InitializeDesignerChartArea(chart, "prices");
+        AsyncChart.InitializeDesignerSeries(chart, "bid");
+        AsyncChart.InitializeDesignerSeries(chart, "ask");
+        AsyncChart.AddXY(chart, 0, 1, 10);
+        AsyncChart.AddXY(chart, 1, 1, 20);
+        AsyncChart.AddXY(chart, 1, 2, 30);
+        System.Drawing.PointF bid = ChartTests.At(chart, 0, 0), ask = ChartTests.At(chart, 1, 1), off = new System.Drawing.PointF(bid.X + 20, bid.Y);
+        var seen = new List<(int, int, int, int, int, int)>();
+        s_onArgs = a =>
+        {
+            var e = (EL.ChartControlEventArgs*)a;
+            seen.Add((Module1.jov(e), Module1.jou(e), Module1.jot(e), Module1.jow(e), Module1.jox(e), Module1.joy(e)));
+        };
+        var raised = new List<(uint Sender, uint Args)>();
+        foreach (var (message, button, at) in new[] { (ChartTests.WM_MOUSEMOVE, MouseButtons.None, bid), (ChartTests.WM_MOUSEMOVE, MouseButtons.None, off),
+            (ChartTests.WM_RBUTTONDOWN, MouseButtons.Right, ask), (ChartTests.WM_RBUTTONUP, MouseButtons.Right, ask) })
+        {
+            raised.AddRange(Fire(chart, "Send", message, button, at));
+        }
+        s_onArgs = a => { };
+        // (area, series, point, x, y, EL MouseButtons: 0 none, 2 right)
+        System.Drawing.PointF spot = code == 16 ? bid : code == 17 ? off : ask;
+        var hit = code == 16 ? (0, 0, 0) : code == 17 ? (-1, -1, -1) : (0, 1, 1);
+        Assert.Equal((uint)elChart, Assert.Single(raised).Sender);
+        Assert.Equal((hit.Item1, hit.Item2, hit.Item3, (int)Math.Round(spot.X), (int)Math.Round(spot.Y), code >= 18 || code == 1 ? 2 : 0), Assert.Single(seen));
     }
 
     [Fact]
