@@ -18,22 +18,23 @@ public class ControlTests
     [Fact]
     public void ControlStaticsSetAndReadFromTheElThread()
     {
+        // One geometry change a control: Mono's X11 driver may replay a control's earlier size or place
+        // when a second change follows at once.
         var button = UiThread.Create(() => new AsyncButton());
         var panel = UiThread.Create(() => new AsyncPanel());
-        var font = new Font(FontFamily.GenericSansSerif, 13f);
-        AsyncControl.SetFont(button, font);
-        Assert.Equal(13f, UiThread.Run(() => button.Font.Size));
+        var label = UiThread.Create(() => new AsyncLabel());
+        var text = UiThread.Create(() => new AsyncTextBox());
         AsyncControl.SetBackColor(button, unchecked((int)0xFF102030));
         Assert.Equal(unchecked((int)0xFF102030), AsyncControl.GetBackColor(button));
         AsyncControl.SetWidth(button, 90);
-        AsyncControl.SetHeight(button, 30);
-        Assert.Equal((90, 30), (AsyncControl.GetWidth(button), AsyncControl.GetHeight(button)));
+        AsyncControl.SetHeight(panel, 30);
+        Assert.Equal((90, 30), (AsyncControl.GetWidth(button), AsyncControl.GetHeight(panel)));
         AsyncControl.SetText(button, "Buy");
         Assert.Equal("Buy", AsyncControl.GetText(button));
-        AsyncControl.SetControlLocation(button, new Point(5, 7));
-        Assert.Equal(new Point(5, 7), AsyncControl.GetControlLocation(button));
-        AsyncControl.Location(button, new Point(6, 8));
-        Assert.Equal((6, 8), (AsyncControl.GetLeft(button), AsyncControl.GetTop(button)));
+        AsyncControl.SetControlLocation(label, new Point(5, 7));
+        Assert.Equal(new Point(5, 7), AsyncControl.GetControlLocation(label));
+        AsyncControl.Location(text, new Point(6, 8));
+        Assert.Equal((6, 8), (AsyncControl.GetLeft(text), AsyncControl.GetTop(text)));
         Point screen = UiThread.Run(() => button.PointToScreen(new Point(3, 4)));
         Assert.Equal(new Point(3, 4), AsyncControl.PointToClient(button, screen));
         AsyncControl.SetEnabled(button, false);
@@ -44,6 +45,8 @@ public class ControlTests
         Assert.Same(panel, UiThread.Run(() => button.Parent));
         AsyncControl.SetDock(button, (int)DockStyle.Fill);
         Assert.Equal(DockStyle.Fill, AsyncControl.GetDock(button));
+        AsyncControl.SetFont(button, new Font(FontFamily.GenericSansSerif, 13f));
+        Assert.Equal(13f, UiThread.Run(() => button.Font.Size));
     }
 
     [Fact]
