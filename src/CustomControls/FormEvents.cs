@@ -63,6 +63,7 @@ internal unsafe class FormCreatorThread
         _form.Icon = LoadIconFromResource();
 
         _form.SetModal(m_bModal);
+        _form.SetEventWaitHandle(m_hEventWait);
         
         Module1.Form1_CreateControl(m_dwSource);
 

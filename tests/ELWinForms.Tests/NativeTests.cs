@@ -360,15 +360,27 @@ public unsafe class NativeTests
     [Fact]
     public void FormCreatorThreadBuildsTheFormAndButtonAppearance()
     {
-        var elForm = (EL.Form*)New(184, (delegate*<EL.Form*, void>)&Module1.Form_Construct, (delegate*<EL.Form*, void>)&Module1.kbn, (delegate*<EL.Form*, void>)&Module1.Form_FinalRelease);
-        var updated = new ManualResetEvent(false);
-        var creator = new FormCreatorThread(false, (uint)elForm, new ManualResetEvent(false), updated);
-        UiThread.Run(() => { creator.FormCreatorMethodNoThread(); return 0; });
-        Assert.True(creator.IsReady() && updated.WaitOne(0));
-        AsyncForm form = creator.GetForm();
-        Assert.Same(form, GlobalHandle.get((void*)*(int*)((byte*)elForm + 28)));
-        Assert.Equal(-986896, UiThread.Run(() => form.BackColor.ToArgb()));
-        Assert.True(UiThread.Run(() => form.IsHandleCreated && form.TopMost));
+        foreach (bool modal in new[] { false, true })
+        {
+            var elForm = (EL.Form*)New(184, (delegate*<EL.Form*, void>)&Module1.Form_Construct, (delegate*<EL.Form*, void>)&Module1.kbn, (delegate*<EL.Form*, void>)&Module1.Form_FinalRelease);
+            var updated = new ManualResetEvent(false);
+            var closed = new ManualResetEvent(false);
+            var creator = new FormCreatorThread(modal, (uint)elForm, closed, updated);
+            UiThread.Run(() => { creator.FormCreatorMethodNoThread(); return 0; });
+            Assert.True(creator.IsReady() && updated.WaitOne(0));
+            AsyncForm form = creator.GetForm();
+            Assert.Same(form, GlobalHandle.get((void*)*(int*)((byte*)elForm + 28)));
+            Assert.Equal(-986896, UiThread.Run(() => form.BackColor.ToArgb()));
+            Assert.True(UiThread.Run(() => form.IsHandleCreated && form.TopMost));
+
+            // Closed from the EL thread: only a modal form sets the wait handle it was built with.
+            uint handle = Runtime.Handle();
+            form.SetELHandle(handle);
+            form._Close();
+            Assert.True(UiThread.Run(() => form.IsDisposed));
+            Assert.Equal(new[] { (handle, 20) }, Runtime.Pump());
+            Assert.Equal(modal, closed.WaitOne(0));
+        }
 
         var appearance = UiThread.Run(() => new Button().FlatAppearance);
         void* source = GlobalHandle.set(appearance);
