@@ -19,6 +19,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public LegendCollection Legends { get; } = new LegendCollection();
         public GradientStyle BackGradientStyle { get; set; }
 
+        public Chart()
+        {
+            ChartAreas.Chart = Series.Chart = this;
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

@@ -1,9 +1,11 @@
 // Stand-in for the chart elements of System.Windows.Forms.DataVisualization.Charting (the charting
 // library, whose Mono copy is an empty shell): areas, axes, series, data points, legends, their
 // collections and enums, with only the members this library's files use. Values are kept as set; the
-// enum values are the library's, since the EL side passes them as ints.
+// enum values are the library's, since the EL side passes them as ints. As in the library, a change to a
+// chart's areas, series or a series' points redraws the chart, and an area or series name is used once.
 using System.Collections.ObjectModel;
 using System.Drawing;
+using System.Linq;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
@@ -15,9 +17,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public enum ChartElementType { Nothing, DataPoint }
 
-    public class ChartArea
+    public class ChartNamedElement
     {
         public string Name { get; set; }
+    }
+
+    public class ChartArea : ChartNamedElement
+    {
         public Color BackColor { get; set; }
         public GradientStyle BackGradientStyle { get; set; }
         public ChartArea3DStyle Area3DStyle { get; } = new ChartArea3DStyle();
@@ -51,9 +57,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    public class Series
+    public class Series : ChartNamedElement
     {
-        public string Name { get; set; }
         public SeriesChartType ChartType { get; set; }
         public MarkerStyle MarkerStyle { get; set; }
         public int MarkerSize { get; set; } = 5;
@@ -77,19 +82,66 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public string Title { get; set; }
     }
 
-    public class ChartAreaCollection : Collection<ChartArea>
+    // A collection of a chart's elements: each change invalidates the chart that owns it.
+    public class ChartElementCollection<T> : Collection<T>
+    {
+        internal Chart Chart;
+
+        protected override void InsertItem(int index, T item)
+        {
+            base.InsertItem(index, item);
+            Chart?.Invalidate();
+        }
+
+        protected override void SetItem(int index, T item)
+        {
+            base.SetItem(index, item);
+            Chart?.Invalidate();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            Chart?.Invalidate();
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            Chart?.Invalidate();
+        }
+    }
+
+    // Refuses an element whose name the collection already holds.
+    public class ChartNamedElementCollection<T> : ChartElementCollection<T> where T : ChartNamedElement
+    {
+        protected override void InsertItem(int index, T item)
+        {
+            if (this.Any(element => element.Name == item.Name))
+                throw new ArgumentException("A chart element named '" + item.Name + "' already exists.");
+            base.InsertItem(index, item);
+        }
+    }
+
+    public class ChartAreaCollection : ChartNamedElementCollection<ChartArea>
     {
     }
 
-    public class SeriesCollection : Collection<Series>
+    // A series added to the chart redraws it when its points change.
+    public class SeriesCollection : ChartNamedElementCollection<Series>
     {
+        protected override void InsertItem(int index, Series item)
+        {
+            base.InsertItem(index, item);
+            item.Points.Chart = Chart;
+        }
     }
 
     public class LegendCollection : Collection<Legend>
     {
     }
 
-    public class DataPointCollection : Collection<DataPoint>
+    public class DataPointCollection : ChartElementCollection<DataPoint>
     {
         public void AddXY(double xValue, double yValue)
         {

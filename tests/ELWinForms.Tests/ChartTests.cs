@@ -26,6 +26,20 @@ public class ChartTests
                 return bitmap.GetPixel((int)at.X, (int)at.Y);
             }
         }
+
+        // Whether the screen shows the colour at the point within a second, as the chart's own paints leave it.
+        public bool Shows(PointF at, Color color)
+        {
+            return System.Threading.SpinWait.SpinUntil(() => UiThread.Run(() =>
+            {
+                using (var bitmap = new Bitmap(1, 1))
+                {
+                    using (Graphics graphics = Graphics.FromImage(bitmap))
+                        graphics.CopyFromScreen(PointToScreen(Point.Round(at)), Point.Empty, bitmap.Size);
+                    return bitmap.GetPixel(0, 0).ToArgb() == color.ToArgb();
+                }
+            }), 1000);
+        }
     }
 
     internal const int WM_MOUSEMOVE = 0x200, WM_RBUTTONDOWN = 0x204, WM_RBUTTONUP = 0x205;
@@ -63,6 +77,10 @@ public class ChartTests
         Assert.Same(point, chart.GetSeries()[1].Points[0]);
         Assert.Equal(2, AsyncChart.GetX(chart, point));
         Assert.Equal(20, AsyncChart.at(chart, point, 0));
+        // Once the chart has painted, a point added is drawn with no other call.
+        Assert.True(chart.Shows(At(chart, 0, 1), Color.SteelBlue));
+        AsyncChart.AddXY(chart, 0, 3, 25);
+        Assert.True(chart.Shows(At(chart, 0, 2), Color.SteelBlue));
 
         AsyncChart.SetAxisMinimum(chart, area.AxisX, 0);
         AsyncChart.SetAxisMaximum(chart, area.AxisX, 4);
@@ -98,6 +116,10 @@ public class ChartTests
         Assert.Equal((0, 0, 1), (chart.GetChartAreaIndex(), chart.GetSeriesIndex(), chart.GetPointIndex()));
         UiThread.Run(() => { chart.Send(WM_MOUSEMOVE, MouseButtons.None, new PointF(bid.X, bid.Y + 20)); return 0; });
         Assert.Equal(new[] { (handle, 16), (handle, 17) }, Runtime.Pump());
+
+        // A name already used is refused.
+        Assert.True(AsyncChart.InitializeDesignerChartArea(chart, "prices") == null && AsyncChart.InitializeDesignerSeries(chart, "bid") == null
+            && chart.ChartAreas.Count == 1 && chart.Series.Count(s => s.Name == "bid") == 1);
     }
 
     [Fact]
