@@ -869,7 +869,10 @@ internal partial class Module1
 
     internal unsafe static void jao(elsystem.windows.forms.SymbolListDialog* self, CTSString* strSymbol)
     {
+        elsystem.windows.forms.SymbolListDialog* ptr = (elsystem.windows.forms.SymbolListDialog*)((byte*)self + 44);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
         lno(*(System.Int32*)((byte*)self + 80), strSymbol);
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
     }
 
     internal unsafe static void jaq(elsystem.windows.forms.SymbolListDialog* self)

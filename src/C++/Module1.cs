@@ -770,8 +770,12 @@ internal partial class Module1 {
 	}
 	internal static unsafe int jfw(HtmlDocument* a, sbyte* scriptName, int args, elsystem.Object** ppRetVal) { // InvokeScript
 		var document = (System.Windows.Forms.HtmlDocument)GlobalHandle.@get((void*)*(int*)((byte*)a + 28));
-		document.InvokeScript(new string(scriptName));
-		lmj(ppRetVal, args);
+		object result = document.InvokeScript(new string(scriptName));
+		lmj(ppRetVal, null);
+		if (result != null) { // the script's result, handed back as a DotNetObject that holds it
+			ELRuntime.Create(ppRetVal, 32u, (delegate*<elsystem.DotNetObject*, void>)&lne, (delegate*<elsystem.DotNetObject*, void>)&lnd, (delegate*<elsystem.DotNetObject*, void>)&lnf);
+			*(int*)((byte*)*(int*)ppRetVal + 28) = (int)GlobalHandle.set(result);
+		}
 		return 1;
 	}
 	internal static unsafe int jfz(std.fa* _Left, uint _Off, uint _N0, sbyte* _Right, uint _Count) { // compare

@@ -55,6 +55,7 @@ public class AsyncDataGridView : DataGridView
         Brush gradientBrush = new LinearGradientBrush(e.CellBounds, gradientColorFrom, gradientColorTo, gradientMode);
         Rectangle rect = e.CellBounds;
         e.Graphics.FillRectangle(gradientBrush, rect);
+        gradientBrush.Dispose();
         rect = e.CellBounds;
         e.Paint(rect, DataGridViewPaintParts.Border | DataGridViewPaintParts.ContentForeground);
         e.Handled = true;

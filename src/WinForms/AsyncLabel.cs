@@ -138,6 +138,7 @@ public class AsyncLabel : Label
         Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);
         LinearGradientBrush brush = new LinearGradientBrush(rect, m_startColor, m_endColor, m_linearGradientMode);
         g.FillRectangle(brush, rect);
+        brush.Dispose();
 
         Rectangle clientRectangle = this.ClientRectangle;
         Color backColor = this.BackColor;
@@ -151,6 +152,7 @@ public class AsyncLabel : Label
         PointF textPoint = new PointF((width - stringSize.Width) * 0.5f, (height - stringSize.Height) * 0.5f);
 
         e.Graphics.DrawString(this.Text, this.Font, textBrush, textPoint);
+        textBrush.Dispose();
       }
     }
     else if (m_bRadialGradientMode)
@@ -167,6 +169,8 @@ public class AsyncLabel : Label
           SurroundColors = new Color[] { m_endColor }
         };
         g.FillRectangle(gpb, rect);
+        gpb.Dispose();
+        gp.Dispose();
 
         Rectangle clientRectangle = this.ClientRectangle;
         Color backColor = this.BackColor;
@@ -180,6 +184,7 @@ public class AsyncLabel : Label
         PointF textPoint = new PointF((width - stringSize.Width) * 0.5f, (height - stringSize.Height) * 0.5f);
 
         e.Graphics.DrawString(this.Text, this.Font, textBrush, textPoint);
+        textBrush.Dispose();
       }
     }
     else

@@ -46,6 +46,8 @@ public class ControlTests2
         Assert.Equal(1, columns.AsyncAdd(new AsyncDataGridViewColumn { HeaderText = "Ask" }));
         columns.AsyncRemoveAt(0);
         Assert.Equal("Ask", UiThread.Run(() => grid.Columns[0].HeaderText));
+        columns.AsyncSetValue(0, new AsyncDataGridViewColumn { HeaderText = "Last" });
+        Assert.Equal(("Last", 1), UiThread.Run(() => (grid.Columns[0].HeaderText, grid.Columns.Count)));
 
         var row = new AsyncDataGridViewRow();
         rows.AsyncAdd(row);
@@ -55,6 +57,10 @@ public class ControlTests2
         Assert.Equal(2, UiThread.Run(() => grid.Rows.Count));
         Assert.Equal(40, UiThread.Run(() => grid.Rows[1].Height));
         Assert.Equal("1.25", UiThread.Run(() => grid.Rows[1].Cells[0].Value));
+        var first = new AsyncDataGridViewRow();
+        rows.AsyncSetValue(0, first);
+        Assert.Same(first, UiThread.Run(() => grid.Rows[0]));
+        Assert.Equal(2, UiThread.Run(() => grid.Rows.Count));
 
         uint h = Runtime.Handle();
         grid.SetELHandle(h);

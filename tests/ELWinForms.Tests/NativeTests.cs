@@ -309,6 +309,16 @@ public unsafe class NativeTests
         Assert.Equal(2, Module1.jaj(symbols));
         Module1.jaq(symbols);
         Assert.Equal(0, Module1.jaj(symbols));
+        // A symbol added while another thread holds the list's critical section waits for it.
+        IntPtr dialog = (IntPtr)symbols, added = (IntPtr)symbol;
+        var section = (_RTL_CRITICAL_SECTION*)((byte*)symbols + 44);
+        Module1.EnterCriticalSection(section);
+        var adding = new Thread(() => Module1.jao((EL.SymbolListDialog*)dialog, (CTSString*)added));
+        adding.Start();
+        Assert.False(adding.Join(200));
+        Module1.LeaveCriticalSection(section);
+        adding.Join();
+        Assert.Equal(1, Module1.jaj(symbols));
         Module1.iuv((EL.CommonDialog*)symbols, (EL.DialogResult.values)1);
         Assert.Equal(1, (int)Module1.iuu((EL.CommonDialog*)symbols));
     }

@@ -57,7 +57,8 @@ public class AsyncDataGridViewColumnCollection : DataGridViewColumnCollection
         }
         else
         {
-            ((IList)this)[index] = col;
+            this.RemoveAt(index);
+            this.Insert(index, col);
         }
     }
 

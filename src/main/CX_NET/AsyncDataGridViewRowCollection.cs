@@ -72,7 +72,8 @@ public class AsyncDataGridViewRowCollection: DataGridViewRowCollection
         }
         else
         {
-            ((IList)this)[index] = row;
+            this.RemoveAt(index);
+            this.Insert(index, row);
         }
     }
 
