@@ -19,7 +19,7 @@ public unsafe class ContainerTests
         return tabs;
     }
 
-    // M10: panel, table layout, tab control and container control driven from the runtime's thread;
+    // Panel, table layout, tab control and container control driven from the runtime's thread;
     // a page change → lmh (deselected) then lmg (selected).
     [Fact]
     public void ContainersAndTabChange()

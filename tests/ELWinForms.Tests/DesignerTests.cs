@@ -6,7 +6,7 @@ using Xunit;
 
 public unsafe class DesignerTests
 {
-    // M16: "designer" is dropped from the text each designer control is given.
+    // "designer" is dropped from the text each designer control is given.
     [Theory]
     [InlineData(typeof(DesignerAsyncPanel))]
     [InlineData(typeof(DesignerAsyncTabPage))]
@@ -19,7 +19,7 @@ public unsafe class DesignerTests
         Assert.Equal("Order Bar", AsyncControl.GetText(control));
     }
 
-    // M16: once it has a view, a designer control's move posts 0x403 (the view's document, the control's
+    // Once it has a view, a designer control's move posts 0x403 (the view's document, the control's
     // GlobalHandle) to the view's window; before, a move posts nothing.
     [Theory]
     [InlineData(typeof(DesignerAsyncPanel))]

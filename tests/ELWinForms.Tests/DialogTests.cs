@@ -5,7 +5,7 @@ using Xunit;
 
 public class DialogTests
 {
-    // M14: the dialogs' options read back; FileOk → lky and HelpRequest → lkz.
+    // The dialogs' options read back; FileOk → lky and HelpRequest → lkz.
     [Theory]
     [InlineData(false)]
     [InlineData(true)]

@@ -14,7 +14,7 @@ public class ListViewTests
             .Select(row => string.Join("|", row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray());
     }
 
-    // M11: columns, rows, insert, sub items, delete, find, sorting and selection from the runtime's thread;
+    // Columns, rows, insert, sub items, delete, find, sorting and selection from the runtime's thread;
     // a selection change → llp.
     [Fact]
     public void RowsAndSelection()

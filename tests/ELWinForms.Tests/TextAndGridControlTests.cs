@@ -2,9 +2,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 
-public class ControlTests2
+public class TextAndGridControlTests
 {
-    // M9: text box, label, link label and group box set from the runtime's thread; a link click → llk.
+    // Text box, label, link label and group box set from the runtime's thread; a link click → llk.
     [Fact]
     public void TextControlsAndLinkClick()
     {
@@ -34,7 +34,7 @@ public class ControlTests2
         Assert.Equal(new[] { (h, 1) }, Runtime.Pump());
     }
 
-    // M12: columns and rows through the grid's own async collections; a cell click → OnCellClick with its cell.
+    // Columns and rows through the grid's own async collections; a cell click → OnCellClick with its cell.
     [Fact]
     public void DataGridViewCollectionsAndCellClick()
     {
