@@ -9,8 +9,7 @@ public class AsyncControl : Control
 {
     public static void SetFont(object obj, object font)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetFontDelegate method = new SetFontDelegate(AsyncControl.SetFont);
             object[] objArray = new object[] { obj, font };
@@ -31,8 +30,7 @@ public class AsyncControl : Control
 
     public static void SetBackColor(object obj, int color)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetBackColorDelegate method = new SetBackColorDelegate(AsyncControl.SetBackColor);
             object[] objArray = new object[] { obj, color };
@@ -56,8 +54,7 @@ public class AsyncControl : Control
     public static int GetBackColor(object obj)
     {
         int num;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetBackColorDelegate method = new GetBackColorDelegate(AsyncControl.GetBackColor);
             object[] objArray = new object[] { obj };
@@ -71,8 +68,7 @@ public class AsyncControl : Control
 
     public static void SetForeColor(object obj, int color)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetForeColorDelegate method = new SetForeColorDelegate(AsyncControl.SetForeColor);
             object[] objArray = new object[] { obj, color };
@@ -96,8 +92,7 @@ public class AsyncControl : Control
     public static int GetForeColor(object obj)
     {
         int num;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetForeColorDelegate method = new GetForeColorDelegate(AsyncControl.GetForeColor);
             object[] objArray = new object[] { obj };
@@ -111,8 +106,7 @@ public class AsyncControl : Control
 
     public static void SetWidth(object obj, int width)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetWidthDelegate method = new SetWidthDelegate(AsyncControl.SetWidth);
             object[] objArray = new object[] { obj, width };
@@ -127,8 +121,7 @@ public class AsyncControl : Control
     public static int GetWidth(object obj)
     {
         int width;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetWidthDelegate method = new GetWidthDelegate(AsyncControl.GetWidth);
             object[] objArray = new object[] { obj };
@@ -144,8 +137,7 @@ public class AsyncControl : Control
     public static string GetText(object obj)
     {
         string text;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetTextDelegate method = new GetTextDelegate(AsyncControl.GetText);
             object[] objArray = new object[] { obj };
@@ -160,8 +152,7 @@ public class AsyncControl : Control
 
     public static void SetText(object obj, string text)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetTextDelegate method = new SetTextDelegate(AsyncControl.SetText);
             object[] objArray = new object[] { obj, text };
@@ -175,8 +166,7 @@ public class AsyncControl : Control
 
     public static void SetHeight(object obj, int height)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetHeightDelegate method = new SetHeightDelegate(AsyncControl.SetHeight);
             object[] objArray = new object[] { obj, height };
@@ -191,8 +181,7 @@ public class AsyncControl : Control
     public static int GetHeight(object obj)
     {
         int height;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetHeightDelegate method = new GetHeightDelegate(AsyncControl.GetHeight);
             object[] objArray = new object[] { obj };
@@ -208,8 +197,7 @@ public class AsyncControl : Control
     public static DockStyle GetDock(object obj)
     {
         DockStyle dock;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetDockDelegate method = new GetDockDelegate(AsyncControl.GetDock);
             object[] objArray = new object[] { obj };
@@ -224,8 +212,7 @@ public class AsyncControl : Control
 
     public static void SetDock(object obj, int dockStyle)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetDockDelegate method = new SetDockDelegate(AsyncControl.SetDock);
             object[] objArray = new object[] { obj, dockStyle };
@@ -239,8 +226,7 @@ public class AsyncControl : Control
 
     public static void Location(object obj, Point point)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             LocationDelegate method = new LocationDelegate(AsyncControl.Location);
             object[] objArray = new object[] { obj, point };
@@ -254,8 +240,7 @@ public class AsyncControl : Control
 
     public static void SetControlLocation(object obj, Point point)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetControlLocationDelegate method = new SetControlLocationDelegate(AsyncControl.SetControlLocation);
             object[] objArray = new object[] { obj, point };
@@ -270,9 +255,8 @@ public class AsyncControl : Control
     public static Point GetControlLocation(object obj)
     {
         Control control = (Control)obj;
-        bool value = true;
         Point location = new Point();
-        if (control.InvokeRequired == value)
+        if (control.InvokeRequired)
         {
             GetControlLocationDelegate method = new GetControlLocationDelegate(AsyncControl.GetControlLocation);
             object[] objArray = new object[] { obj };
@@ -286,9 +270,8 @@ public class AsyncControl : Control
     public static Point PointToClient(object obj, Point point)
     {
         Control c = (Control)obj;
-        bool value = true;
         Point point2 = new Point();
-        if (c.InvokeRequired == value)
+        if (c.InvokeRequired)
         {
             PointToClientDelegate method = new PointToClientDelegate(AsyncControl.PointToClient);
             object[] objArray = new object[] { obj, point };
@@ -302,8 +285,7 @@ public class AsyncControl : Control
     public static int GetLeft(object obj)
     {
         int left;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetLeftDelegate method = new GetLeftDelegate(AsyncControl.GetLeft);
             object[] objArray = new object[] { obj };
@@ -319,8 +301,7 @@ public class AsyncControl : Control
     public static int GetTop(object obj)
     {
         int top;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetTopDelegate method = new GetTopDelegate(AsyncControl.GetTop);
             object[] objArray = new object[] { obj };
@@ -337,8 +318,7 @@ public class AsyncControl : Control
     public static bool GetVisible(object obj)
     {
         bool visible;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetVisibleDelegate method = new GetVisibleDelegate(AsyncControl.GetVisible);
             object[] objArray = new object[] { obj };
@@ -353,8 +333,7 @@ public class AsyncControl : Control
 
     public static void SetVisible(object obj, [MarshalAs(UnmanagedType.U1)] bool value)
     {
-        bool value2 = true;
-        if (((Control)obj).InvokeRequired == value2)
+        if (((Control)obj).InvokeRequired)
         {
             SetVisibleDelegate method = new SetVisibleDelegate(AsyncControl.SetVisible);
             object[] objArray = new object[] { obj, value };
@@ -370,8 +349,7 @@ public class AsyncControl : Control
     public static bool GetEnabled(object obj)
     {
         bool enabled;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetEnabledDelegate method = new GetEnabledDelegate(AsyncControl.GetEnabled);
             object[] objArray = new object[] { obj };
@@ -386,8 +364,7 @@ public class AsyncControl : Control
 
     public static void SetEnabled(object obj, [MarshalAs(UnmanagedType.U1)] bool value)
     {
-        bool value2 = true;
-        if (((Control)obj).InvokeRequired == value2)
+        if (((Control)obj).InvokeRequired)
         {
             SetEnabledDelegate method = new SetEnabledDelegate(AsyncControl.SetEnabled);
             object[] objArray = new object[] { obj, value };
@@ -403,10 +380,9 @@ public class AsyncControl : Control
     {
         Control ctrlAdd = (Control)obj;
         Control ctrl = (Control)objCol;
-        bool value = true;
         if (ctrl != null)
         {
-            if (ctrl.InvokeRequired == value)
+            if (ctrl.InvokeRequired)
             {
                 AddDelegate method = new AddDelegate(AsyncControl.Add);
                 object[] objArray = new object[] { ctrl, ctrlAdd };
