@@ -19,8 +19,7 @@ public class AsyncControl : Control
         {
             try
             {
-                Font font2 = (Font)font;
-                ((Control)obj).Font = font2;
+                ((Control)obj).Font = (Font)font;
             }
             catch (ArgumentException)
             {
@@ -46,24 +45,19 @@ public class AsyncControl : Control
             {
                 alpha = 0xff;
             }
-            Color color2 = Color.FromArgb(alpha, red, green, blue);
-            ((Control)obj).BackColor = color2;
+            ((Control)obj).BackColor = Color.FromArgb(alpha, red, green, blue);
         }
     }
 
     public static int GetBackColor(object obj)
     {
-        int num;
         if (((Control)obj).InvokeRequired)
         {
             GetBackColorDelegate method = new GetBackColorDelegate(AsyncControl.GetBackColor);
             object[] objArray = new object[] { obj };
-            num = (int)((Control)obj).Invoke(method, objArray);
-            return num;
+            return (int)((Control)obj).Invoke(method, objArray);
         }
-        Color backColor = ((Control)obj).BackColor;
-        num = backColor.ToArgb();
-        return num;
+        return ((Control)obj).BackColor.ToArgb();
     }
 
     public static void SetForeColor(object obj, int color)
@@ -84,24 +78,19 @@ public class AsyncControl : Control
             {
                 alpha = 0xff;
             }
-            Color color2 = Color.FromArgb(alpha, red, green, blue);
-            ((Control)obj).ForeColor = color2;
+            ((Control)obj).ForeColor = Color.FromArgb(alpha, red, green, blue);
         }
     }
 
     public static int GetForeColor(object obj)
     {
-        int num;
         if (((Control)obj).InvokeRequired)
         {
             GetForeColorDelegate method = new GetForeColorDelegate(AsyncControl.GetForeColor);
             object[] objArray = new object[] { obj };
-            num = (int)((Control)obj).Invoke(method, objArray);
-            return num;
+            return (int)((Control)obj).Invoke(method, objArray);
         }
-        Color foreColor = ((Control)obj).ForeColor;
-        num = foreColor.ToArgb();
-        return num;
+        return ((Control)obj).ForeColor.ToArgb();
     }
 
     public static void SetWidth(object obj, int width)
@@ -255,31 +244,25 @@ public class AsyncControl : Control
     public static Point GetControlLocation(object obj)
     {
         Control control = (Control)obj;
-        Point location = new Point();
         if (control.InvokeRequired)
         {
             GetControlLocationDelegate method = new GetControlLocationDelegate(AsyncControl.GetControlLocation);
             object[] objArray = new object[] { obj };
-            location = (Point)control.Invoke(method, objArray);
-            return location;
+            return (Point)control.Invoke(method, objArray);
         }
-        location = control.Location;
-        return location;
+        return control.Location;
     }
 
     public static Point PointToClient(object obj, Point point)
     {
         Control c = (Control)obj;
-        Point point2 = new Point();
         if (c.InvokeRequired)
         {
             PointToClientDelegate method = new PointToClientDelegate(AsyncControl.PointToClient);
             object[] objArray = new object[] { obj, point };
-            point2 = (Point)c.Invoke(method, objArray);
-            return point2;
+            return (Point)c.Invoke(method, objArray);
         }
-        point2 = c.PointToClient(point);
-        return point2;
+        return c.PointToClient(point);
     }
 
     public static int GetLeft(object obj)
