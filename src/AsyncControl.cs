@@ -391,65 +391,43 @@ public class AsyncControl : Control
 
     public static PointF GetTextPosition(SizeF size, ContentAlignment alignment, int width, int height)
     {
-        PointF tf = new PointF();
-
         if (alignment == ContentAlignment.MiddleCenter)
         {
-            PointF tf7 = new PointF((float)((width - size.Width) * 0.5), (float)((height - size.Height) * 0.5));
-            tf = tf7;
-            return tf;
+            return new PointF((float)((width - size.Width) * 0.5), (float)((height - size.Height) * 0.5));
         }
         if (alignment == ContentAlignment.MiddleLeft)
         {
-            PointF tf6 = new PointF(0f, (float)((height - size.Height) * 0.5));
-            tf = tf6;
-            return tf;
+            return new PointF(0f, (float)((height - size.Height) * 0.5));
         }
         if (alignment == ContentAlignment.MiddleRight)
         {
-            PointF tf5 = new PointF((float)(width - size.Width), (float)((height - size.Height) * 0.5));
-            tf = tf5;
-            return tf;
+            return new PointF(width - size.Width, (float)((height - size.Height) * 0.5));
         }
         if (alignment == ContentAlignment.BottomCenter)
         {
-            PointF tf4 = new PointF((float)((width - size.Width) * 0.5), (float)(height - size.Height));
-            tf = tf4;
-            return tf;
+            return new PointF((float)((width - size.Width) * 0.5), height - size.Height);
         }
         if (alignment == ContentAlignment.BottomLeft)
         {
-            PointF tf3 = new PointF(0f, (float)(height - size.Height));
-            tf = tf3;
-            return tf;
+            return new PointF(0f, height - size.Height);
         }
         if (alignment == ContentAlignment.BottomRight)
         {
-            PointF tf2 = new PointF((float)(width - size.Width), (float)(height - size.Height));
-            tf = tf2;
-            return tf;
+            return new PointF(width - size.Width, height - size.Height);
         }
         if (alignment == ContentAlignment.TopLeft)
         {
-            PointF tf8 = new PointF(0f, 0f);
-            tf = tf8;
-            return tf;
+            return new PointF(0f, 0f);
         }
         if (alignment == ContentAlignment.TopCenter)
         {
-            PointF tf10 = new PointF((float)((width - size.Width) * 0.5), 0f);
-            tf = tf10;
-            return tf;
+            return new PointF((float)((width - size.Width) * 0.5), 0f);
         }
         if (alignment == ContentAlignment.TopRight)
         {
-            PointF tf9 = new PointF((float)(width - size.Width), 0f);
-            tf = tf9;
-            return tf;
+            return new PointF(width - size.Width, 0f);
         }
-        PointF tf11 = new PointF((float)((width - size.Width) * 0.5), (float)((height - size.Height) * 0.5));
-        tf = tf11;
-        return tf;
+        return new PointF((float)((width - size.Width) * 0.5), (float)((height - size.Height) * 0.5));
     }
 
     private delegate void AddDelegate(object objCol, object obj);
