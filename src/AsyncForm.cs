@@ -80,8 +80,7 @@ public class AsyncForm: Form
     }
     public void _Show()
     {
-        bool changeRequired = true;
-        if (this.InvokeRequired == changeRequired)
+        if (this.InvokeRequired)
         {
             ShowDelegate d = new ShowDelegate(this._Show);
             this.Invoke(d);
@@ -93,8 +92,7 @@ public class AsyncForm: Form
     }
     public void _ShowDialog()
     {
-        bool changeRequired = true;
-        if (this.InvokeRequired == changeRequired)
+        if (this.InvokeRequired)
         {
             ShowDialogDelegate d = new ShowDialogDelegate(this._ShowDialog);
             this.Invoke(d);
@@ -107,9 +105,8 @@ public class AsyncForm: Form
     }
     public void _Close()
     {
-        bool changeRequired = true;
         _canClose = true;
-        if (this.InvokeRequired == changeRequired)
+        if (this.InvokeRequired)
         {
             CloseDelegate d = new CloseDelegate(this._Close);
             this.Invoke(d);
@@ -121,8 +118,7 @@ public class AsyncForm: Form
     }
     public void _Refresh()
     {
-        bool changeRequired = true;
-        if (this.InvokeRequired == changeRequired)
+        if (this.InvokeRequired)
         {
             RefreshDelegate d = new RefreshDelegate(this._Refresh);
             this.Invoke(d);
@@ -134,8 +130,7 @@ public class AsyncForm: Form
     }
     public void _Invalidate()
     {
-        bool changeRequired = true;
-        if (this.InvokeRequired == changeRequired)
+        if (this.InvokeRequired)
         {
             InvalidateDelegate d = new InvalidateDelegate(this._Invalidate);
             this.Invoke(d);
@@ -147,8 +142,7 @@ public class AsyncForm: Form
     }
     public void _Update()
     {
-        bool changeRequired = true;
-        if (this.InvokeRequired == changeRequired)
+        if (this.InvokeRequired)
         {
             UpdateDelegate d = new UpdateDelegate(this._Update);
             this.Invoke(d);
@@ -160,8 +154,7 @@ public class AsyncForm: Form
     }
     public void _TopLevel(bool topLevel)
     {
-        bool changeRequired = true;
-        if (this.InvokeRequired == changeRequired)
+        if (this.InvokeRequired)
         {
             TopLevelDelegate d = new TopLevelDelegate(this._TopLevel);
             Object[] o = { topLevel };
@@ -174,8 +167,7 @@ public class AsyncForm: Form
     }
     public void _Size(Size newSize)
     {
-        bool changeRequired = true;
-        if (this.InvokeRequired == changeRequired)
+        if (this.InvokeRequired)
         {
             SizeDelegate d = new SizeDelegate(this._Size);
             Object[] o = { newSize };
