@@ -25,10 +25,9 @@ internal unsafe class FormCreatorThread
 
     public Icon LoadIconFromResource()
     {
-        Icon icon = null;
         HICON__* HiconToDestroy = Module1.LoadIconW(Module1.GetResourceHandle(), 8478);
         IntPtr RegularIconHandle = new IntPtr(HiconToDestroy);
-        icon = Icon.FromHandle(RegularIconHandle);
+        Icon icon = Icon.FromHandle(RegularIconHandle);
         
         IntPtr hIcon = icon.Handle;
         Module1.DestroyIcon((HICON__*) hIcon.ToPointer());
@@ -38,15 +37,13 @@ internal unsafe class FormCreatorThread
     
     public AsyncForm GetForm()
     {
-        AsyncForm ElForm = _form;
-        return ElForm;
+        return _form;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public Boolean IsReady()
     {
-        Boolean bReady = m_bReady;
-        return bReady;
+        return m_bReady;
     }
 
     public void FormCreatorMethodNoThread()
@@ -69,9 +66,7 @@ internal unsafe class FormCreatorThread
 
         _form.AutoScroll = true;
 
-        SizeF AuxSize = new SizeF(96, 96);
-        SizeF AuxSizeAux = AuxSize;
-        _form.AutoScaleDimensions = AuxSizeAux;
+        _form.AutoScaleDimensions = new SizeF(96, 96);
         _form.AutoScaleMode = AutoScaleMode.Dpi;
 
         if (_form.Dock == DockStyle.None)
