@@ -573,13 +573,11 @@ public class AsyncListView : System.Windows.Forms.ListView
         if (InvokeRequired)
         {
             GetBorderStyleDelegate getBorderStyleDelegate = new GetBorderStyleDelegate(GetBorderStyle);
-            int result=(int)Invoke(getBorderStyleDelegate);
-            return result;
+            return (int)Invoke(getBorderStyleDelegate);
         }
         else
         {
-            int result = (int)this.BorderStyle;
-            return result;
+            return (int)this.BorderStyle;
         }
     }
 
@@ -663,10 +661,9 @@ public class AsyncListView : System.Windows.Forms.ListView
                 System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
                 path.AddRectangle(rect);
                 System.Drawing.Drawing2D.PathGradientBrush brush = new System.Drawing.Drawing2D.PathGradientBrush(path);
-                System.Drawing.Drawing2D.PathGradientBrush pgBrush = (System.Drawing.Drawing2D.PathGradientBrush)brush;
 
-                pgBrush.CenterColor = m_startColor;
-                pgBrush.SurroundColors = new[] { m_endColor };
+                brush.CenterColor = m_startColor;
+                brush.SurroundColors = new[] { m_endColor };
 
                 g.FillRectangle(brush, realRect);
 
