@@ -17,8 +17,7 @@ public class AsyncChartArea: ChartArea
     public AsyncChartArea()
         :base()
 	{
-        Color color = Color.FromArgb(255, 255, 255);
-        BackColor = color;
+        BackColor = Color.FromArgb(255, 255, 255);
 	}
 
     public static int GetBackGradientStyle(object obj)

@@ -12,8 +12,7 @@ public class AsyncDataPoint : DataPoint
 
     public AsyncDataPoint()
 	{
-        Color color = Color.FromArgb(0, 128, 0xff);
-        Color = color;
+        Color = Color.FromArgb(0, 128, 0xff);
 	}
 
 	public uint GetELHandle()
