@@ -15,10 +15,10 @@ public partial class AsyncChart : Chart
         try
         {
 
-            this.MouseClick += new MouseEventHandler(chart1_Click_1);
-            this.MouseMove += new MouseEventHandler(chart1_MouseHover_1);
-            this.MouseUp += new MouseEventHandler(chart1_MouseUp_1);
-            this.MouseDown += new MouseEventHandler(chart1_MouseDown_1);
+            this.MouseClick += new MouseEventHandler(AsyncChart_MouseClick);
+            this.MouseMove += new MouseEventHandler(AsyncChart_MouseMove);
+            this.MouseUp += new MouseEventHandler(AsyncChart_MouseUp);
+            this.MouseDown += new MouseEventHandler(AsyncChart_MouseDown);
 
             m_chartAreaIndex = -1;
             m_seriesIndex = -1;
@@ -62,13 +62,13 @@ public partial class AsyncChart : Chart
         return (Series.Count > 0 && Series[0] != null && Series[0].ChartType == SeriesChartType.StackedArea);
     }
 
-    private void chart1_Click_1(object sender, MouseEventArgs e)
+    private void AsyncChart_MouseClick(object sender, MouseEventArgs e)
     {
         SetMouseButton(e.Button);
         Module1.llk(GetELHandle());
     }
 
-    private void chart1_MouseHover_1(object sender, MouseEventArgs e)
+    private void AsyncChart_MouseMove(object sender, MouseEventArgs e)
     {
         this.Cursor = Cursors.Hand;
 
@@ -91,14 +91,14 @@ public partial class AsyncChart : Chart
         }
     }
 
-    private void chart1_MouseDown_1(object sender, MouseEventArgs e)
+    private void AsyncChart_MouseDown(object sender, MouseEventArgs e)
     {
         SetMouseButton(e.Button);
         ProcessMessage(e.X, e.Y);
         Module1.lln(GetELHandle());
     }
 
-    private void chart1_MouseUp_1(object sender, MouseEventArgs e)
+    private void AsyncChart_MouseUp(object sender, MouseEventArgs e)
     {
         SetMouseButton(e.Button);
         ProcessMessage(e.X, e.Y);

@@ -69,14 +69,14 @@ public class AsyncListView : System.Windows.Forms.ListView
     {
         View = System.Windows.Forms.View.Details;
         _maxNumberOfRows = 10000;
-        SelectedIndexChanged += new EventHandler(listView1_SelectedIndexChanged);
+        SelectedIndexChanged += new EventHandler(AsyncListView_SelectedIndexChanged);
         
         m_bLinearGradientMode = false;
         m_bRadialGradientMode = false;
         DoubleBuffered = true;
     }
 
-    private void listView1_SelectedIndexChanged(object sender, EventArgs e)
+    private void AsyncListView_SelectedIndexChanged(object sender, EventArgs e)
     {
         Module1.llp(GetELHandle());
     }
@@ -759,7 +759,7 @@ public class AsyncMenuItem: MenuItem
     public AsyncMenuItem()
         :base()
     {
-        this.Click += new EventHandler(menuitem1_Click_1);
+        this.Click += new EventHandler(AsyncMenuItem_Click);
     }
 
    public System.Windows.Forms.Menu.MenuItemCollection GetMenuItems()
@@ -767,7 +767,7 @@ public class AsyncMenuItem: MenuItem
       return this.MenuItems;
    }
 
-    void menuitem1_Click_1(object sender, EventArgs e)
+    void AsyncMenuItem_Click(object sender, EventArgs e)
     {
         Module1.llk(GetELHandle());
     }
