@@ -691,7 +691,7 @@ internal class DesignerAsyncListView : AsyncListView, IDesignerNotification
 
     public unsafe DesignerAsyncListView():base()
     {
-        m_pView = (CView *)0;
+        m_pView = null;
     }
 
     protected override void OnTextChanged(EventArgs e)
