@@ -9,8 +9,7 @@ public class AsyncControl : Control
 {
     public static void SetFont(object obj, object font)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetFontDelegate method = new SetFontDelegate(AsyncControl.SetFont);
             object[] objArray = new object[] { obj, font };
@@ -20,8 +19,7 @@ public class AsyncControl : Control
         {
             try
             {
-                Font font2 = (Font)font;
-                ((Control)obj).Font = font2;
+                ((Control)obj).Font = (Font)font;
             }
             catch (ArgumentException)
             {
@@ -31,8 +29,7 @@ public class AsyncControl : Control
 
     public static void SetBackColor(object obj, int color)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetBackColorDelegate method = new SetBackColorDelegate(AsyncControl.SetBackColor);
             object[] objArray = new object[] { obj, color };
@@ -48,31 +45,24 @@ public class AsyncControl : Control
             {
                 alpha = 0xff;
             }
-            Color color2 = Color.FromArgb(alpha, red, green, blue);
-            ((Control)obj).BackColor = color2;
+            ((Control)obj).BackColor = Color.FromArgb(alpha, red, green, blue);
         }
     }
 
     public static int GetBackColor(object obj)
     {
-        int num;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetBackColorDelegate method = new GetBackColorDelegate(AsyncControl.GetBackColor);
             object[] objArray = new object[] { obj };
-            num = (int)((Control)obj).Invoke(method, objArray);
-            return num;
+            return (int)((Control)obj).Invoke(method, objArray);
         }
-        Color backColor = ((Control)obj).BackColor;
-        num = backColor.ToArgb();
-        return num;
+        return ((Control)obj).BackColor.ToArgb();
     }
 
     public static void SetForeColor(object obj, int color)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetForeColorDelegate method = new SetForeColorDelegate(AsyncControl.SetForeColor);
             object[] objArray = new object[] { obj, color };
@@ -88,31 +78,24 @@ public class AsyncControl : Control
             {
                 alpha = 0xff;
             }
-            Color color2 = Color.FromArgb(alpha, red, green, blue);
-            ((Control)obj).ForeColor = color2;
+            ((Control)obj).ForeColor = Color.FromArgb(alpha, red, green, blue);
         }
     }
 
     public static int GetForeColor(object obj)
     {
-        int num;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetForeColorDelegate method = new GetForeColorDelegate(AsyncControl.GetForeColor);
             object[] objArray = new object[] { obj };
-            num = (int)((Control)obj).Invoke(method, objArray);
-            return num;
+            return (int)((Control)obj).Invoke(method, objArray);
         }
-        Color foreColor = ((Control)obj).ForeColor;
-        num = foreColor.ToArgb();
-        return num;
+        return ((Control)obj).ForeColor.ToArgb();
     }
 
     public static void SetWidth(object obj, int width)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetWidthDelegate method = new SetWidthDelegate(AsyncControl.SetWidth);
             object[] objArray = new object[] { obj, width };
@@ -127,8 +110,7 @@ public class AsyncControl : Control
     public static int GetWidth(object obj)
     {
         int width;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetWidthDelegate method = new GetWidthDelegate(AsyncControl.GetWidth);
             object[] objArray = new object[] { obj };
@@ -144,8 +126,7 @@ public class AsyncControl : Control
     public static string GetText(object obj)
     {
         string text;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetTextDelegate method = new GetTextDelegate(AsyncControl.GetText);
             object[] objArray = new object[] { obj };
@@ -160,8 +141,7 @@ public class AsyncControl : Control
 
     public static void SetText(object obj, string text)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetTextDelegate method = new SetTextDelegate(AsyncControl.SetText);
             object[] objArray = new object[] { obj, text };
@@ -175,8 +155,7 @@ public class AsyncControl : Control
 
     public static void SetHeight(object obj, int height)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetHeightDelegate method = new SetHeightDelegate(AsyncControl.SetHeight);
             object[] objArray = new object[] { obj, height };
@@ -191,8 +170,7 @@ public class AsyncControl : Control
     public static int GetHeight(object obj)
     {
         int height;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetHeightDelegate method = new GetHeightDelegate(AsyncControl.GetHeight);
             object[] objArray = new object[] { obj };
@@ -208,8 +186,7 @@ public class AsyncControl : Control
     public static DockStyle GetDock(object obj)
     {
         DockStyle dock;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetDockDelegate method = new GetDockDelegate(AsyncControl.GetDock);
             object[] objArray = new object[] { obj };
@@ -224,8 +201,7 @@ public class AsyncControl : Control
 
     public static void SetDock(object obj, int dockStyle)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetDockDelegate method = new SetDockDelegate(AsyncControl.SetDock);
             object[] objArray = new object[] { obj, dockStyle };
@@ -239,8 +215,7 @@ public class AsyncControl : Control
 
     public static void Location(object obj, Point point)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             LocationDelegate method = new LocationDelegate(AsyncControl.Location);
             object[] objArray = new object[] { obj, point };
@@ -254,8 +229,7 @@ public class AsyncControl : Control
 
     public static void SetControlLocation(object obj, Point point)
     {
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             SetControlLocationDelegate method = new SetControlLocationDelegate(AsyncControl.SetControlLocation);
             object[] objArray = new object[] { obj, point };
@@ -270,40 +244,31 @@ public class AsyncControl : Control
     public static Point GetControlLocation(object obj)
     {
         Control control = (Control)obj;
-        bool value = true;
-        Point location = new Point();
-        if (control.InvokeRequired == value)
+        if (control.InvokeRequired)
         {
             GetControlLocationDelegate method = new GetControlLocationDelegate(AsyncControl.GetControlLocation);
             object[] objArray = new object[] { obj };
-            location = (Point)control.Invoke(method, objArray);
-            return location;
+            return (Point)control.Invoke(method, objArray);
         }
-        location = control.Location;
-        return location;
+        return control.Location;
     }
 
     public static Point PointToClient(object obj, Point point)
     {
         Control c = (Control)obj;
-        bool value = true;
-        Point point2 = new Point();
-        if (c.InvokeRequired == value)
+        if (c.InvokeRequired)
         {
             PointToClientDelegate method = new PointToClientDelegate(AsyncControl.PointToClient);
             object[] objArray = new object[] { obj, point };
-            point2 = (Point)c.Invoke(method, objArray);
-            return point2;
+            return (Point)c.Invoke(method, objArray);
         }
-        point2 = c.PointToClient(point);
-        return point2;
+        return c.PointToClient(point);
     }
 
     public static int GetLeft(object obj)
     {
         int left;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetLeftDelegate method = new GetLeftDelegate(AsyncControl.GetLeft);
             object[] objArray = new object[] { obj };
@@ -319,8 +284,7 @@ public class AsyncControl : Control
     public static int GetTop(object obj)
     {
         int top;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetTopDelegate method = new GetTopDelegate(AsyncControl.GetTop);
             object[] objArray = new object[] { obj };
@@ -337,8 +301,7 @@ public class AsyncControl : Control
     public static bool GetVisible(object obj)
     {
         bool visible;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetVisibleDelegate method = new GetVisibleDelegate(AsyncControl.GetVisible);
             object[] objArray = new object[] { obj };
@@ -353,8 +316,7 @@ public class AsyncControl : Control
 
     public static void SetVisible(object obj, [MarshalAs(UnmanagedType.U1)] bool value)
     {
-        bool value2 = true;
-        if (((Control)obj).InvokeRequired == value2)
+        if (((Control)obj).InvokeRequired)
         {
             SetVisibleDelegate method = new SetVisibleDelegate(AsyncControl.SetVisible);
             object[] objArray = new object[] { obj, value };
@@ -370,8 +332,7 @@ public class AsyncControl : Control
     public static bool GetEnabled(object obj)
     {
         bool enabled;
-        bool value = true;
-        if (((Control)obj).InvokeRequired == value)
+        if (((Control)obj).InvokeRequired)
         {
             GetEnabledDelegate method = new GetEnabledDelegate(AsyncControl.GetEnabled);
             object[] objArray = new object[] { obj };
@@ -386,8 +347,7 @@ public class AsyncControl : Control
 
     public static void SetEnabled(object obj, [MarshalAs(UnmanagedType.U1)] bool value)
     {
-        bool value2 = true;
-        if (((Control)obj).InvokeRequired == value2)
+        if (((Control)obj).InvokeRequired)
         {
             SetEnabledDelegate method = new SetEnabledDelegate(AsyncControl.SetEnabled);
             object[] objArray = new object[] { obj, value };
@@ -403,10 +363,9 @@ public class AsyncControl : Control
     {
         Control ctrlAdd = (Control)obj;
         Control ctrl = (Control)objCol;
-        bool value = true;
         if (ctrl != null)
         {
-            if (ctrl.InvokeRequired == value)
+            if (ctrl.InvokeRequired)
             {
                 AddDelegate method = new AddDelegate(AsyncControl.Add);
                 object[] objArray = new object[] { ctrl, ctrlAdd };
@@ -432,65 +391,43 @@ public class AsyncControl : Control
 
     public static PointF GetTextPosition(SizeF size, ContentAlignment alignment, int width, int height)
     {
-        PointF tf = new PointF();
-
         if (alignment == ContentAlignment.MiddleCenter)
         {
-            PointF tf7 = new PointF((float)((width - size.Width) * 0.5), (float)((height - size.Height) * 0.5));
-            tf = tf7;
-            return tf;
+            return new PointF((float)((width - size.Width) * 0.5), (float)((height - size.Height) * 0.5));
         }
         if (alignment == ContentAlignment.MiddleLeft)
         {
-            PointF tf6 = new PointF(0f, (float)((height - size.Height) * 0.5));
-            tf = tf6;
-            return tf;
+            return new PointF(0f, (float)((height - size.Height) * 0.5));
         }
         if (alignment == ContentAlignment.MiddleRight)
         {
-            PointF tf5 = new PointF((float)(width - size.Width), (float)((height - size.Height) * 0.5));
-            tf = tf5;
-            return tf;
+            return new PointF(width - size.Width, (float)((height - size.Height) * 0.5));
         }
         if (alignment == ContentAlignment.BottomCenter)
         {
-            PointF tf4 = new PointF((float)((width - size.Width) * 0.5), (float)(height - size.Height));
-            tf = tf4;
-            return tf;
+            return new PointF((float)((width - size.Width) * 0.5), height - size.Height);
         }
         if (alignment == ContentAlignment.BottomLeft)
         {
-            PointF tf3 = new PointF(0f, (float)(height - size.Height));
-            tf = tf3;
-            return tf;
+            return new PointF(0f, height - size.Height);
         }
         if (alignment == ContentAlignment.BottomRight)
         {
-            PointF tf2 = new PointF((float)(width - size.Width), (float)(height - size.Height));
-            tf = tf2;
-            return tf;
+            return new PointF(width - size.Width, height - size.Height);
         }
         if (alignment == ContentAlignment.TopLeft)
         {
-            PointF tf8 = new PointF(0f, 0f);
-            tf = tf8;
-            return tf;
+            return new PointF(0f, 0f);
         }
         if (alignment == ContentAlignment.TopCenter)
         {
-            PointF tf10 = new PointF((float)((width - size.Width) * 0.5), 0f);
-            tf = tf10;
-            return tf;
+            return new PointF((float)((width - size.Width) * 0.5), 0f);
         }
         if (alignment == ContentAlignment.TopRight)
         {
-            PointF tf9 = new PointF((float)(width - size.Width), 0f);
-            tf = tf9;
-            return tf;
+            return new PointF(width - size.Width, 0f);
         }
-        PointF tf11 = new PointF((float)((width - size.Width) * 0.5), (float)((height - size.Height) * 0.5));
-        tf = tf11;
-        return tf;
+        return new PointF((float)((width - size.Width) * 0.5), (float)((height - size.Height) * 0.5));
     }
 
     private delegate void AddDelegate(object objCol, object obj);

@@ -69,14 +69,14 @@ public class AsyncListView : System.Windows.Forms.ListView
     {
         View = System.Windows.Forms.View.Details;
         _maxNumberOfRows = 10000;
-        SelectedIndexChanged += new EventHandler(listView1_SelectedIndexChanged);
+        SelectedIndexChanged += new EventHandler(AsyncListView_SelectedIndexChanged);
         
         m_bLinearGradientMode = false;
         m_bRadialGradientMode = false;
         DoubleBuffered = true;
     }
 
-    private void listView1_SelectedIndexChanged(object sender, EventArgs e)
+    private void AsyncListView_SelectedIndexChanged(object sender, EventArgs e)
     {
         Module1.llp(GetELHandle());
     }
@@ -573,13 +573,11 @@ public class AsyncListView : System.Windows.Forms.ListView
         if (InvokeRequired)
         {
             GetBorderStyleDelegate getBorderStyleDelegate = new GetBorderStyleDelegate(GetBorderStyle);
-            int result=(int)Invoke(getBorderStyleDelegate);
-            return result;
+            return (int)Invoke(getBorderStyleDelegate);
         }
         else
         {
-            int result = (int)this.BorderStyle;
-            return result;
+            return (int)this.BorderStyle;
         }
     }
 
@@ -663,10 +661,9 @@ public class AsyncListView : System.Windows.Forms.ListView
                 System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
                 path.AddRectangle(rect);
                 System.Drawing.Drawing2D.PathGradientBrush brush = new System.Drawing.Drawing2D.PathGradientBrush(path);
-                System.Drawing.Drawing2D.PathGradientBrush pgBrush = (System.Drawing.Drawing2D.PathGradientBrush)brush;
 
-                pgBrush.CenterColor = m_startColor;
-                pgBrush.SurroundColors = new[] { m_endColor };
+                brush.CenterColor = m_startColor;
+                brush.SurroundColors = new[] { m_endColor };
 
                 g.FillRectangle(brush, realRect);
 
@@ -694,7 +691,7 @@ internal class DesignerAsyncListView : AsyncListView, IDesignerNotification
 
     public unsafe DesignerAsyncListView():base()
     {
-        m_pView = (CView *)0;
+        m_pView = null;
     }
 
     protected override void OnTextChanged(EventArgs e)
@@ -762,7 +759,7 @@ public class AsyncMenuItem: MenuItem
     public AsyncMenuItem()
         :base()
     {
-        this.Click += new EventHandler(menuitem1_Click_1);
+        this.Click += new EventHandler(AsyncMenuItem_Click);
     }
 
    public System.Windows.Forms.Menu.MenuItemCollection GetMenuItems()
@@ -770,7 +767,7 @@ public class AsyncMenuItem: MenuItem
       return this.MenuItems;
    }
 
-    void menuitem1_Click_1(object sender, EventArgs e)
+    void AsyncMenuItem_Click(object sender, EventArgs e)
     {
         Module1.llk(GetELHandle());
     }
