@@ -37,7 +37,7 @@ internal static unsafe class Program
 
         elsystem.Object* elForm = null;
         ELRuntime.Create(&elForm, 184, (delegate*<EL.Form*, void>)&Module1.Form_Construct,
-            (delegate*<EL.Form*, void>)&Module1.kbn, (delegate*<EL.Form*, void>)&Module1.Form_FinalRelease);
+            (delegate*<EL.Form*, void>)&Module1.Form_FinalConstruct, (delegate*<EL.Form*, void>)&Module1.Form_FinalRelease);
         var formReady = new ManualResetEvent(false);
         var creator = new FormCreatorThread(false, (uint)elForm, new ManualResetEvent(false), formReady);
         ui.Invoke(new Action(creator.FormCreatorMethodNoThread));
@@ -46,12 +46,12 @@ internal static unsafe class Program
         form._Size(new System.Drawing.Size(520, 360));
 
         elsystem.Object* elButton = null;
-        ELRuntime.Create(&elButton, 100, (delegate*<EL.Button*, void>)&Module1.jhm,
-            (delegate*<EL.Button*, void>)&Module1.jhn, (delegate*<EL.Button*, void>)&Module1.jho);
+        ELRuntime.Create(&elButton, 100, (delegate*<EL.Button*, void>)&Module1.Button_Construct,
+            (delegate*<EL.Button*, void>)&Module1.Button_FinalConstruct, (delegate*<EL.Button*, void>)&Module1.Button_FinalRelease);
         s_elButton = (EL.Button*)elButton;
         var button = (AsyncButton)ui.Invoke(new Func<AsyncButton>(() => new AsyncButton()));
         const uint buttonHandle = 1;
-        ELRuntime.Bind(buttonHandle, elButton, (delegate*<void*, int, void>)(delegate*<EL.Button*, int, void>)&Module1.jhp);
+        ELRuntime.Bind(buttonHandle, elButton, (delegate*<void*, int, void>)(delegate*<EL.Button*, int, void>)&Module1.Button_OnNotify);
         button.SetELHandle(buttonHandle);
         *(int*)((byte*)elButton + 28) = (int)GlobalHandle.set(button);
 
@@ -83,7 +83,7 @@ internal static unsafe class Program
         form._Refresh();
 
         EL.OnClickEventHandler* click = null;
-        Module1.jhr(s_elButton, &click);
+        Module1.Button_GetClick(s_elButton, &click);
         ELRuntime.Subscribe(click, &OnClick);
         ui.Invoke(new Action(button.PerformClick));
         Console.WriteLine("runtime pumped {0} event(s)", ELRuntime.Pump());
@@ -101,9 +101,9 @@ internal static unsafe class Program
 
         Thread.Sleep(seconds * 1000);
         form._Close();
-        Module1.lmi((elsystem.Object*)click);
-        Module1.lmi(elButton);
-        Module1.lmi(elForm);
+        Module1.Object_Release((elsystem.Object*)click);
+        Module1.Object_Release(elButton);
+        Module1.Object_Release(elForm);
         return 0;
     }
 }

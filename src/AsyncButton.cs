@@ -33,7 +33,7 @@ public class AsyncButton : Button
 
     private void button1_Click_1(Object sender, EventArgs e)
     {
-        Module1.llk(GetELHandle());
+        Module1.NotifyClick(GetELHandle());
     }
 
     private void button1_MouseEnter(Object sender, EventArgs e)

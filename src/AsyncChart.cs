@@ -65,7 +65,7 @@ public partial class AsyncChart : Chart
     private void AsyncChart_MouseClick(object sender, MouseEventArgs e)
     {
         SetMouseButton(e.Button);
-        Module1.llk(GetELHandle());
+        Module1.NotifyClick(GetELHandle());
     }
 
     private void AsyncChart_MouseMove(object sender, MouseEventArgs e)
@@ -82,12 +82,12 @@ public partial class AsyncChart : Chart
                previousSeriesIndex != m_seriesIndex ||
                previousPointIndex != m_dataPointIndex)
             {
-                Module1.lll(GetELHandle());
+                Module1.NotifyMouseHover(GetELHandle());
             }
         }
         else
         {
-            Module1.llm(GetELHandle());
+            Module1.NotifyMouseMove(GetELHandle());
         }
     }
 
@@ -95,14 +95,14 @@ public partial class AsyncChart : Chart
     {
         SetMouseButton(e.Button);
         ProcessMessage(e.X, e.Y);
-        Module1.lln(GetELHandle());
+        Module1.NotifyMouseDown(GetELHandle());
     }
 
     private void AsyncChart_MouseUp(object sender, MouseEventArgs e)
     {
         SetMouseButton(e.Button);
         ProcessMessage(e.X, e.Y);
-        Module1.llo(GetELHandle());
+        Module1.NotifyMouseUp(GetELHandle());
     }
 
     private uint _elHandle;

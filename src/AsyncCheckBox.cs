@@ -25,7 +25,7 @@ public class AsyncCheckBox : CheckBox
 
     private void button1_Click_1(object sender, EventArgs e)
     {
-        Module1.llk(this.GetELHandle());
+        Module1.NotifyClick(this.GetELHandle());
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

@@ -59,7 +59,7 @@ public class AsyncComboBox : ComboBox
 
     private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
     {
-        Module1.llp(this.GetELHandle());
+        Module1.NotifySelectedIndexChanged(this.GetELHandle());
     }
 
     public void AddItem(string value)

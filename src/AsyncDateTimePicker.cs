@@ -32,7 +32,7 @@ public class AsyncDateTimePicker : DateTimePicker
 
     private void dateTimePicker1_ValueChanged(object sender, EventArgs e)
     {
-        Module1.lls(this.GetELHandle());
+        Module1.NotifyValueChanged(this.GetELHandle());
     }
 
    

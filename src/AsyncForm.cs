@@ -70,7 +70,7 @@ public class AsyncForm: Form
         this.Visible = false;
         if (GetELHandle() != 0)
         {
-            Module1.llt(GetELHandle());
+            Module1.NotifyClosing(GetELHandle());
         }
         if (_modalDialog)
         {
@@ -183,12 +183,12 @@ public class AsyncForm: Form
     {
         if (GetELHandle() != 0)
         {
-            Module1.llu(GetELHandle());
+            Module1.NotifyResize(GetELHandle());
         }
     }
     void AsyncForm_Activated(Object sender, EventArgs e)
     {
-        Module1.llv(GetELHandle());
+        Module1.NotifyActivated(GetELHandle());
     }
 
     public void SetWindowState(FormWindowState FWS)

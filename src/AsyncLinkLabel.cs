@@ -23,7 +23,7 @@ public class AsyncLinkLabel : LinkLabel
 
   private void linkLabel_Clicked(object sender, LinkLabelLinkClickedEventArgs e)
   {
-    Module1.llk(GetELHandle());
+    Module1.NotifyClick(GetELHandle());
   }
 
   public int GetFlatStyle()

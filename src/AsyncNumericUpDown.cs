@@ -13,7 +13,7 @@ public class AsyncNumericUpDown : NumericUpDown {
     
     void numericUpDown1_ValueChanged(object sender, EventArgs e)
     {
-        Module1.lls(GetELHandle());
+        Module1.NotifyValueChanged(GetELHandle());
     }
 
     public Double GetValue()

@@ -15,12 +15,12 @@ public class AsyncOpenFileDialog : AsyncFileDialog
 
     private void openFileDialog1_FileOk(object sender, CancelEventArgs e)
     {
-        Module1.lky(GetELHandle());
+        Module1.NotifyFileOk(GetELHandle());
     }
 
     private void Dialog_HelpRequest(object sender, EventArgs e)
     {
-        Module1.lkz(GetELHandle());
+        Module1.NotifyHelpRequest(GetELHandle());
     }
     
     public override int ShowDialog()

@@ -15,7 +15,7 @@ public class AsyncRadioButton : RadioButton {
 
     private void button1_Click_1(object sender, EventArgs e)
     {
-        Module1.llk(GetELHandle());
+        Module1.NotifyClick(GetELHandle());
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

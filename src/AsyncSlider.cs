@@ -156,7 +156,7 @@ public class AsyncSlider : TrackBar {
 
     private void slider_Scroll(object sender, EventArgs e)
     {
-        Module1.lmf(GetELHandle());
+        Module1.NotifyScroll(GetELHandle());
     }
 }
 

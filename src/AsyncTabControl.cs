@@ -63,12 +63,12 @@ public class AsyncTabControl : TabControl {
 
     private void TabPageSelected(object sender, TabControlEventArgs e)
     {
-        Module1.lmg(GetELHandle());
+        Module1.NotifyPageChanged(GetELHandle());
     }
 
     private void TabPageDeselected(object sender, TabControlEventArgs e)
     {
-        Module1.lmh(GetELHandle(), e.TabPageIndex);
+        Module1.NotifyPageChanging(GetELHandle(), e.TabPageIndex);
     }
 }
 

@@ -12,12 +12,12 @@ internal struct CTSString
     [SpecialName]
     public unsafe static void CopyConstruct(CTSString* target, CTSString* source)
     {
-        Module1.lkx((ba*)target, (ba*)source);
+        Module1.CString_CopyConstruct((CString*)target, (CString*)source);
     }
 
     [SpecialName]
     public unsafe static void Destruct(CTSString* target)
     {
-        Module1.lla((ba*)target);
+        Module1.CString_Destroy((CString*)target);
     }
 }

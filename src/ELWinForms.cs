@@ -78,7 +78,7 @@ public class AsyncListView : System.Windows.Forms.ListView
 
     private void AsyncListView_SelectedIndexChanged(object sender, EventArgs e)
     {
-        Module1.llp(GetELHandle());
+        Module1.NotifySelectedIndexChanged(GetELHandle());
     }
 
     public void AddColumns(ColumnHeader col1, ColumnHeader col2, ColumnHeader col3, ColumnHeader col4, ColumnHeader col5)
@@ -769,7 +769,7 @@ public class AsyncMenuItem: MenuItem
 
     void AsyncMenuItem_Click(object sender, EventArgs e)
     {
-        Module1.llk(GetELHandle());
+        Module1.NotifyClick(GetELHandle());
     }
 
     public uint GetELHandle()

@@ -5,114 +5,114 @@ internal partial class Module1 {
 	//////////////////////////////////////////////////////////////////////////////////////
 	// WebBrowser
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe int jdc(WebBrowser* a, OnCanGoBackChangedEventHandler** ppRetVal) { // Event CanGoBackChanged
+	internal static unsafe int WebBrowser_GetCanGoBackChanged(WebBrowser* a, OnCanGoBackChangedEventHandler** ppRetVal) { // Event CanGoBackChanged
 		int* handler = (int*)((byte*)a + 132);
 		if (*handler == 0) {
-			int result = jcm((OnCanGoBackChangedEventHandler**)handler);
+			int result = OnCanGoBackChangedEventHandler_CreateInstance((OnCanGoBackChangedEventHandler**)handler);
 			if (result != 1) {
 				return result;
 			}
 		}
 		if (ppRetVal != null) {
-			lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
+			AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
 		}
 		return 1;
 	}
-	internal static unsafe int jdd(WebBrowser* a, OnCanGoForwardChangedEventHandler** ppRetVal) { // Event CanGoForwardChanged
+	internal static unsafe int WebBrowser_GetCanGoForwardChanged(WebBrowser* a, OnCanGoForwardChangedEventHandler** ppRetVal) { // Event CanGoForwardChanged
 		int* handler = (int*)((byte*)a + 136);
 		if (*handler == 0) {
-			int result = jco((OnCanGoForwardChangedEventHandler**)handler);
+			int result = OnCanGoForwardChangedEventHandler_CreateInstance((OnCanGoForwardChangedEventHandler**)handler);
 			if (result != 1) {
 				return result;
 			}
 		}
 		if (ppRetVal != null) {
-			lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
+			AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
 		}
 		return 1;
 	}
-	internal static unsafe int jde(WebBrowser* a, OnDocumentCompletedEventHandler** ppRetVal) { // Event DocumentCompleted
+	internal static unsafe int WebBrowser_GetDocumentCompleted(WebBrowser* a, OnDocumentCompletedEventHandler** ppRetVal) { // Event DocumentCompleted
 		int* handler = (int*)((byte*)a + 140);
 		if (*handler == 0) {
-			int result = jcq((OnDocumentCompletedEventHandler**)handler);
+			int result = OnDocumentCompletedEventHandler_CreateInstance((OnDocumentCompletedEventHandler**)handler);
 			if (result != 1) {
 				return result;
 			}
 		}
 		if (ppRetVal != null) {
-			lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
+			AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
 		}
 		return 1;
 	}
-	internal static unsafe int jdf(WebBrowser* a, OnDocumentTitleChangedEventHandler** ppRetVal) { // Event DocumentTitleChanged
+	internal static unsafe int WebBrowser_GetDocumentTitleChanged(WebBrowser* a, OnDocumentTitleChangedEventHandler** ppRetVal) { // Event DocumentTitleChanged
 		int* handler = (int*)((byte*)a + 144);
 		if (*handler == 0) {
-			int result = jcs((OnDocumentTitleChangedEventHandler**)handler);
+			int result = OnDocumentTitleChangedEventHandler_CreateInstance((OnDocumentTitleChangedEventHandler**)handler);
 			if (result != 1) {
 				return result;
 			}
 		}
 		if (ppRetVal != null) {
-			lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
+			AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
 		}
 		return 1;
 	}
-	internal static unsafe int jdg(WebBrowser* a, OnNavigatedEventHandler** ppRetVal) { // Event Navigated
+	internal static unsafe int WebBrowser_GetNavigated(WebBrowser* a, OnNavigatedEventHandler** ppRetVal) { // Event Navigated
 		int* handler = (int*)((byte*)a + 148);
 		if (*handler == 0) {
-			int result = jcu((OnNavigatedEventHandler**)handler);
+			int result = OnNavigatedEventHandler_CreateInstance((OnNavigatedEventHandler**)handler);
 			if (result != 1) {
 				return result;
 			}
 		}
 		if (ppRetVal != null) {
-			lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
+			AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
 		}
 		return 1;
 	}
-	internal static unsafe int jdh(WebBrowser* a, OnNavigatingEventHandler** ppRetVal) { // Event Navigating
+	internal static unsafe int WebBrowser_GetNavigating(WebBrowser* a, OnNavigatingEventHandler** ppRetVal) { // Event Navigating
 		int* handler = (int*)((byte*)a + 152);
 		if (*handler == 0) {
-			int result = jcw((OnNavigatingEventHandler**)handler);
+			int result = OnNavigatingEventHandler_CreateInstance((OnNavigatingEventHandler**)handler);
 			if (result != 1) {
 				return result;
 			}
 		}
 		if (ppRetVal != null) {
-			lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
+			AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
 		}
 		return 1;
 	}
-	internal static unsafe int jdi(WebBrowser* a, OnProgressChangedEventHandler** ppRetVal) { // Event ProgressChanged
+	internal static unsafe int WebBrowser_GetProgressChanged(WebBrowser* a, OnProgressChangedEventHandler** ppRetVal) { // Event ProgressChanged
 		int* handler = (int*)((byte*)a + 156);
 		if (*handler == 0) {
-			int result = jcy((OnProgressChangedEventHandler**)handler);
+			int result = OnProgressChangedEventHandler_CreateInstance((OnProgressChangedEventHandler**)handler);
 			if (result != 1) {
 				return result;
 			}
 		}
 		if (ppRetVal != null) {
-			lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
+			AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
 		}
 		return 1;
 	}
-	internal static unsafe int jdj(WebBrowser* a, OnStatusTextChangedEventHandler** ppRetVal) { // Event StatusTextChanged
+	internal static unsafe int WebBrowser_GetStatusTextChanged(WebBrowser* a, OnStatusTextChangedEventHandler** ppRetVal) { // Event StatusTextChanged
 		int* handler = (int*)((byte*)a + 160);
 		if (*handler == 0) {
-			int result = jda((OnStatusTextChangedEventHandler**)handler);
+			int result = OnStatusTextChangedEventHandler_CreateInstance((OnStatusTextChangedEventHandler**)handler);
 			if (result != 1) {
 				return result;
 			}
 		}
 		if (ppRetVal != null) {
-			lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
+			AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
 		}
 		return 1;
 	}
-	internal static unsafe void jdo(WebBrowser* a) {
-		jvk((Control*)a);
+	internal static unsafe void WebBrowser_FinalConstruct(WebBrowser* a) {
+		Control_FinalConstruct((Control*)a);
 	}
-	internal static unsafe void jek(WebBrowser* a) { // Constructors
+	internal static unsafe void WebBrowser_Construct(WebBrowser* a) { // Constructors
 		Control_Construct((Control*)a);
 		*(int*)((byte*)a + 96) = 0; // Browser
 		*(int*)((byte*)a + 120) = 0; // Document
@@ -124,309 +124,309 @@ internal partial class Module1 {
 		*(sbyte*)((byte*)a + 129) = 0;
 		*(sbyte*)((byte*)a + 130) = 1;
 	}
-	internal static unsafe void jel(WebBrowser* a) {
+	internal static unsafe void WebBrowser_ReleaseBrowser(WebBrowser* a) {
 		uint browser = (uint)*(int*)((byte*)a + 96);
 		if (0u != browser) {
-			jel(a, browser);
+			WebBrowser_ReleaseBrowser(a, browser);
 		}
 	}
-	internal static unsafe void jfd(WebBrowser* a) { // Destructor
-		lmj((elsystem.Object**)((byte*)a + 132), null);
-		lmj((elsystem.Object**)((byte*)a + 136), null);
-		lmj((elsystem.Object**)((byte*)a + 140), null);
-		lmj((elsystem.Object**)((byte*)a + 144), null);
-		lmj((elsystem.Object**)((byte*)a + 148), null);
-		lmj((elsystem.Object**)((byte*)a + 152), null);
-		lmj((elsystem.Object**)((byte*)a + 156), null);
-		lmj((elsystem.Object**)((byte*)a + 160), null);
-		llz(*(int*)((byte*)a + 92)); // Url
+	internal static unsafe void WebBrowser_FinalRelease(WebBrowser* a) { // Destructor
+		AssignReference((elsystem.Object**)((byte*)a + 132), null);
+		AssignReference((elsystem.Object**)((byte*)a + 136), null);
+		AssignReference((elsystem.Object**)((byte*)a + 140), null);
+		AssignReference((elsystem.Object**)((byte*)a + 144), null);
+		AssignReference((elsystem.Object**)((byte*)a + 148), null);
+		AssignReference((elsystem.Object**)((byte*)a + 152), null);
+		AssignReference((elsystem.Object**)((byte*)a + 156), null);
+		AssignReference((elsystem.Object**)((byte*)a + 160), null);
+		FreeRuntimeString(*(int*)((byte*)a + 92)); // Url
 		*(int*)((byte*)a + 92) = 0;
-		llz(*(int*)((byte*)a + 96)); // Browser
+		FreeRuntimeString(*(int*)((byte*)a + 96)); // Browser
 		*(int*)((byte*)a + 96) = 0;
-		llz(*(int*)((byte*)a + 120)); // Document
+		FreeRuntimeString(*(int*)((byte*)a + 120)); // Document
 		*(int*)((byte*)a + 120) = 0;
 		Control_FinalRelease((Control*)a);
 	}
-	internal static unsafe void jfi(WebBrowser* a, int lParam) { // OnControlMsg
+	internal static unsafe void WebBrowser_OnNotify(WebBrowser* a, int lParam) { // OnControlMsg
 		switch (lParam) {
 		case 6: { // CanGoBackChangedEvent
 			int canGoBackChanged = *(int*)((byte*)a + 132);
 			if (0 != canGoBackChanged) {
-				loc((OnCanGoBackChangedEventHandler*)canGoBackChanged, (elsystem.Object*)a, null);
+				OnCanGoBackChangedEventHandler_Raise((OnCanGoBackChangedEventHandler*)canGoBackChanged, (elsystem.Object*)a, null);
 			}
 			break;
 		}
 		case 7: { // CanGoForwardChangedEvent
 			int canGoForwardChanged = *(int*)((byte*)a + 136);
 			if (0 != canGoForwardChanged) {
-				lod((OnCanGoForwardChangedEventHandler*)canGoForwardChanged, (elsystem.Object*)a, null);
+				OnCanGoForwardChangedEventHandler_Raise((OnCanGoForwardChangedEventHandler*)canGoForwardChanged, (elsystem.Object*)a, null);
 			}
 			break;
 		}
 		case 8: // DocumentCompletedEvent
-			jfl(a);
+			WebBrowser_RaiseDocumentCompleted(a);
 			break;
 		case 9: { // DocumentTitleChangedEvent
 			int documentTitleChanged = *(int*)((byte*)a + 144);
 			if (0 != documentTitleChanged) {
-				lof((OnDocumentTitleChangedEventHandler*)documentTitleChanged, (elsystem.Object*)a, null);
+				OnDocumentTitleChangedEventHandler_Raise((OnDocumentTitleChangedEventHandler*)documentTitleChanged, (elsystem.Object*)a, null);
 			}
 			break;
 		}
 		case 10: // NavigatedEvent
-			jfn(a);
+			WebBrowser_RaiseNavigated(a);
 			break;
 		case 11: // NavigatingEvent
-			jfo(a);
+			WebBrowser_RaiseNavigating(a);
 			break;
 		case 12: // ProgressChangedEvent
-			jfp(a);
+			WebBrowser_RaiseProgressChanged(a);
 			break;
 		case 13: { // StatusTextChangedEvent
 			int statusTextChanged = *(int*)((byte*)a + 160);
 			if (0 != statusTextChanged) {
-				loj((OnStatusTextChangedEventHandler*)statusTextChanged, (elsystem.Object*)a, null);
+				OnStatusTextChangedEventHandler_Raise((OnStatusTextChangedEventHandler*)statusTextChanged, (elsystem.Object*)a, null);
 			}
 			break;
 		}
 		}
 	}
-	internal static unsafe void jfj(WebBrowser* a) {
+	internal static unsafe void WebBrowser_RaiseCanGoBackChanged(WebBrowser* a) {
 		int canGoBackChanged = *(int*)((byte*)a + 132);
 		if (0 != canGoBackChanged) {
-			loc((OnCanGoBackChangedEventHandler*)canGoBackChanged, (elsystem.Object*)a, null);
+			OnCanGoBackChangedEventHandler_Raise((OnCanGoBackChangedEventHandler*)canGoBackChanged, (elsystem.Object*)a, null);
 		}
 	}
-	internal static unsafe void jfk(WebBrowser* a) {
+	internal static unsafe void WebBrowser_RaiseCanGoForwardChanged(WebBrowser* a) {
 		int canGoForwardChanged = *(int*)((byte*)a + 136);
 		if (0 != canGoForwardChanged) {
-			lod((OnCanGoForwardChangedEventHandler*)canGoForwardChanged, (elsystem.Object*)a, null);
+			OnCanGoForwardChangedEventHandler_Raise((OnCanGoForwardChangedEventHandler*)canGoForwardChanged, (elsystem.Object*)a, null);
 		}
 	}
-	internal static unsafe void jfl(WebBrowser* a) {
+	internal static unsafe void WebBrowser_RaiseDocumentCompleted(WebBrowser* a) {
 		int documentCompleted = *(int*)((byte*)a + 140);
 		if (0 != documentCompleted) {
-			WebBrowserDocumentCompletedEventArgs* e = jfe(a);
-			loe((OnDocumentCompletedEventHandler*)documentCompleted, (elsystem.Object*)a, e);
-			lmi((elsystem.Object*)e);
+			WebBrowserDocumentCompletedEventArgs* e = WebBrowser_CreateDocumentCompletedEventArgs(a);
+			OnDocumentCompletedEventHandler_Raise((OnDocumentCompletedEventHandler*)documentCompleted, (elsystem.Object*)a, e);
+			Object_Release((elsystem.Object*)e);
 		}
 	}
-	internal static unsafe void jfm(WebBrowser* a) {
+	internal static unsafe void WebBrowser_RaiseDocumentTitleChanged(WebBrowser* a) {
 		int documentTitleChanged = *(int*)((byte*)a + 144);
 		if (0 != documentTitleChanged) {
-			lof((OnDocumentTitleChangedEventHandler*)documentTitleChanged, (elsystem.Object*)a, null);
+			OnDocumentTitleChangedEventHandler_Raise((OnDocumentTitleChangedEventHandler*)documentTitleChanged, (elsystem.Object*)a, null);
 		}
 	}
-	internal static unsafe void jfn(WebBrowser* a) {
+	internal static unsafe void WebBrowser_RaiseNavigated(WebBrowser* a) {
 		int navigated = *(int*)((byte*)a + 148);
 		if (0 != navigated) {
-			WebBrowserNavigatedEventArgs* e = jff(a);
-			log((OnNavigatedEventHandler*)navigated, (elsystem.Object*)a, e);
-			lmi((elsystem.Object*)e);
+			WebBrowserNavigatedEventArgs* e = WebBrowser_CreateNavigatedEventArgs(a);
+			OnNavigatedEventHandler_Raise((OnNavigatedEventHandler*)navigated, (elsystem.Object*)a, e);
+			Object_Release((elsystem.Object*)e);
 		}
 	}
-	internal static unsafe void jfo(WebBrowser* a) {
+	internal static unsafe void WebBrowser_RaiseNavigating(WebBrowser* a) {
 		int navigating = *(int*)((byte*)a + 152);
 		if (0 != navigating) {
-			WebBrowserNavigatingEventArgs* e = jfg(a);
-			loh((OnNavigatingEventHandler*)navigating, (elsystem.Object*)a, e);
+			WebBrowserNavigatingEventArgs* e = WebBrowser_CreateNavigatingEventArgs(a);
+			OnNavigatingEventHandler_Raise((OnNavigatingEventHandler*)navigating, (elsystem.Object*)a, e);
 			*((byte*)a + 100) = *((byte*)e + 32);
-			lmi((elsystem.Object*)e);
+			Object_Release((elsystem.Object*)e);
 		}
 	}
-	internal static unsafe void jfp(WebBrowser* a) {
+	internal static unsafe void WebBrowser_RaiseProgressChanged(WebBrowser* a) {
 		int progressChanged = *(int*)((byte*)a + 156);
 		if (0 != progressChanged) {
-			WebBrowserProgressChangedEventArgs* e = jfh(a);
-			loi((OnProgressChangedEventHandler*)progressChanged, (elsystem.Object*)a, (elsystem.EventArgs*)e);
-			lmi((elsystem.Object*)e);
+			WebBrowserProgressChangedEventArgs* e = WebBrowser_CreateProgressChangedEventArgs(a);
+			OnProgressChangedEventHandler_Raise((OnProgressChangedEventHandler*)progressChanged, (elsystem.Object*)a, (elsystem.EventArgs*)e);
+			Object_Release((elsystem.Object*)e);
 		}
 	}
-	internal static unsafe void jfq(WebBrowser* a) {
+	internal static unsafe void WebBrowser_RaiseStatusTextChanged(WebBrowser* a) {
 		int statusTextChanged = *(int*)((byte*)a + 160);
 		if (0 != statusTextChanged) {
-			loj((OnStatusTextChangedEventHandler*)statusTextChanged, (elsystem.Object*)a, null);
+			OnStatusTextChangedEventHandler_Raise((OnStatusTextChangedEventHandler*)statusTextChanged, (elsystem.Object*)a, null);
 		}
 	}
-	internal static unsafe void jfr(WebBrowser* x, sbyte* szUrl) {
-		llz(*(int*)((byte*)x + 92)); // Url
+	internal static unsafe void WebBrowser_SetUrl(WebBrowser* x, sbyte* szUrl) {
+		FreeRuntimeString(*(int*)((byte*)x + 92)); // Url
 		sbyte* end = szUrl;
 		while (*end != 0) {
 			end++;
 		}
 		uint length = (uint)(end - szUrl + 1);
-		void* buffer = lma(length);
+		void* buffer = AllocRuntimeString(length);
 		*(int*)((byte*)x + 92) = (int)buffer;
 		strcpy_s((sbyte*)buffer, length, szUrl);
 	}
-	internal static unsafe void jft(HtmlDocument* a) {
-		lnd((elsystem.DotNetObject*)a);
+	internal static unsafe void HtmlDocument_FinalConstruct(HtmlDocument* a) {
+		DotNetObject_FinalConstruct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jfu(HtmlDocument* a) {
-		lne((elsystem.DotNetObject*)a);
+	internal static unsafe void HtmlDocument_Construct(HtmlDocument* a) {
+		DotNetObject_Construct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jfv(HtmlDocument* a) {
-		lnf((elsystem.DotNetObject*)a);
+	internal static unsafe void HtmlDocument_FinalRelease(HtmlDocument* a) {
+		DotNetObject_FinalRelease((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe int jfw(HtmlDocument* a, sbyte* scriptName, elsystem.Object** ppRetVal) { // InvokeScript
-		return jfw(a, scriptName, 0, ppRetVal);
+	internal static unsafe int HtmlDocument_InvokeScript(HtmlDocument* a, sbyte* scriptName, elsystem.Object** ppRetVal) { // InvokeScript
+		return HtmlDocument_InvokeScript(a, scriptName, 0, ppRetVal);
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool jga(std.fa* _Left, sbyte* _Right) {
+	internal static unsafe bool StringEqualsText(std.xstring* _Left, sbyte* _Right) {
 		sbyte* end = _Right;
 		while (*end != 0) {
 			end++;
 		}
 		uint _Right_length = (uint)(end - _Right);
-		return 0 == jfz(_Left, 0u, (uint)*(int*)((byte*)_Left + 16), _Right, _Right_length);
+		return 0 == StringCompare(_Left, 0u, (uint)*(int*)((byte*)_Left + 16), _Right, _Right_length);
 	}
 	//////////////////////////////////////////////////////////////////////////////////////
 	// ButtonBase
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe int jgo(ButtonBase** ppRetVal) {
+	internal static unsafe int ButtonBase_CreateInstance(ButtonBase** ppRetVal) {
 		return 1;
 	}
-	internal static unsafe void jgp(ButtonBase* a) { // Constructors
+	internal static unsafe void ButtonBase_Construct(ButtonBase* a) { // Constructors
 		Control_Construct((Control*)a);
 	}
-	internal static unsafe void jgq(ButtonBase* a) {
-		jvk((Control*)a);
+	internal static unsafe void ButtonBase_FinalConstruct(ButtonBase* a) {
+		Control_FinalConstruct((Control*)a);
 	}
-	internal static unsafe void jgr(ButtonBase* a) {
+	internal static unsafe void ButtonBase_FinalRelease(ButtonBase* a) {
 		Control_FinalRelease((Control*)a);
 	}
 	//////////////////////////////////////////////////////////////////////////////////////
 	// Button
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe void jhm(Button* a) { // Constructors
+	internal static unsafe void Button_Construct(Button* a) { // Constructors
 		Control_Construct((Control*)a);
 	}
-	internal static unsafe void jhn(Button* a) {
-		jvk((Control*)a);
+	internal static unsafe void Button_FinalConstruct(Button* a) {
+		Control_FinalConstruct((Control*)a);
 	}
-	internal static unsafe void jho(Button* a) {
-		lmj((elsystem.Object**)((byte*)a + 92), null); // Click
+	internal static unsafe void Button_FinalRelease(Button* a) {
+		AssignReference((elsystem.Object**)((byte*)a + 92), null); // Click
 		Control_FinalRelease((Control*)a);
 	}
-	internal static unsafe void jhp(Button* a, int lParam) { // OnControlMsg
+	internal static unsafe void Button_OnNotify(Button* a, int lParam) { // OnControlMsg
 		if (lParam == 1) {
 			int click = *(int*)((byte*)a + 92);
 			if (0 != click) {
-				lpa((OnClickEventHandler*)click, (elsystem.Object*)a, null);
+				OnClickEventHandler_Raise((OnClickEventHandler*)click, (elsystem.Object*)a, null);
 			}
 		}
 	}
-	internal static unsafe void jhq(Button* a) {
+	internal static unsafe void Button_RaiseClick(Button* a) {
 		int click = *(int*)((byte*)a + 92);
 		if (0 != click) {
-			lpa((OnClickEventHandler*)click, (elsystem.Object*)a, null);
+			OnClickEventHandler_Raise((OnClickEventHandler*)click, (elsystem.Object*)a, null);
 		}
 	}
-	internal static unsafe int jhr(Button* a, OnClickEventHandler** ppRetVal) { // Event Click
+	internal static unsafe int Button_GetClick(Button* a, OnClickEventHandler** ppRetVal) { // Event Click
 		int* handler = (int*)((byte*)a + 92);
 		if (*handler == 0) {
-			int result = lpb((OnClickEventHandler**)handler);
+			int result = OnClickEventHandler_CreateInstance((OnClickEventHandler**)handler);
 			if (result != 1) {
 				return result;
 			}
 		}
 		if (ppRetVal != null) {
-			lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
+			AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
 		}
 		return 1;
 	}
-	internal static unsafe void jhs(Button* a, DialogResult.values value) { // Set DialogResult
+	internal static unsafe void Button_SetDialogResult(Button* a, DialogResult.values value) { // Set DialogResult
 		*(int*)((byte*)a + 96) = (int)value;
 	}
-	internal static unsafe DialogResult.values jht(Button* a) { // Get DialogResult
+	internal static unsafe DialogResult.values Button_GetDialogResult(Button* a) { // Get DialogResult
 		return (DialogResult.values)(*(int*)((byte*)a + 96));
 	}
 	//////////////////////////////////////////////////////////////////////////////////////
 	// Axis
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe void jin(Axis* a) { // Constructors
-		lne((elsystem.DotNetObject*)a);
+	internal static unsafe void Axis_Construct(Axis* a) { // Constructors
+		DotNetObject_Construct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jio(Axis* a) {
-		lnd((elsystem.DotNetObject*)a);
+	internal static unsafe void Axis_FinalConstruct(Axis* a) {
+		DotNetObject_FinalConstruct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jip(Axis* a) {
-		lnf((elsystem.DotNetObject*)a);
+	internal static unsafe void Axis_FinalRelease(Axis* a) {
+		DotNetObject_FinalRelease((elsystem.DotNetObject*)a);
 	}
 	
 	
 	//////////////////////////////////////////////////////////////////////////////////////
 	// AxisScaleView
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe void jje(AxisScaleView* a) { // Constructors
-		lne((elsystem.DotNetObject*)a);
+	internal static unsafe void AxisScaleView_Construct(AxisScaleView* a) { // Constructors
+		DotNetObject_Construct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jjf(AxisScaleView* a) {
-		lnd((elsystem.DotNetObject*)a);
+	internal static unsafe void AxisScaleView_FinalConstruct(AxisScaleView* a) {
+		DotNetObject_FinalConstruct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jjg(AxisScaleView* a) {
-		lnf((elsystem.DotNetObject*)a);
+	internal static unsafe void AxisScaleView_FinalRelease(AxisScaleView* a) {
+		DotNetObject_FinalRelease((elsystem.DotNetObject*)a);
 	}
 	
 	
 	//////////////////////////////////////////////////////////////////////////////////////
 	// DataPoint
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe void jjl(DataPoint* a) { // Constructors
-		lne((elsystem.DotNetObject*)a);
+	internal static unsafe void DataPoint_Construct(DataPoint* a) { // Constructors
+		DotNetObject_Construct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jjm(DataPoint* a) {
-		lnd((elsystem.DotNetObject*)a);
+	internal static unsafe void DataPoint_FinalConstruct(DataPoint* a) {
+		DotNetObject_FinalConstruct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jjn(DataPoint* a) {
-		lnf((elsystem.DotNetObject*)a);
+	internal static unsafe void DataPoint_FinalRelease(DataPoint* a) {
+		DotNetObject_FinalRelease((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe double jkd(DataPoint* x) { // Attribute YValues0
-		return jkf(x, 0);
+	internal static unsafe double DataPoint_GetYValues0(DataPoint* x) { // Attribute YValues0
+		return DataPoint_GetYValue(x, 0);
 	}
-	internal static unsafe void jke(DataPoint* x, double y) { // Attribute YValues0
-		jkg(x, 0, y);
+	internal static unsafe void DataPoint_SetYValues0(DataPoint* x, double y) { // Attribute YValues0
+		DataPoint_SetYValue(x, 0, y);
 	}
 	
 	
 	//////////////////////////////////////////////////////////////////////////////////////
 	// ChartArea3DStyle
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe void jkj(ChartArea3DStyle* a) { // Constructors
-		lne((elsystem.DotNetObject*)a);
+	internal static unsafe void ChartArea3DStyle_Construct(ChartArea3DStyle* a) { // Constructors
+		DotNetObject_Construct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jkk(ChartArea3DStyle* a) {
-		lnd((elsystem.DotNetObject*)a);
+	internal static unsafe void ChartArea3DStyle_FinalConstruct(ChartArea3DStyle* a) {
+		DotNetObject_FinalConstruct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jkl(ChartArea3DStyle* a) {
-		lnf((elsystem.DotNetObject*)a);
+	internal static unsafe void ChartArea3DStyle_FinalRelease(ChartArea3DStyle* a) {
+		DotNetObject_FinalRelease((elsystem.DotNetObject*)a);
 	}
 	
 	
 	//////////////////////////////////////////////////////////////////////////////////////
 	// ChartArea
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe int jkv(sbyte* text, ChartArea** ppRetVal) {
-		jkv(ppRetVal);
-		jla(*ppRetVal, text);
+	internal static unsafe int ChartArea_Create(sbyte* text, ChartArea** ppRetVal) {
+		ChartArea_CreateInstance(ppRetVal);
+		ChartArea_SetName(*ppRetVal, text);
 		return 1;
 	}
 	
-	internal static unsafe void jkw(ChartArea* a) { // Constructors
-		lne((elsystem.DotNetObject*)a);
+	internal static unsafe void ChartArea_Construct(ChartArea* a) { // Constructors
+		DotNetObject_Construct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jkx(ChartArea* a) {
-		lnd((elsystem.DotNetObject*)a);
+	internal static unsafe void ChartArea_FinalConstruct(ChartArea* a) {
+		DotNetObject_FinalConstruct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jky(ChartArea* a) {
-		lnf((elsystem.DotNetObject*)a);
+	internal static unsafe void ChartArea_FinalRelease(ChartArea* a) {
+		DotNetObject_FinalRelease((elsystem.DotNetObject*)a);
 	}
 	
 	
 	//////////////////////////////////////////////////////////////////////////////////////
 	// ChartAreaCollection
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe void jlm(ChartAreaCollection* a) { // Constructors
+	internal static unsafe void ChartAreaCollection_Construct(ChartAreaCollection* a) { // Constructors
 		int* vector = (int*)@new(16u);
 		if (vector != null) {
 			vector[0] = 0;
@@ -434,12 +434,12 @@ internal partial class Module1 {
 			vector[2] = 0;
 		}
 		*(int*)((byte*)a + 32) = (int)vector;
-		lne((elsystem.DotNetObject*)a);
+		DotNetObject_Construct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jln(ChartAreaCollection* a) {
-		lnd((elsystem.DotNetObject*)a);
+	internal static unsafe void ChartAreaCollection_FinalConstruct(ChartAreaCollection* a) {
+		DotNetObject_FinalConstruct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe int jlu(ChartAreaCollection* a) {
+	internal static unsafe int ChartAreaCollection_GetCount(ChartAreaCollection* a) {
 		int* vector = (int*)*(int*)((byte*)a + 32);
 		return vector[1] - vector[0] >> 2;
 	}
@@ -448,89 +448,89 @@ internal partial class Module1 {
 	//////////////////////////////////////////////////////////////////////////////////////
 	// Chart
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe void jlx(Chart* a) { // Constructors
+	internal static unsafe void Chart_Construct(Chart* a) { // Constructors
 		Control_Construct((Control*)a);
 	}
-	internal static unsafe void jly(Chart* a) {
-		jvk((Control*)a);
+	internal static unsafe void Chart_FinalConstruct(Chart* a) {
+		Control_FinalConstruct((Control*)a);
 	}
-	internal static unsafe void jlz(Chart* a) {
-		lmj((elsystem.Object**)((byte*)a + 92), null);
-		lmj((elsystem.Object**)((byte*)a + 96), null);
-		lmj((elsystem.Object**)((byte*)a + 104), null); // MouseHover
-		lmj((elsystem.Object**)((byte*)a + 112), null); // MouseDown
-		lmj((elsystem.Object**)((byte*)a + 116), null); // MouseUp
-		lmj((elsystem.Object**)((byte*)a + 108), null); // MouseMove
-		lmj((elsystem.Object**)((byte*)a + 100), null); // Click
+	internal static unsafe void Chart_FinalRelease(Chart* a) {
+		AssignReference((elsystem.Object**)((byte*)a + 92), null);
+		AssignReference((elsystem.Object**)((byte*)a + 96), null);
+		AssignReference((elsystem.Object**)((byte*)a + 104), null); // MouseHover
+		AssignReference((elsystem.Object**)((byte*)a + 112), null); // MouseDown
+		AssignReference((elsystem.Object**)((byte*)a + 116), null); // MouseUp
+		AssignReference((elsystem.Object**)((byte*)a + 108), null); // MouseMove
+		AssignReference((elsystem.Object**)((byte*)a + 100), null); // Click
 		Control_FinalRelease((Control*)a);
 	}
-	internal static unsafe void jmw(Chart* a, int lParam) { // OnControlMsg
+	internal static unsafe void Chart_OnNotify(Chart* a, int lParam) { // OnControlMsg
 		switch (lParam) {
 		case 1:
-			jmp(a);
+			Chart_RaiseClick(a);
 			break;
 		case 16:
-			jmq(a);
+			Chart_RaiseMouseHover(a);
 			break;
 		case 17:
-			jmr(a);
+			Chart_RaiseMouseMove(a);
 			break;
 		case 18:
-			jms(a);
+			Chart_RaiseMouseDown(a);
 			break;
 		case 19:
-			jmt(a);
+			Chart_RaiseMouseUp(a);
 			break;
 		}
 	}
 	
-	internal static unsafe int jmx(Chart* a, OnChartClickEventHandler** ppRetVal) { // Event Click
+	internal static unsafe int Chart_GetClick(Chart* a, OnChartClickEventHandler** ppRetVal) { // Event Click
 		int* handler = (int*)((byte*)a + 100);
 		if (*handler == 0) {
-			lqo((OnChartClickEventHandler**)handler);
+			OnChartClickEventHandler_CreateInstance((OnChartClickEventHandler**)handler);
 		}
 		if (ppRetVal != null) {
-			lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
+			AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
 		}
 		return 1;
 	}
-	internal static unsafe int jmy(Chart* a, OnChartMouseHoverEventHandler** ppRetVal) { // Event MouseHover
+	internal static unsafe int Chart_GetMouseHover(Chart* a, OnChartMouseHoverEventHandler** ppRetVal) { // Event MouseHover
 		int* handler = (int*)((byte*)a + 104);
 		if (*handler == 0) {
-			lqr((OnChartMouseHoverEventHandler**)handler);
+			OnChartMouseHoverEventHandler_CreateInstance((OnChartMouseHoverEventHandler**)handler);
 		}
 		if (ppRetVal != null) {
-			lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
+			AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
 		}
 		return 1;
 	}
-	internal static unsafe int jmz(Chart* a, OnMouseMoveEventHandler** ppRetVal) { // Event MouseMove
+	internal static unsafe int Chart_GetMouseMove(Chart* a, OnMouseMoveEventHandler** ppRetVal) { // Event MouseMove
 		int* handler = (int*)((byte*)a + 108);
 		if (*handler == 0) {
-			lqq((OnMouseMoveEventHandler**)handler);
+			OnMouseMoveEventHandler_CreateInstance((OnMouseMoveEventHandler**)handler);
 		}
 		if (ppRetVal != null) {
-			lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
+			AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
 		}
 		return 1;
 	}
-	internal static unsafe int jna(Chart* a, OnMouseDownEventHandler** ppRetVal) { // Event MouseDown
+	internal static unsafe int Chart_GetMouseDown(Chart* a, OnMouseDownEventHandler** ppRetVal) { // Event MouseDown
 		int* handler = (int*)((byte*)a + 112);
 		if (*handler == 0) {
-			lqp((OnMouseDownEventHandler**)handler);
+			OnMouseDownEventHandler_CreateInstance((OnMouseDownEventHandler**)handler);
 		}
 		if (ppRetVal != null) {
-			lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
+			AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
 		}
 		return 1;
 	}
-	internal static unsafe int jnb(Chart* a, OnMouseUpEventHandler** ppRetVal) { // Event MouseUp
+	internal static unsafe int Chart_GetMouseUp(Chart* a, OnMouseUpEventHandler** ppRetVal) { // Event MouseUp
 		int* handler = (int*)((byte*)a + 116);
 		if (*handler == 0) {
-			lqs((OnMouseUpEventHandler**)handler);
+			OnMouseUpEventHandler_CreateInstance((OnMouseUpEventHandler**)handler);
 		}
 		if (ppRetVal != null) {
-			lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
+			AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*handler);
 		}
 		return 1;
 	}
@@ -539,26 +539,26 @@ internal partial class Module1 {
 	//////////////////////////////////////////////////////////////////////////////////////
 	// ChartSeries
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe void jne(ChartSeries* a) { // Constructors
+	internal static unsafe void ChartSeries_Construct(ChartSeries* a) { // Constructors
 		*(int*)((byte*)a + 36) = 0;
-		lne((elsystem.DotNetObject*)a);
+		DotNetObject_Construct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jnf(ChartSeries* a) {
-		lnd((elsystem.DotNetObject*)a);
+	internal static unsafe void ChartSeries_FinalConstruct(ChartSeries* a) {
+		DotNetObject_FinalConstruct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jng(ChartSeries* a) {
+	internal static unsafe void ChartSeries_FinalRelease(ChartSeries* a) {
 		int points = *(int*)((byte*)a + 40);
 		if (0 != points) {
-			lmi((elsystem.Object*)points);
+			Object_Release((elsystem.Object*)points);
 		}
-		lnf((elsystem.DotNetObject*)a);
+		DotNetObject_FinalRelease((elsystem.DotNetObject*)a);
 	}
 	
 	
 	//////////////////////////////////////////////////////////////////////////////////////
 	// SeriesCollection
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe void jnu(SeriesCollection* a) { // Constructors
+	internal static unsafe void SeriesCollection_Construct(SeriesCollection* a) { // Constructors
 		int* vector = (int*)@new(16u);
 		if (vector != null) {
 			vector[0] = 0;
@@ -566,20 +566,20 @@ internal partial class Module1 {
 			vector[2] = 0;
 		}
 		*(int*)((byte*)a + 36) = (int)vector;
-		lne((elsystem.DotNetObject*)a);
+		DotNetObject_Construct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jnv(SeriesCollection* a) {
-		lnd((elsystem.DotNetObject*)a);
+	internal static unsafe void SeriesCollection_FinalConstruct(SeriesCollection* a) {
+		DotNetObject_FinalConstruct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe int jny(SeriesCollection* a, int Indx, ChartSeries** ppRetVal) {
+	internal static unsafe int SeriesCollection_GetItem(SeriesCollection* a, int Indx, ChartSeries** ppRetVal) {
 		int* vector = (int*)*(int*)((byte*)a + 36);
 		int count = vector[1] - vector[0] >> 2;
 		bool empty = vector[0] == vector[1];
 		if (!empty && Indx >= 0) {
 			if (Indx < count) {
-				ChartSeries* series = (ChartSeries*)*(int*)jqr((std.ih*)vector, (uint)Indx);
-				lpy(series, Indx);
-				lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)series);
+				ChartSeries* series = (ChartSeries*)*(int*)VectorAt((std.ObjectVector*)vector, (uint)Indx);
+				ChartSeries_SetIndex(series, Indx);
+				AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)series);
 			}
 		}
 		return count;
@@ -589,7 +589,7 @@ internal partial class Module1 {
 	//////////////////////////////////////////////////////////////////////////////////////
 	// DataPointCollection
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe void jof(DataPointCollection* a) {
+	internal static unsafe void DataPointCollection_Construct(DataPointCollection* a) {
 		*(int*)((byte*)a + 36) = 0;
 		int* vector = (int*)@new(16u);
 		if (vector != null) {
@@ -598,21 +598,21 @@ internal partial class Module1 {
 			vector[2] = 0;
 		}
 		*(int*)((byte*)a + 40) = (int)vector;
-		lne((elsystem.DotNetObject*)a);
+		DotNetObject_Construct((elsystem.DotNetObject*)a);
 	}
-	internal static unsafe void jog(DataPointCollection* a) {
-		lnd((elsystem.DotNetObject*)a);
+	internal static unsafe void DataPointCollection_FinalConstruct(DataPointCollection* a) {
+		DotNetObject_FinalConstruct((elsystem.DotNetObject*)a);
 	}
 	
 	
 	//////////////////////////////////////////////////////////////////////////////////////
 	// ChartControlEventArgs
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe int jop(int mouseButton,
+	internal static unsafe int ChartControlEventArgs_Create(int mouseButton,
 	int mouseX, int mouseY,
 	int chartAreaIndex, int chartSeriesIndex, int dataPointIndex,
 	ChartControlEventArgs** ppRetVal) {
-		jop(ppRetVal);
+		ChartControlEventArgs_CreateInstance(ppRetVal);
 		ChartControlEventArgs* args = *ppRetVal;
 		*(int*)((byte*)args + 28) = chartAreaIndex;
 		*(int*)((byte*)args + 32) = chartSeriesIndex;
@@ -623,32 +623,32 @@ internal partial class Module1 {
 		return 1;
 	}
 	
-	internal static unsafe void joq(ChartControlEventArgs* a) { // Constructors
-		lmx((elsystem.Object*)a);
+	internal static unsafe void ChartControlEventArgs_Construct(ChartControlEventArgs* a) { // Constructors
+		Object_Construct((elsystem.Object*)a);
 	}
-	internal static unsafe void jor(ChartControlEventArgs* a) {
-		lmz((elsystem.EventArgs*)a);
+	internal static unsafe void ChartControlEventArgs_FinalConstruct(ChartControlEventArgs* a) {
+		EventArgs_FinalConstruct((elsystem.EventArgs*)a);
 	}
-	internal static unsafe void jos(ChartControlEventArgs* a) {
-		lmy((elsystem.Object*)a);
+	internal static unsafe void ChartControlEventArgs_FinalRelease(ChartControlEventArgs* a) {
+		Object_FinalRelease((elsystem.Object*)a);
 	}
-	internal static unsafe int jot(ChartControlEventArgs* k) { // DataPointIndex
+	internal static unsafe int ChartControlEventArgs_GetDataPointIndex(ChartControlEventArgs* k) { // DataPointIndex
 		return *(int*)((byte*)k + 36);
 	}
 	
-	internal static unsafe int jou(ChartControlEventArgs* k) { // ChartSeriesIndex
+	internal static unsafe int ChartControlEventArgs_GetChartSeriesIndex(ChartControlEventArgs* k) { // ChartSeriesIndex
 		return *(int*)((byte*)k + 32);
 	}
-	internal static unsafe int jov(ChartControlEventArgs* k) { // ChartAreaIndex
+	internal static unsafe int ChartControlEventArgs_GetChartAreaIndex(ChartControlEventArgs* k) { // ChartAreaIndex
 		return *(int*)((byte*)k + 28);
 	}
-	internal static unsafe int jow(ChartControlEventArgs* k) { // MouseX
+	internal static unsafe int ChartControlEventArgs_GetMouseX(ChartControlEventArgs* k) { // MouseX
 		return *(int*)((byte*)k + 40);
 	}
-	internal static unsafe int jox(ChartControlEventArgs* k) { // MouseY
+	internal static unsafe int ChartControlEventArgs_GetMouseY(ChartControlEventArgs* k) { // MouseY
 		return *(int*)((byte*)k + 44);
 	}
-	internal static unsafe int joy(ChartControlEventArgs* x) {
+	internal static unsafe int ChartControlEventArgs_GetMouseButton(ChartControlEventArgs* x) {
 		int mouseButton = *(int*)((byte*)x + 48);
 		if (mouseButton == 0)
 			return 1;
@@ -661,27 +661,27 @@ internal partial class Module1 {
 	//////////////////////////////////////////////////////////////////////////////////////
 	// ChartAreaCollectionTypeDescriptor
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe void jpa(ChartAreaCollectionTypeDescriptor* a) { // Constructors
-		lqv((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
+	internal static unsafe void ChartAreaCollectionTypeDescriptor_Construct(ChartAreaCollectionTypeDescriptor* a) { // Constructors
+		CollectionTypeDescriptor_Construct((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
 	}
-	internal static unsafe void jpb(ChartAreaCollectionTypeDescriptor* a) {
-		lqx((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
+	internal static unsafe void ChartAreaCollectionTypeDescriptor_FinalConstruct(ChartAreaCollectionTypeDescriptor* a) {
+		CollectionTypeDescriptor_FinalConstruct((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
 		*(int*)((byte*)a + 32) = 0;
 	}
-	internal static unsafe void jpc(ChartAreaCollectionTypeDescriptor* a) {
-		lqz((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
+	internal static unsafe void ChartAreaCollectionTypeDescriptor_FinalRelease(ChartAreaCollectionTypeDescriptor* a) {
+		CollectionTypeDescriptor_FinalRelease((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
 	}
-	internal static unsafe sbyte* jpe(ChartAreaCollectionTypeDescriptor* x) {
-		return lqy((elsystem.elcomponentmodel.CollectionTypeDescriptor*)x, false);
+	internal static unsafe sbyte* ChartAreaCollectionTypeDescriptor_GetTypeName(ChartAreaCollectionTypeDescriptor* x) {
+		return CollectionTypeDescriptor_GetTypeName((elsystem.elcomponentmodel.CollectionTypeDescriptor*)x, false);
 	}
-	internal static unsafe int jph(ChartAreaCollectionTypeDescriptor* a, elsystem.collections.Vector* vCompNames,
+	internal static unsafe int ChartAreaCollectionTypeDescriptor_GetCompletionNames(ChartAreaCollectionTypeDescriptor* a, elsystem.collections.Vector* vCompNames,
 	elsystem.collections.Vector* vLocalVars, elsystem.collections.Vector** ppRetVal) {
-		return lqw((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a, vCompNames, vLocalVars, ppRetVal);
+		return CollectionTypeDescriptor_GetCompletionNames((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a, vCompNames, vLocalVars, ppRetVal);
 	}
-	internal static unsafe void jpi(ChartAreaCollectionTypeDescriptor* a) {
-		lra((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
+	internal static unsafe void ChartAreaCollectionTypeDescriptor_ReleaseInstance(ChartAreaCollectionTypeDescriptor* a) {
+		CollectionTypeDescriptor_ReleaseInstance((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
 	}
-	internal static unsafe void jpl(ChartAreaCollectionTypeDescriptor* a, elsystem.Object* value) {
+	internal static unsafe void ChartAreaCollectionTypeDescriptor_SetInstance(ChartAreaCollectionTypeDescriptor* a, elsystem.Object* value) {
 	}
 	
 	
@@ -689,26 +689,26 @@ internal partial class Module1 {
 	//////////////////////////////////////////////////////////////////////////////////////
 	// SeriesCollectionTypeDescriptor
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe void jpn(SeriesCollectionTypeDescriptor* a) { // Constructors
-		lqv((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
+	internal static unsafe void SeriesCollectionTypeDescriptor_Construct(SeriesCollectionTypeDescriptor* a) { // Constructors
+		CollectionTypeDescriptor_Construct((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
 	}
-	internal static unsafe void jpo(SeriesCollectionTypeDescriptor* a) {
-		lqx((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
+	internal static unsafe void SeriesCollectionTypeDescriptor_FinalConstruct(SeriesCollectionTypeDescriptor* a) {
+		CollectionTypeDescriptor_FinalConstruct((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
 	}
-	internal static unsafe void jpp(SeriesCollectionTypeDescriptor* a) {
-		lqz((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
+	internal static unsafe void SeriesCollectionTypeDescriptor_FinalRelease(SeriesCollectionTypeDescriptor* a) {
+		CollectionTypeDescriptor_FinalRelease((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
 	}
-	internal static unsafe sbyte* jpr(SeriesCollectionTypeDescriptor* x) {
-		return lqy((elsystem.elcomponentmodel.CollectionTypeDescriptor*)x, false);
+	internal static unsafe sbyte* SeriesCollectionTypeDescriptor_GetTypeName(SeriesCollectionTypeDescriptor* x) {
+		return CollectionTypeDescriptor_GetTypeName((elsystem.elcomponentmodel.CollectionTypeDescriptor*)x, false);
 	}
-	internal static unsafe int jpu(SeriesCollectionTypeDescriptor* a, elsystem.collections.Vector* vCompNames,
+	internal static unsafe int SeriesCollectionTypeDescriptor_GetCompletionNames(SeriesCollectionTypeDescriptor* a, elsystem.collections.Vector* vCompNames,
 	elsystem.collections.Vector* vLocalVars, elsystem.collections.Vector** ppRetVal) {
-		return lqw((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a, vCompNames, vLocalVars, ppRetVal);
+		return CollectionTypeDescriptor_GetCompletionNames((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a, vCompNames, vLocalVars, ppRetVal);
 	}
-	internal static unsafe void jpv(SeriesCollectionTypeDescriptor* a) {
-		lra((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
+	internal static unsafe void SeriesCollectionTypeDescriptor_ReleaseInstance(SeriesCollectionTypeDescriptor* a) {
+		CollectionTypeDescriptor_ReleaseInstance((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
 	}
-	internal static unsafe void jpy(SeriesCollectionTypeDescriptor* a, elsystem.Object* value) {
+	internal static unsafe void SeriesCollectionTypeDescriptor_SetInstance(SeriesCollectionTypeDescriptor* a, elsystem.Object* value) {
 	}
 	
 	
@@ -716,87 +716,87 @@ internal partial class Module1 {
 	//////////////////////////////////////////////////////////////////////////////////////
 	// DataPointCollectionTypeDescriptor
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe void jqa(DataPointCollectionTypeDescriptor* a) { // Constructors
-		lqv((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
+	internal static unsafe void DataPointCollectionTypeDescriptor_Construct(DataPointCollectionTypeDescriptor* a) { // Constructors
+		CollectionTypeDescriptor_Construct((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
 	}
-	internal static unsafe void jqb(DataPointCollectionTypeDescriptor* a) {
-		lqx((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
+	internal static unsafe void DataPointCollectionTypeDescriptor_FinalConstruct(DataPointCollectionTypeDescriptor* a) {
+		CollectionTypeDescriptor_FinalConstruct((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
 	}
-	internal static unsafe void jqc(DataPointCollectionTypeDescriptor* a) {
-		lqz((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
+	internal static unsafe void DataPointCollectionTypeDescriptor_FinalRelease(DataPointCollectionTypeDescriptor* a) {
+		CollectionTypeDescriptor_FinalRelease((elsystem.elcomponentmodel.CollectionTypeDescriptor*)a);
 	}
-	internal static unsafe sbyte* jqe(DataPointCollectionTypeDescriptor* x) {
-		return lqy((elsystem.elcomponentmodel.CollectionTypeDescriptor*)x, false);
+	internal static unsafe sbyte* DataPointCollectionTypeDescriptor_GetTypeName(DataPointCollectionTypeDescriptor* x) {
+		return CollectionTypeDescriptor_GetTypeName((elsystem.elcomponentmodel.CollectionTypeDescriptor*)x, false);
 	}
 
 	//////////////////////////////////////////////////////////////////////////////////////
-	// This library's own functions that the first commit calls without a body
+	// The classes' helpers: event args, script calls, string compare, Y values, names, chart events, vectors
 	//////////////////////////////////////////////////////////////////////////////////////
-	internal static unsafe void jel(WebBrowser* a, uint browser) { // releases the browser (+96)
-		llz(browser);
+	internal static unsafe void WebBrowser_ReleaseBrowser(WebBrowser* a, uint browser) { // releases the browser (+96)
+		FreeRuntimeString(browser);
 		*(int*)((byte*)a + 96) = 0;
 	}
-	internal static unsafe WebBrowserDocumentCompletedEventArgs* jfe(WebBrowser* a) {
+	internal static unsafe WebBrowserDocumentCompletedEventArgs* WebBrowser_CreateDocumentCompletedEventArgs(WebBrowser* a) {
 		WebBrowserDocumentCompletedEventArgs* e = null;
-		ELRuntime.Create((elsystem.Object**)&e, 32u, (delegate*<WebBrowserDocumentCompletedEventArgs*, void>)&jbp, (delegate*<WebBrowserDocumentCompletedEventArgs*, void>)&jbn, (delegate*<WebBrowserDocumentCompletedEventArgs*, void>)&jbr);
+		ELRuntime.Create((elsystem.Object**)&e, 32u, (delegate*<WebBrowserDocumentCompletedEventArgs*, void>)&WebBrowserDocumentCompletedEventArgs_Construct, (delegate*<WebBrowserDocumentCompletedEventArgs*, void>)&WebBrowserDocumentCompletedEventArgs_FinalConstruct, (delegate*<WebBrowserDocumentCompletedEventArgs*, void>)&WebBrowserDocumentCompletedEventArgs_FinalRelease);
 		if (0 != *(int*)((byte*)a + 92)) {
-			jbq(e, (sbyte*)*(int*)((byte*)a + 92)); // Url
+			WebBrowserDocumentCompletedEventArgs_SetUrl(e, (sbyte*)*(int*)((byte*)a + 92)); // Url
 		}
 		return e;
 	}
-	internal static unsafe WebBrowserNavigatedEventArgs* jff(WebBrowser* a) {
+	internal static unsafe WebBrowserNavigatedEventArgs* WebBrowser_CreateNavigatedEventArgs(WebBrowser* a) {
 		WebBrowserNavigatedEventArgs* e = null;
-		ELRuntime.Create((elsystem.Object**)&e, 32u, (delegate*<WebBrowserNavigatedEventArgs*, void>)&jbv, (delegate*<WebBrowserNavigatedEventArgs*, void>)&jbt, (delegate*<WebBrowserNavigatedEventArgs*, void>)&jbx);
+		ELRuntime.Create((elsystem.Object**)&e, 32u, (delegate*<WebBrowserNavigatedEventArgs*, void>)&WebBrowserNavigatedEventArgs_Construct, (delegate*<WebBrowserNavigatedEventArgs*, void>)&WebBrowserNavigatedEventArgs_FinalConstruct, (delegate*<WebBrowserNavigatedEventArgs*, void>)&WebBrowserNavigatedEventArgs_FinalRelease);
 		if (0 != *(int*)((byte*)a + 92)) {
-			jbw(e, (sbyte*)*(int*)((byte*)a + 92)); // Url
+			WebBrowserNavigatedEventArgs_SetUrl(e, (sbyte*)*(int*)((byte*)a + 92)); // Url
 		}
 		return e;
 	}
-	internal static unsafe WebBrowserNavigatingEventArgs* jfg(WebBrowser* a) {
+	internal static unsafe WebBrowserNavigatingEventArgs* WebBrowser_CreateNavigatingEventArgs(WebBrowser* a) {
 		WebBrowserNavigatingEventArgs* e = null;
-		ELRuntime.Create((elsystem.Object**)&e, 36u, (delegate*<WebBrowserNavigatingEventArgs*, void>)&jcb, (delegate*<WebBrowserNavigatingEventArgs*, void>)&jbz, (delegate*<WebBrowserNavigatingEventArgs*, void>)&jcd);
+		ELRuntime.Create((elsystem.Object**)&e, 36u, (delegate*<WebBrowserNavigatingEventArgs*, void>)&WebBrowserNavigatingEventArgs_Construct, (delegate*<WebBrowserNavigatingEventArgs*, void>)&WebBrowserNavigatingEventArgs_FinalConstruct, (delegate*<WebBrowserNavigatingEventArgs*, void>)&WebBrowserNavigatingEventArgs_FinalRelease);
 		if (0 != *(int*)((byte*)a + 92)) {
-			jcc(e, (sbyte*)*(int*)((byte*)a + 92)); // Url
+			WebBrowserNavigatingEventArgs_SetUrl(e, (sbyte*)*(int*)((byte*)a + 92)); // Url
 		}
-		jcf(e, *((byte*)a + 100) != 0); // Cancel
+		WebBrowserNavigatingEventArgs_SetCancel(e, *((byte*)a + 100) != 0); // Cancel
 		return e;
 	}
-	internal static unsafe WebBrowserProgressChangedEventArgs* jfh(WebBrowser* a) {
+	internal static unsafe WebBrowserProgressChangedEventArgs* WebBrowser_CreateProgressChangedEventArgs(WebBrowser* a) {
 		WebBrowserProgressChangedEventArgs* e = null;
-		ELRuntime.Create((elsystem.Object**)&e, 48u, (delegate*<WebBrowserProgressChangedEventArgs*, void>)&jci, (delegate*<WebBrowserProgressChangedEventArgs*, void>)&jch, (delegate*<WebBrowserProgressChangedEventArgs*, void>)&jcj);
+		ELRuntime.Create((elsystem.Object**)&e, 48u, (delegate*<WebBrowserProgressChangedEventArgs*, void>)&WebBrowserProgressChangedEventArgs_Construct, (delegate*<WebBrowserProgressChangedEventArgs*, void>)&WebBrowserProgressChangedEventArgs_FinalConstruct, (delegate*<WebBrowserProgressChangedEventArgs*, void>)&WebBrowserProgressChangedEventArgs_FinalRelease);
 		*(long*)((byte*)e + 32) = *(long*)((byte*)a + 104); // CurrentProgress
 		*(long*)((byte*)e + 40) = *(long*)((byte*)a + 112); // MaximumProgress
 		return e;
 	}
-	internal static unsafe int jfw(HtmlDocument* a, sbyte* scriptName, int args, elsystem.Object** ppRetVal) { // InvokeScript
+	internal static unsafe int HtmlDocument_InvokeScript(HtmlDocument* a, sbyte* scriptName, int args, elsystem.Object** ppRetVal) { // InvokeScript
 		var document = (System.Windows.Forms.HtmlDocument)GlobalHandle.@get((void*)*(int*)((byte*)a + 28));
 		object result = document.InvokeScript(new string(scriptName));
-		lmj(ppRetVal, null);
+		AssignReference(ppRetVal, null);
 		if (result != null) { // the script's result, handed back as a DotNetObject that holds it
-			ELRuntime.Create(ppRetVal, 32u, (delegate*<elsystem.DotNetObject*, void>)&lne, (delegate*<elsystem.DotNetObject*, void>)&lnd, (delegate*<elsystem.DotNetObject*, void>)&lnf);
+			ELRuntime.Create(ppRetVal, 32u, (delegate*<elsystem.DotNetObject*, void>)&DotNetObject_Construct, (delegate*<elsystem.DotNetObject*, void>)&DotNetObject_FinalConstruct, (delegate*<elsystem.DotNetObject*, void>)&DotNetObject_FinalRelease);
 			*(int*)((byte*)*(int*)ppRetVal + 28) = (int)GlobalHandle.set(result);
 		}
 		return 1;
 	}
-	internal static unsafe int jfz(std.fa* _Left, uint _Off, uint _N0, sbyte* _Right, uint _Count) { // compare
+	internal static unsafe int StringCompare(std.xstring* _Left, uint _Off, uint _N0, sbyte* _Right, uint _Count) { // compare
 		sbyte* data = 16u <= (uint)*(int*)((byte*)_Left + 20) ? (sbyte*)*(int*)_Left : (sbyte*)_Left;
 		uint length = System.Math.Min(_N0, (uint)*(int*)((byte*)_Left + 16) - _Off);
-		int result = jay(data + _Off, _Right, System.Math.Min(length, _Count));
+		int result = CharTraitsCompare(data + _Off, _Right, System.Math.Min(length, _Count));
 		return result != 0 ? result : length < _Count ? -1 : length > _Count ? 1 : 0;
 	}
-	internal static unsafe double jkf(DataPoint* x, int index) { // YValues[index]
+	internal static unsafe double DataPoint_GetYValue(DataPoint* x, int index) { // YValues[index]
 		return ((System.Windows.Forms.DataVisualization.Charting.DataPoint)GlobalHandle.@get((void*)*(int*)((byte*)x + 28))).YValues[index];
 	}
-	internal static unsafe void jkg(DataPoint* x, int index, double y) {
+	internal static unsafe void DataPoint_SetYValue(DataPoint* x, int index, double y) {
 		((System.Windows.Forms.DataVisualization.Charting.DataPoint)GlobalHandle.@get((void*)*(int*)((byte*)x + 28))).YValues[index] = y;
 	}
-	internal static unsafe int jkv(ChartArea** ppRetVal) {
-		return ELRuntime.Create((elsystem.Object**)ppRetVal, 36u, (delegate*<ChartArea*, void>)&jkw, (delegate*<ChartArea*, void>)&jkx, (delegate*<ChartArea*, void>)&jky);
+	internal static unsafe int ChartArea_CreateInstance(ChartArea** ppRetVal) {
+		return ELRuntime.Create((elsystem.Object**)ppRetVal, 36u, (delegate*<ChartArea*, void>)&ChartArea_Construct, (delegate*<ChartArea*, void>)&ChartArea_FinalConstruct, (delegate*<ChartArea*, void>)&ChartArea_FinalRelease);
 	}
-	internal static unsafe void jla(ChartArea* a, sbyte* text) { // Name
-		llz(*(int*)((byte*)a + 32));
+	internal static unsafe void ChartArea_SetName(ChartArea* a, sbyte* text) { // Name
+		FreeRuntimeString(*(int*)((byte*)a + 32));
 		uint length = (uint)lstrlenA(text) + 1;
-		*(int*)((byte*)a + 32) = (int)lma(length);
+		*(int*)((byte*)a + 32) = (int)AllocRuntimeString(length);
 		strcpy_s((sbyte*)*(int*)((byte*)a + 32), length, text);
 	}
 	// Chart events: the args carry the managed chart's hit (area, series, point), position and button.
@@ -805,24 +805,24 @@ internal partial class Module1 {
 		if (0 != handler) {
 			var chart = (AsyncChart)GlobalHandle.@get((void*)*(int*)((byte*)a + 28));
 			ChartControlEventArgs* e = null;
-			jop(chart.GetMouseButton(), chart.GetMouseX(), chart.GetMouseY(), chart.GetChartAreaIndex(), chart.GetSeriesIndex(), chart.GetPointIndex(), &e);
+			ChartControlEventArgs_Create(chart.GetMouseButton(), chart.GetMouseX(), chart.GetMouseY(), chart.GetChartAreaIndex(), chart.GetSeriesIndex(), chart.GetPointIndex(), &e);
 			ELRuntime.Raise((void*)handler, a, e);
-			lmi((elsystem.Object*)e);
+			Object_Release((elsystem.Object*)e);
 		}
 	}
-	internal static unsafe void jmp(Chart* a) { RaiseChartEvent(a, 100); } // Click
-	internal static unsafe void jmq(Chart* a) { RaiseChartEvent(a, 104); } // MouseHover
-	internal static unsafe void jmr(Chart* a) { RaiseChartEvent(a, 108); } // MouseMove
-	internal static unsafe void jms(Chart* a) { RaiseChartEvent(a, 112); } // MouseDown
-	internal static unsafe void jmt(Chart* a) { RaiseChartEvent(a, 116); } // MouseUp
-	internal static unsafe int jop(ChartControlEventArgs** ppRetVal) {
-		return ELRuntime.Create((elsystem.Object**)ppRetVal, 52u, (delegate*<ChartControlEventArgs*, void>)&joq, (delegate*<ChartControlEventArgs*, void>)&jor, (delegate*<ChartControlEventArgs*, void>)&jos);
+	internal static unsafe void Chart_RaiseClick(Chart* a) { RaiseChartEvent(a, 100); } // Click
+	internal static unsafe void Chart_RaiseMouseHover(Chart* a) { RaiseChartEvent(a, 104); } // MouseHover
+	internal static unsafe void Chart_RaiseMouseMove(Chart* a) { RaiseChartEvent(a, 108); } // MouseMove
+	internal static unsafe void Chart_RaiseMouseDown(Chart* a) { RaiseChartEvent(a, 112); } // MouseDown
+	internal static unsafe void Chart_RaiseMouseUp(Chart* a) { RaiseChartEvent(a, 116); } // MouseUp
+	internal static unsafe int ChartControlEventArgs_CreateInstance(ChartControlEventArgs** ppRetVal) {
+		return ELRuntime.Create((elsystem.Object**)ppRetVal, 52u, (delegate*<ChartControlEventArgs*, void>)&ChartControlEventArgs_Construct, (delegate*<ChartControlEventArgs*, void>)&ChartControlEventArgs_FinalConstruct, (delegate*<ChartControlEventArgs*, void>)&ChartControlEventArgs_FinalRelease);
 	}
 	// vector<Object*> (begin, end, end of storage as 4-byte pointers): element, room for more.
-	internal static unsafe elsystem.Object** jqr(std.ih* vector, uint index) {
+	internal static unsafe elsystem.Object** VectorAt(std.ObjectVector* vector, uint index) {
 		return (elsystem.Object**)(*(int*)vector + (int)index * 4);
 	}
-	internal static unsafe void jqz(std.ih* vector, uint count) {
+	internal static unsafe void VectorGrow(std.ObjectVector* vector, uint count) {
 		int* v = (int*)vector;
 		uint size = (uint)(v[1] - v[0]) >> 2;
 		uint capacity = System.Math.Max(size + count, (uint)(v[2] - v[0]) >> 1);

@@ -4,21 +4,21 @@ internal partial class Module1
 {
     internal unsafe static System.Int32 DataPointCollectionTypeDescriptor_GetCompletionNames(DataPointCollectionTypeDescriptor* descriptor, elsystem.collections.Vector* vCompNames, elsystem.collections.Vector* vLocalVars, elsystem.collections.Vector* *ppRetVal)
     {
-        return Module1.lqw((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor, vCompNames, vLocalVars, ppRetVal);
+        return Module1.CollectionTypeDescriptor_GetCompletionNames((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor, vCompNames, vLocalVars, ppRetVal);
     }
-    internal unsafe static void DataPointCollectionTypeDescriptor_Release(DataPointCollectionTypeDescriptor* descriptor)
+    internal unsafe static void DataPointCollectionTypeDescriptor_ReleaseInstance(DataPointCollectionTypeDescriptor* descriptor)
     {
-        Module1.lra((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor);
+        Module1.CollectionTypeDescriptor_ReleaseInstance((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor);
     }
     internal unsafe static System.Int32 DataPointCollectionTypeDescriptor_GetInstance(DataPointCollectionTypeDescriptor* descriptor, elsystem.Object* *ppRetVal)
     {
-        return Module1.lrb((elsystem.elcomponentmodel.BaseTypeDescriptor*)descriptor, ppRetVal);
+        return Module1.BaseTypeDescriptor_GetInstance((elsystem.elcomponentmodel.BaseTypeDescriptor*)descriptor, ppRetVal);
     }
     internal unsafe static void DataPointCollectionTypeDescriptor_SetInstance(DataPointCollectionTypeDescriptor* descriptor, elsystem.Object* value)
     {
     }
 
-    internal unsafe static std.fa* StringConstruct(std.fa* str, sbyte* _Ptr)
+    internal unsafe static std.xstring* StringConstruct(std.xstring* str, sbyte* _Ptr)
     {
         *(int*)((byte*)str + 20) = 15;
         *(int*)((byte*)str + 16) = 0;
@@ -30,30 +30,30 @@ internal partial class Module1
             } while (*end != 0);
         }
         int length = (int)(end - _Ptr);
-        isw(str, _Ptr, (uint)length);
+        StringAssignChars(str, _Ptr, (uint)length);
         return str;
     }
 
-    internal unsafe static std.jk* VectorBegin(std.ih* vector, std.jk* result)
+    internal unsafe static std.ObjectVectorIterator* VectorBegin(std.ObjectVector* vector, std.ObjectVectorIterator* result)
     {
         *(int*)result = *(int*)vector;
         return result;
     }
 
-    internal unsafe static std.jk* VectorEnd(std.ih* vector, std.jk* result)
+    internal unsafe static std.ObjectVectorIterator* VectorEnd(std.ObjectVector* vector, std.ObjectVectorIterator* result)
     {
         *(int*)result = *(int*)((byte*)vector + 4);
         return result;
     }
 
-    internal unsafe static void VectorPushBack(std.ih* vector, elsystem.Object** _Val)
+    internal unsafe static void VectorPushBack(std.ObjectVector* vector, elsystem.Object** _Val)
     {
         uint oldLast = (uint)(*(int*)((byte*)vector + 4));
         bool inside = !((uint)_Val >= oldLast) && !((uint)(*(int*)vector) > (uint)_Val);
         if (inside) {
             int index = ((int)_Val - *(int*)vector) >> 2;
             if ((int)oldLast == *(int*)((byte*)vector + 8)) {
-                jqz(vector, 1u);
+                VectorGrow(vector, 1u);
             }
             elsystem.Object** source = (elsystem.Object**)(index * 4 + *(int*)vector);
             elsystem.Object** dest = (elsystem.Object**)*(int*)((byte*)vector + 4);
@@ -71,7 +71,7 @@ internal partial class Module1
             *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 4;
         } else {
             if ((int)oldLast == *(int*)((byte*)vector + 8)) {
-                jqz(vector, 1u);
+                VectorGrow(vector, 1u);
             }
             void* dest = (void*)*(int*)((byte*)vector + 4);
             bool stored = false;
@@ -89,23 +89,23 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static elsystem.Object** IteratorDereference(std.jk* iterator)
+    internal unsafe static elsystem.Object** IteratorDereference(std.ObjectVectorIterator* iterator)
     {
         return (elsystem.Object**)*(int*)iterator;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorNotEqual(std.jh* iterator, std.jh* _Right)
+    internal unsafe static bool IteratorNotEqual(std.ObjectVectorConstIterator* iterator, std.ObjectVectorConstIterator* _Right)
     {
         return *(int*)iterator != *(int*)_Right;
     }
 
-    internal unsafe static std.fn* TreeIteratorValue(std.fo* iterator)
+    internal unsafe static std.TreeValue* TreeIteratorValue(std.TreeIterator* iterator)
     {
-        return (std.fn*)(*(int*)iterator + 12);
+        return (std.TreeValue*)(*(int*)iterator + 12);
     }
 
-    internal unsafe static std.fa* StringMoveAssign(std.fa* str, std.fa* _Right)
+    internal unsafe static std.xstring* StringMoveAssign(std.xstring* str, std.xstring* _Right)
     {
         if (str != _Right) {
             if (16u <= (uint)(*(int*)((byte*)str + 20))) {
@@ -129,7 +129,7 @@ internal partial class Module1
         return str;
     }
 
-    internal unsafe static std.fa* StringAssign(std.fa* str, sbyte* _Ptr)
+    internal unsafe static std.xstring* StringAssign(std.xstring* str, sbyte* _Ptr)
     {
         sbyte* end = _Ptr;
         if (*_Ptr != 0) {
@@ -138,11 +138,11 @@ internal partial class Module1
             } while (*end != 0);
         }
         int length = (int)(end - _Ptr);
-        return isw(str, _Ptr, (uint)length);
+        return StringAssignChars(str, _Ptr, (uint)length);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool StringInside(std.fa* str, sbyte* _Ptr)
+    internal unsafe static bool StringInside(std.xstring* str, sbyte* _Ptr)
     {
         if (_Ptr != null) {
             uint capacity = (uint)(*(int*)((byte*)str + 20));
@@ -156,12 +156,12 @@ internal partial class Module1
         return false;
     }
 
-    internal unsafe static void AllocatorDeallocate(std.jl* allocator, elsystem.Object** _Ptr, uint count)
+    internal unsafe static void AllocatorDeallocate(std.ObjectAllocator* allocator, elsystem.Object** _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal unsafe static elsystem.Object** MoveRange(std.ih* vector, elsystem.Object** _First, elsystem.Object** _Last, elsystem.Object** _Ptr)
+    internal unsafe static elsystem.Object** MoveRange(std.ObjectVector* vector, elsystem.Object** _First, elsystem.Object** _Last, elsystem.Object** _Ptr)
     {
         uint count = (uint)((((int)_Last - (int)_First) >> 2) * 4);
         return (elsystem.Object**)((byte*)memmove((void*)_Ptr, (void*)_First, count) + (int)count);
@@ -174,12 +174,12 @@ internal partial class Module1
 
     internal unsafe static void CheckBox_FinalConstruct(elsystem.windows.forms.CheckBox* checkBox)
     {
-        jvk((elsystem.windows.forms.Control*)checkBox);
+        Control_FinalConstruct((elsystem.windows.forms.Control*)checkBox);
     }
 
     internal unsafe static void CheckBox_FinalRelease(elsystem.windows.forms.CheckBox* checkBox)
     {
-        lmj((elsystem.Object**)((byte*)checkBox + 92), null);
+        AssignReference((elsystem.Object**)((byte*)checkBox + 92), null);
         Control_FinalRelease((elsystem.windows.forms.Control*)checkBox);
     }
 
@@ -188,7 +188,7 @@ internal partial class Module1
         if (lParam == 1) {
             elsystem.windows.forms.OnClickEventHandler* handler = (elsystem.windows.forms.OnClickEventHandler*)*(int*)((byte*)checkBox + 92);
             if (handler != null) {
-                lpa(handler, (elsystem.Object*)checkBox, null);
+                OnClickEventHandler_Raise(handler, (elsystem.Object*)checkBox, null);
             }
         }
     }
@@ -197,7 +197,7 @@ internal partial class Module1
     {
         elsystem.windows.forms.OnClickEventHandler* handler = (elsystem.windows.forms.OnClickEventHandler*)*(int*)((byte*)checkBox + 92);
         if (handler != null) {
-            lpa(handler, (elsystem.Object*)checkBox, null);
+            OnClickEventHandler_Raise(handler, (elsystem.Object*)checkBox, null);
         }
     }
 
@@ -205,13 +205,13 @@ internal partial class Module1
     {
         elsystem.windows.forms.OnClickEventHandler** ppEvent = (elsystem.windows.forms.OnClickEventHandler**)((byte*)checkBox + 92);
         if (*(int*)ppEvent == 0) {
-            int result = lpb(ppEvent);
+            int result = OnClickEventHandler_CreateInstance(ppEvent);
             if (result != 1) {
                 return result;
             }
         }
         if (ppRetVal != null) {
-            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)ppEvent);
+            AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)ppEvent);
         }
         return 1;
     }
@@ -223,12 +223,12 @@ internal partial class Module1
 
     internal unsafe static void ComboBox_FinalConstruct(elsystem.windows.forms.ComboBox* comboBox)
     {
-        jvk((elsystem.windows.forms.Control*)comboBox);
+        Control_FinalConstruct((elsystem.windows.forms.Control*)comboBox);
     }
 
     internal unsafe static void ComboBox_FinalRelease(elsystem.windows.forms.ComboBox* comboBox)
     {
-        lmj((elsystem.Object**)((byte*)comboBox + 92), null);
+        AssignReference((elsystem.Object**)((byte*)comboBox + 92), null);
         Control_FinalRelease((elsystem.windows.forms.Control*)comboBox);
     }
 
@@ -237,7 +237,7 @@ internal partial class Module1
         if (lParam == 2) {
             elsystem.windows.forms.OnSelectedIndexChangedEventHandler* handler = (elsystem.windows.forms.OnSelectedIndexChangedEventHandler*)*(int*)((byte*)comboBox + 92);
             if (handler != null) {
-                lrg(handler, (elsystem.Object*)comboBox, null);
+                OnSelectedIndexChangedEventHandler_Raise(handler, (elsystem.Object*)comboBox, null);
             }
         }
     }
@@ -246,7 +246,7 @@ internal partial class Module1
     {
         elsystem.windows.forms.OnSelectedIndexChangedEventHandler* handler = (elsystem.windows.forms.OnSelectedIndexChangedEventHandler*)*(int*)((byte*)comboBox + 92);
         if (handler != null) {
-            lrg(handler, (elsystem.Object*)comboBox, null);
+            OnSelectedIndexChangedEventHandler_Raise(handler, (elsystem.Object*)comboBox, null);
         }
     }
 
@@ -254,13 +254,13 @@ internal partial class Module1
     {
         elsystem.windows.forms.OnSelectedIndexChangedEventHandler** ppEvent = (elsystem.windows.forms.OnSelectedIndexChangedEventHandler**)((byte*)comboBox + 92);
         if (*(int*)ppEvent == 0) {
-            int result = lrh(ppEvent);
+            int result = OnSelectedIndexChangedEventHandler_CreateInstance(ppEvent);
             if (result != 1) {
                 return result;
             }
         }
         if (ppRetVal != null) {
-            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)ppEvent);
+            AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)ppEvent);
         }
         return 1;
     }
@@ -277,7 +277,7 @@ internal partial class Module1
 
     internal unsafe static void ContainerControl_FinalConstruct(elsystem.windows.forms.ContainerControl* container)
     {
-        jvk((elsystem.windows.forms.Control*)container);
+        Control_FinalConstruct((elsystem.windows.forms.Control*)container);
     }
 
     internal unsafe static void ContainerControl_FinalRelease(elsystem.windows.forms.ContainerControl* container)
@@ -285,14 +285,14 @@ internal partial class Module1
         Control_FinalRelease((elsystem.windows.forms.Control*)container);
     }
 
-    internal unsafe static void jvk(elsystem.windows.forms.Control* control)
+    internal unsafe static void Control_FinalConstruct(elsystem.windows.forms.Control* control)
     {
-        lnd((elsystem.DotNetObject*)control);
+        DotNetObject_FinalConstruct((elsystem.DotNetObject*)control);
     }
 
     internal unsafe static void SingleLock_Destroy(CSingleLock* singleLock)
     {
-        lrq(singleLock);
+        CSingleLock_Unlock(singleLock);
     }
 
     internal unsafe static int ELWFComponent_CreateInstance(elsystem.windows.forms.ELWFComponent** ppRetVal)
@@ -302,12 +302,12 @@ internal partial class Module1
 
     internal unsafe static void ELWFComponent_Construct(elsystem.windows.forms.ELWFComponent* component)
     {
-        lrr((elsystem.ELComponent*)component);
+        ELComponent_Construct((elsystem.ELComponent*)component);
     }
 
     internal unsafe static int Control_GetClassId(elsystem.windows.forms.Control* control)
     {
-        return dhk;
+        return ControlClassId;
     }
 
     internal unsafe static int Control_CreateInstance(elsystem.windows.forms.Control** ppRetVal)
@@ -317,7 +317,7 @@ internal partial class Module1
 
     internal unsafe static void Control_Construct(elsystem.windows.forms.Control* control)
     {
-        lne((elsystem.DotNetObject*)control);
+        DotNetObject_Construct((elsystem.DotNetObject*)control);
         *(int*)((byte*)control + 64) = -1;
         *(int*)((byte*)control + 68) = -1;
         *(int*)((byte*)control + 72) = 0;
@@ -328,45 +328,45 @@ internal partial class Module1
         bool constructed = false;
         try {
             if (memory != null) {
-                msgWindow = lhp(memory);
+                msgWindow = HiddenMsgWindow_Construct(memory);
             } else {
                 msgWindow = null;
             }
             constructed = true;
         } finally {
             if (!constructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&itt), (void*)memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&OperatorDelete), (void*)memory);
             }
         }
-        lrk(control, msgWindow);
-        jws((elsystem.windows.forms.ControlCollection**)((byte*)control + 84));
+        Control_SetHiddenMsgWindow(control, msgWindow);
+        ControlCollection_CreateInstance((elsystem.windows.forms.ControlCollection**)((byte*)control + 84));
         elsystem.drawing.Point** location = (elsystem.drawing.Point**)((byte*)control + 88);
-        ksy(location);
-        kte(*location, 0);
-        ktf(*location, 0);
+        Point_CreateInstance(location);
+        Point_SetX(*location, 0);
+        Point_SetY(*location, 0);
         *(int*)((byte*)control + 56) = 0;
     }
 
     internal unsafe static void Control_FinalRelease(elsystem.windows.forms.Control* control)
     {
-        lmi((elsystem.Object*)*(int*)((byte*)control + 84));
+        Object_Release((elsystem.Object*)*(int*)((byte*)control + 84));
         *(int*)((byte*)control + 84) = 0;
         elsystem.Object* location = (elsystem.Object*)*(int*)((byte*)control + 88);
         if (location != null) {
-            lmi(location);
+            Object_Release(location);
             *(int*)((byte*)control + 88) = 0;
         }
         elsystem.Object* tag = (elsystem.Object*)*(int*)((byte*)control + 56);
         if (tag != null) {
-            lmi(tag);
+            Object_Release(tag);
             *(int*)((byte*)control + 56) = 0;
         }
-        lnf((elsystem.DotNetObject*)control);
+        DotNetObject_FinalRelease((elsystem.DotNetObject*)control);
     }
 
     internal unsafe static int Control_GetParent(elsystem.windows.forms.Control* control, elsystem.windows.forms.Control** ppRetVal)
     {
-        lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)((byte*)control + 52));
+        AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)((byte*)control + 52));
         return 1;
     }
 
@@ -376,12 +376,12 @@ internal partial class Module1
 
     internal unsafe static void Control_SetTag(elsystem.windows.forms.Control* control, elsystem.Object* value)
     {
-        lmj((elsystem.Object**)((byte*)control + 56), value);
+        AssignReference((elsystem.Object**)((byte*)control + 56), value);
     }
 
     internal unsafe static int Control_GetTag(elsystem.windows.forms.Control* control, elsystem.Object** ppRetVal)
     {
-        lmj(ppRetVal, (elsystem.Object*)*(int*)((byte*)control + 56));
+        AssignReference(ppRetVal, (elsystem.Object*)*(int*)((byte*)control + 56));
         return 1;
     }
 
@@ -391,9 +391,9 @@ internal partial class Module1
 
     internal unsafe static void ControlCollection_Construct(elsystem.windows.forms.ControlCollection* collection)
     {
-        lne((elsystem.DotNetObject*)collection);
-        std.ih* memory = (std.ih*)@new(16u);
-        std.ih* items;
+        DotNetObject_Construct((elsystem.DotNetObject*)collection);
+        std.ObjectVector* memory = (std.ObjectVector*)@new(16u);
+        std.ObjectVector* items;
         bool constructed = false;
         try {
             if (memory != null) {
@@ -415,16 +415,16 @@ internal partial class Module1
 
     internal unsafe static void ControlCollection_FinalConstruct(elsystem.windows.forms.ControlCollection* collection)
     {
-        lnd((elsystem.DotNetObject*)collection);
+        DotNetObject_FinalConstruct((elsystem.DotNetObject*)collection);
     }
 
     internal unsafe static void ControlCollection_FinalRelease(elsystem.windows.forms.ControlCollection* collection)
     {
-        jwv(collection);
-        std.ih* items = (std.ih*)*(int*)((byte*)collection + 32);
+        ControlCollection_Clear(collection);
+        std.ObjectVector* items = (std.ObjectVector*)*(int*)((byte*)collection + 32);
         if (items != null) {
             if (*(int*)items != 0) {
-                llw((std._Container_base0*)items);
+                OrphanAllIterators((std._Container_base0*)items);
                 delete((void*)*(int*)items);
             }
             *(int*)items = 0;
@@ -433,36 +433,36 @@ internal partial class Module1
             delete((void*)items);
         }
         *(int*)((byte*)collection + 32) = 0;
-        lnf((elsystem.DotNetObject*)collection);
+        DotNetObject_FinalRelease((elsystem.DotNetObject*)collection);
     }
 
     internal unsafe static int ControlCollection_GetCount(elsystem.windows.forms.ControlCollection* collection)
     {
         int result = 0;
-        std.ih* items = (std.ih*)*(int*)((byte*)collection + 32);
+        std.ObjectVector* items = (std.ObjectVector*)*(int*)((byte*)collection + 32);
         if (items != null) {
             result = (*(int*)((byte*)items + 4) - *(int*)items) >> 2;
         }
         return result;
     }
 
-    internal unsafe static int jws(elsystem.windows.forms.ControlCollection** ppRetVal)
+    internal unsafe static int ControlCollection_CreateInstance(elsystem.windows.forms.ControlCollection** ppRetVal)
     {
         return ELRuntime.Create((elsystem.Object**)ppRetVal, 36u, (delegate*<elsystem.windows.forms.ControlCollection*, void>)&ControlCollection_Construct, (delegate*<elsystem.windows.forms.ControlCollection*, void>)&ControlCollection_FinalConstruct, (delegate*<elsystem.windows.forms.ControlCollection*, void>)&ControlCollection_FinalRelease);
     }
 
-    internal unsafe static void jwv(elsystem.windows.forms.ControlCollection* collection)
+    internal unsafe static void ControlCollection_Clear(elsystem.windows.forms.ControlCollection* collection)
     {
         int* items = (int*)*(int*)((byte*)collection + 32);
         if (items != null) {
             for (int* item = (int*)items[0]; item != (int*)items[1]; item++) {
-                lmi((elsystem.Object*)*item);
+                Object_Release((elsystem.Object*)*item);
             }
             items[1] = items[0];
         }
     }
 
-    internal unsafe static void WideStringBuffer_Destroy(ATL.bc* buffer)
+    internal unsafe static void WideStringBuffer_Destroy(ATL.CA2W* buffer)
     {
         char* text = (char*)*(int*)buffer;
         if ((byte*)text != (byte*)buffer + 4) {
@@ -470,7 +470,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void WideStringBuffer_Initialize(ATL.bc* buffer, sbyte* psz, uint nCodePage)
+    internal unsafe static void WideStringBuffer_Initialize(ATL.CA2W* buffer, sbyte* psz, uint nCodePage)
     {
         if (psz == null) {
             *(int*)buffer = 0;
@@ -486,27 +486,27 @@ internal partial class Module1
                     return;
                 }
             }
-            ixq();
+            AtlThrowLastWin32();
         }
     }
 
     internal unsafe static void AllocateBuffer(char** ppBuff, int nLength, char* pszFixedBuffer, int nFixedBufferLength)
     {
         if (ppBuff == null) {
-            iqf(-2147024809);
+            AtlThrow(-2147024809);
         }
         if (nLength < 0) {
-            iqf(-2147024809);
+            AtlThrow(-2147024809);
         }
         if (pszFixedBuffer == null) {
-            iqf(-2147024809);
+            AtlThrow(-2147024809);
         }
         char* current = (char*)*(int*)ppBuff;
         if (current != pszFixedBuffer) {
             if (nLength > nFixedBufferLength) {
                 char* grown = (char*)_recalloc((void*)current, (uint)nLength, 2u);
                 if (grown == null) {
-                    iqf(-2147024882);
+                    AtlThrow(-2147024882);
                 }
                 *(int*)ppBuff = (int)grown;
             } else {
@@ -519,7 +519,7 @@ internal partial class Module1
             *(int*)ppBuff = (int)pszFixedBuffer;
         }
         if (*(int*)ppBuff == 0) {
-            iqf(-2147024882);
+            AtlThrow(-2147024882);
         }
     }
 
@@ -530,17 +530,17 @@ internal partial class Module1
 
     internal unsafe static void Cursor_Construct(elsystem.windows.forms.Cursor* cursor)
     {
-        lne((elsystem.DotNetObject*)cursor);
+        DotNetObject_Construct((elsystem.DotNetObject*)cursor);
     }
 
     internal unsafe static void Cursor_FinalConstruct(elsystem.windows.forms.Cursor* cursor)
     {
-        lnd((elsystem.DotNetObject*)cursor);
+        DotNetObject_FinalConstruct((elsystem.DotNetObject*)cursor);
     }
 
     internal unsafe static void Cursor_FinalRelease(elsystem.windows.forms.Cursor* cursor)
     {
-        lnf((elsystem.DotNetObject*)cursor);
+        DotNetObject_FinalRelease((elsystem.DotNetObject*)cursor);
     }
 
     internal unsafe static void DateTimePicker_Construct(elsystem.windows.forms.DateTimePicker* picker)
@@ -550,12 +550,12 @@ internal partial class Module1
 
     internal unsafe static void DateTimePicker_FinalConstruct(elsystem.windows.forms.DateTimePicker* picker)
     {
-        jvk((elsystem.windows.forms.Control*)picker);
+        Control_FinalConstruct((elsystem.windows.forms.Control*)picker);
     }
 
     internal unsafe static void DateTimePicker_FinalRelease(elsystem.windows.forms.DateTimePicker* picker)
     {
-        lmj((elsystem.Object**)((byte*)picker + 92), null);
+        AssignReference((elsystem.Object**)((byte*)picker + 92), null);
         Control_FinalRelease((elsystem.windows.forms.Control*)picker);
     }
 
@@ -563,7 +563,7 @@ internal partial class Module1
     {
         elsystem.windows.forms.OnValueChangedEventHandler* handler = (elsystem.windows.forms.OnValueChangedEventHandler*)*(int*)((byte*)picker + 92);
         if (handler != null) {
-            lrt(handler, (elsystem.Object*)picker, null);
+            OnValueChangedEventHandler_Raise(handler, (elsystem.Object*)picker, null);
         }
     }
 
@@ -571,13 +571,13 @@ internal partial class Module1
     {
         elsystem.windows.forms.OnValueChangedEventHandler** ppEvent = (elsystem.windows.forms.OnValueChangedEventHandler**)((byte*)picker + 92);
         if (*(int*)ppEvent == 0) {
-            int result = lrx(ppEvent);
+            int result = OnValueChangedEventHandler_CreateInstance(ppEvent);
             if (result != 1) {
                 return result;
             }
         }
         if (ppRetVal != null) {
-            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)ppEvent);
+            AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)ppEvent);
         }
         return 1;
     }
@@ -587,24 +587,24 @@ internal partial class Module1
         if (lParam == 3) {
             elsystem.windows.forms.OnValueChangedEventHandler* handler = (elsystem.windows.forms.OnValueChangedEventHandler*)*(int*)((byte*)picker + 92);
             if (handler != null) {
-                lrt(handler, (elsystem.Object*)picker, null);
+                OnValueChangedEventHandler_Raise(handler, (elsystem.Object*)picker, null);
             }
         }
     }
 
     internal unsafe static void FlatButtonAppearance_Construct(elsystem.windows.forms.FlatButtonAppearance* appearance)
     {
-        lne((elsystem.DotNetObject*)appearance);
+        DotNetObject_Construct((elsystem.DotNetObject*)appearance);
     }
 
     internal unsafe static void FlatButtonAppearance_FinalConstruct(elsystem.windows.forms.FlatButtonAppearance* appearance)
     {
-        lnd((elsystem.DotNetObject*)appearance);
+        DotNetObject_FinalConstruct((elsystem.DotNetObject*)appearance);
     }
 
     internal unsafe static void FlatButtonAppearance_FinalRelease(elsystem.windows.forms.FlatButtonAppearance* appearance)
     {
-        lnf((elsystem.DotNetObject*)appearance);
+        DotNetObject_FinalRelease((elsystem.DotNetObject*)appearance);
     }
 
     internal unsafe static int GetMessage(tagMSG* lpMsg, HWND__* hWnd, uint wMsgFilterMin, uint wMsgFilterMax)
@@ -628,7 +628,7 @@ internal partial class Module1
 
     internal unsafe static void Archive_EnsureRead(CArchive* archive, void* lpBuf, uint nCount)
     {
-        if (lsb(archive, lpBuf, nCount) != nCount) {
+        if (CArchive_Read(archive, lpBuf, nCount) != nCount) {
             AfxThrowArchiveException(3, null);
         }
     }
@@ -640,22 +640,22 @@ internal partial class Module1
 
     internal static void InitializeHeapOffset()
     {
-        eba = unchecked(4u - 64u);
+        HeapOffset = unchecked(4u - 64u);
     }
 
     internal unsafe static void Form_Construct(elsystem.windows.forms.Form* form)
     {
         ContainerControl_Construct((elsystem.windows.forms.ContainerControl*)form);
         *(sbyte*)((byte*)form + 92) = 0;
-        lqu((elsystem.drawing.Color**)((byte*)form + 164));
-        lpg((elsystem.drawing.Color*)*(int*)((byte*)form + 164), -986896);
-        lqu((elsystem.drawing.Color**)((byte*)form + 168));
-        lpg((elsystem.drawing.Color*)*(int*)((byte*)form + 168), -16777216);
+        Color_CreateInstance((elsystem.drawing.Color**)((byte*)form + 164));
+        Color_SetArgb((elsystem.drawing.Color*)*(int*)((byte*)form + 164), -986896);
+        Color_CreateInstance((elsystem.drawing.Color**)((byte*)form + 168));
+        Color_SetArgb((elsystem.drawing.Color*)*(int*)((byte*)form + 168), -16777216);
         *(int*)((byte*)form + 100) = 0;
-        lrs((elsystem.drawing.Font**)((byte*)form + 172));
+        Font_CreateInstance((elsystem.drawing.Font**)((byte*)form + 172));
         *(int*)((byte*)form + 176) = 0;
         if (*(int*)((byte*)form + 176) == 0) {
-            lnw((elsystem.AnalysisTechnique**)((byte*)form + 176));
+            AnalysisTechnique_GetRunning((elsystem.AnalysisTechnique**)((byte*)form + 176));
         }
         *(int*)((byte*)form + 156) = 0;
         *(int*)((byte*)form + 160) = 0;
@@ -665,22 +665,22 @@ internal partial class Module1
     internal unsafe static void Form_FinalRelease(elsystem.windows.forms.Form* form)
     {
         if (*(int*)((byte*)form + 176) != 0) {
-            lmi((elsystem.Object*)*(int*)((byte*)form + 176));
+            Object_Release((elsystem.Object*)*(int*)((byte*)form + 176));
             *(int*)((byte*)form + 176) = 0;
         }
-        lmj((elsystem.Object**)((byte*)form + 164), null);
-        lmj((elsystem.Object**)((byte*)form + 168), null);
-        lmj((elsystem.Object**)((byte*)form + 172), null);
-        lmj((elsystem.Object**)((byte*)form + 180), null);
+        AssignReference((elsystem.Object**)((byte*)form + 164), null);
+        AssignReference((elsystem.Object**)((byte*)form + 168), null);
+        AssignReference((elsystem.Object**)((byte*)form + 172), null);
+        AssignReference((elsystem.Object**)((byte*)form + 180), null);
         ContainerControl_FinalRelease((elsystem.windows.forms.ContainerControl*)form);
     }
 
-    internal unsafe static void kbn(elsystem.windows.forms.Form* form)
+    internal unsafe static void Form_FinalConstruct(elsystem.windows.forms.Form* form)
     {
         ContainerControl_FinalConstruct((elsystem.windows.forms.ContainerControl*)form);
     }
 
-    internal unsafe static void kbq(elsystem.windows.forms.Form* form)
+    internal unsafe static void Form_Dispose(elsystem.windows.forms.Form* form)
     {
         int handle = *(int*)((byte*)form + 28);
         if (handle != 0) {
@@ -721,13 +721,13 @@ internal partial class Module1
     internal unsafe static void Form_RaiseResize(elsystem.windows.forms.Form* form)
     {
         if (0 != *(int*)((byte*)form + 180)) {
-            lrz((elsystem.windows.forms.OnResizeEventHandler*)*(int*)((byte*)form + 180), (elsystem.Object*)form, null);
+            OnResizeEventHandler_Raise((elsystem.windows.forms.OnResizeEventHandler*)*(int*)((byte*)form + 180), (elsystem.Object*)form, null);
         }
     }
 
     internal unsafe static void Form_OnNotify(elsystem.windows.forms.Form* form, int lParam)
     {
-        if (lParam == 5) { // Resize: code 5, posted by llu
+        if (lParam == 5) { // Resize: code 5, posted by NotifyResize
             Form_RaiseResize(form);
         }
     }
@@ -736,7 +736,7 @@ internal partial class Module1
     {
         elsystem.windows.forms.OnResizeEventHandler** ppEvent = (elsystem.windows.forms.OnResizeEventHandler**)((byte*)form + 180);
         if (*(int*)ppEvent == 0) {
-            int result = lsl(ppEvent);
+            int result = OnResizeEventHandler_CreateInstance(ppEvent);
             if (result != 1) {
                 return result;
             }
@@ -747,12 +747,12 @@ internal partial class Module1
         return 1;
     }
 
-    internal unsafe static std.fa* StringAssignText(std.fa* str, sbyte* _Ptr)
+    internal unsafe static std.xstring* StringAssignText(std.xstring* str, sbyte* _Ptr)
     {
         return StringAssign(str, _Ptr);
     }
 
-    internal unsafe static std.fa* isw(std.fa* str, sbyte* _Ptr, uint _Count)
+    internal unsafe static std.xstring* StringAssignChars(std.xstring* str, sbyte* _Ptr, uint _Count)
     {
         byte[] copy = new byte[_Count];
         System.Runtime.InteropServices.Marshal.Copy((System.IntPtr)_Ptr, copy, 0, (int)_Count);
@@ -772,34 +772,34 @@ internal partial class Module1
         return str;
     }
 
-    internal unsafe static __POSITION* PtrList_GetHeadPosition(eb* list)
+    internal unsafe static __POSITION* PtrList_GetHeadPosition(CPtrList* list)
     {
         return (__POSITION*)*(int*)((byte*)list + 4);
     }
 
-    internal unsafe static void** PtrList_GetNext(eb* list, __POSITION** rPosition)
+    internal unsafe static void** PtrList_GetNext(CPtrList* list, __POSITION** rPosition)
     {
-        eb.CNode* node = (eb.CNode*)*(int*)rPosition;
+        CPtrList.CNode* node = (CPtrList.CNode*)*(int*)rPosition;
         *(int*)rPosition = *(int*)node;
         return (void**)((byte*)node + 8);
     }
 
     internal unsafe static void AssignResizeHandler(elsystem.windows.forms.OnResizeEventHandler** ppTarget, elsystem.windows.forms.OnResizeEventHandler* pValue)
     {
-        lmj((elsystem.Object**)ppTarget, (elsystem.Object*)pValue);
+        AssignReference((elsystem.Object**)ppTarget, (elsystem.Object*)pValue);
     }
 
-    internal unsafe static void PtrList_RemoveAll(eb* list)
+    internal unsafe static void PtrList_RemoveAll(CPtrList* list)
     {
-        eb.CNode* node = (eb.CNode*)*(int*)((byte*)list + 4);
+        CPtrList.CNode* node = (CPtrList.CNode*)*(int*)((byte*)list + 4);
         while (node != null) {
-            node = (eb.CNode*)*(int*)node;
+            node = (CPtrList.CNode*)*(int*)node;
         }
         *(int*)((byte*)list + 12) = 0;
         *(int*)((byte*)list + 16) = 0;
         *(int*)((byte*)list + 8) = 0;
         *(int*)((byte*)list + 4) = 0;
-        lsk((CPlex*)*(int*)((byte*)list + 20));
+        CPlex_FreeDataChain((CPlex*)*(int*)((byte*)list + 20));
         *(int*)((byte*)list + 20) = 0;
     }
 
@@ -813,7 +813,7 @@ internal partial class Module1
             void** position = pElements;
             while (remaining > 0u) {
                 uint chunk = remaining < 536870911u ? remaining : 536870911u;
-                lsc(ar, (void*)position, chunk * 4u);
+                CArchive_Write(ar, (void*)position, chunk * 4u);
                 remaining = remaining - chunk;
                 position = (void**)((byte*)position + (int)(chunk * 4u));
             }
@@ -836,7 +836,7 @@ internal partial class Module1
 
     internal unsafe static void DataGridView_FinalConstruct(elsystem.windows.forms.DataGridView* grid)
     {
-        jvk((elsystem.windows.forms.Control*)grid);
+        Control_FinalConstruct((elsystem.windows.forms.Control*)grid);
     }
 
     internal unsafe static void DataGridView_FinalRelease(elsystem.windows.forms.DataGridView* grid)
@@ -848,13 +848,13 @@ internal partial class Module1
     {
         elsystem.windows.forms.OnCellClickEventHandler** ppEvent = (elsystem.windows.forms.OnCellClickEventHandler**)((byte*)grid + 100);
         if (*(int*)ppEvent == 0) {
-            int result = lss(ppEvent);
+            int result = OnCellClickEventHandler_CreateInstance(ppEvent);
             if (result != 1) {
                 return result;
             }
         }
         if (ppRetVal != null) {
-            lmj((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)ppEvent);
+            AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)ppEvent);
         }
         return 1;
     }
@@ -862,11 +862,11 @@ internal partial class Module1
     internal unsafe static void DataGridView_OnNotify(elsystem.windows.forms.DataGridView* grid, int lParam)
     {
         if (lParam == 25) {
-            kec(grid);
+            DataGridView_RaiseCellClick(grid);
         }
     }
 
-    internal unsafe static void kec(elsystem.windows.forms.DataGridView* grid)
+    internal unsafe static void DataGridView_RaiseCellClick(elsystem.windows.forms.DataGridView* grid)
     {
         int handler = *(int*)((byte*)grid + 100);
         if (handler != 0) {
@@ -874,38 +874,38 @@ internal partial class Module1
             elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs = null;
             DataGridViewCellEventArgs_Create(managed.GetRowIndex(), managed.GetColumnIndex(), &cellArgs);
             ELRuntime.Raise((void*)handler, grid, cellArgs);
-            lmi((elsystem.Object*)cellArgs);
+            Object_Release((elsystem.Object*)cellArgs);
         }
     }
 
     internal unsafe static void DataGridViewColumnCollection_Construct(elsystem.windows.forms.DataGridViewColumnCollection* columns)
     {
-        lne((elsystem.DotNetObject*)columns);
+        DotNetObject_Construct((elsystem.DotNetObject*)columns);
     }
 
     internal unsafe static void DataGridViewColumnCollection_FinalConstruct(elsystem.windows.forms.DataGridViewColumnCollection* columns)
     {
-        lnd((elsystem.DotNetObject*)columns);
+        DotNetObject_FinalConstruct((elsystem.DotNetObject*)columns);
     }
 
     internal unsafe static void DataGridViewColumnCollection_FinalRelease(elsystem.windows.forms.DataGridViewColumnCollection* columns)
     {
-        lnf((elsystem.DotNetObject*)columns);
+        DotNetObject_FinalRelease((elsystem.DotNetObject*)columns);
     }
 
     internal unsafe static void DataGridViewColumn_Construct(elsystem.windows.forms.DataGridViewColumn* column)
     {
-        lne((elsystem.DotNetObject*)column);
+        DotNetObject_Construct((elsystem.DotNetObject*)column);
     }
 
     internal unsafe static void DataGridViewColumn_FinalConstruct(elsystem.windows.forms.DataGridViewColumn* column)
     {
-        lnd((elsystem.DotNetObject*)column);
+        DotNetObject_FinalConstruct((elsystem.DotNetObject*)column);
     }
 
     internal unsafe static void DataGridViewColumn_FinalRelease(elsystem.windows.forms.DataGridViewColumn* column)
     {
-        lnf((elsystem.DotNetObject*)column);
+        DotNetObject_FinalRelease((elsystem.DotNetObject*)column);
     }
 
     internal unsafe static int DataGridViewRowCollection_Validate(elsystem.windows.forms.DataGridViewRowCollection* rows)
@@ -915,106 +915,106 @@ internal partial class Module1
 
     internal unsafe static void DataGridViewRowCollection_Construct(elsystem.windows.forms.DataGridViewRowCollection* rows)
     {
-        lne((elsystem.DotNetObject*)rows);
+        DotNetObject_Construct((elsystem.DotNetObject*)rows);
     }
 
     internal unsafe static void DataGridViewRowCollection_FinalConstruct(elsystem.windows.forms.DataGridViewRowCollection* rows)
     {
-        lnd((elsystem.DotNetObject*)rows);
+        DotNetObject_FinalConstruct((elsystem.DotNetObject*)rows);
     }
 
     internal unsafe static void DataGridViewRowCollection_FinalRelease(elsystem.windows.forms.DataGridViewRowCollection* rows)
     {
-        lnf((elsystem.DotNetObject*)rows);
+        DotNetObject_FinalRelease((elsystem.DotNetObject*)rows);
     }
 
     internal unsafe static int DataGridViewRow_Create(sbyte* text, elsystem.windows.forms.DataGridViewRow** ppRetVal)
     {
-        kgh(ppRetVal);
-        kgm(*ppRetVal, text);
+        DataGridViewRow_CreateInstance(ppRetVal);
+        DataGridViewRow_SetText(*ppRetVal, text);
         return 1;
     }
 
-    internal unsafe static int kgh(elsystem.windows.forms.DataGridViewRow** ppRetVal)
+    internal unsafe static int DataGridViewRow_CreateInstance(elsystem.windows.forms.DataGridViewRow** ppRetVal)
     {
-        return ELRuntime.Create((elsystem.Object**)ppRetVal, 36u, (delegate*<elsystem.DotNetObject*, void>)&lne, (delegate*<elsystem.windows.forms.DataGridViewRow*, void>)&DataGridViewRow_FinalConstruct, (delegate*<elsystem.windows.forms.DataGridViewRow*, void>)&DataGridViewRow_FinalRelease);
+        return ELRuntime.Create((elsystem.Object**)ppRetVal, 36u, (delegate*<elsystem.DotNetObject*, void>)&DotNetObject_Construct, (delegate*<elsystem.windows.forms.DataGridViewRow*, void>)&DataGridViewRow_FinalConstruct, (delegate*<elsystem.windows.forms.DataGridViewRow*, void>)&DataGridViewRow_FinalRelease);
     }
 
-    internal unsafe static void kgm(elsystem.windows.forms.DataGridViewRow* row, sbyte* text)
+    internal unsafe static void DataGridViewRow_SetText(elsystem.windows.forms.DataGridViewRow* row, sbyte* text)
     {
-        llz(*(int*)((byte*)row + 32));
+        FreeRuntimeString(*(int*)((byte*)row + 32));
         uint length = (uint)lstrlenA(text) + 1;
-        *(int*)((byte*)row + 32) = (int)lma(length);
+        *(int*)((byte*)row + 32) = (int)AllocRuntimeString(length);
         strcpy_s((sbyte*)*(int*)((byte*)row + 32), length, text);
     }
 
     internal unsafe static void DataGridViewRow_FinalConstruct(elsystem.windows.forms.DataGridViewRow* row)
     {
-        lnd((elsystem.DotNetObject*)row);
+        DotNetObject_FinalConstruct((elsystem.DotNetObject*)row);
     }
 
     internal unsafe static void DataGridViewRow_FinalRelease(elsystem.windows.forms.DataGridViewRow* row)
     {
-        lnf((elsystem.DotNetObject*)row);
+        DotNetObject_FinalRelease((elsystem.DotNetObject*)row);
     }
 
     internal unsafe static void DataGridViewCellCollection_Construct(elsystem.windows.forms.DataGridViewCellCollection* cells)
     {
-        lne((elsystem.DotNetObject*)cells);
+        DotNetObject_Construct((elsystem.DotNetObject*)cells);
     }
 
     internal unsafe static void DataGridViewCellCollection_FinalConstruct(elsystem.windows.forms.DataGridViewCellCollection* cells)
     {
-        lnd((elsystem.DotNetObject*)cells);
+        DotNetObject_FinalConstruct((elsystem.DotNetObject*)cells);
     }
 
     internal unsafe static void DataGridViewCellCollection_FinalRelease(elsystem.windows.forms.DataGridViewCellCollection* cells)
     {
-        lnf((elsystem.DotNetObject*)cells);
+        DotNetObject_FinalRelease((elsystem.DotNetObject*)cells);
     }
 
     internal unsafe static void DataGridViewCell_Construct(elsystem.windows.forms.DataGridViewCell* cell)
     {
-        lne((elsystem.DotNetObject*)cell);
+        DotNetObject_Construct((elsystem.DotNetObject*)cell);
     }
 
     internal unsafe static void DataGridViewCell_FinalConstruct(elsystem.windows.forms.DataGridViewCell* cell)
     {
-        lnd((elsystem.DotNetObject*)cell);
+        DotNetObject_FinalConstruct((elsystem.DotNetObject*)cell);
     }
 
     internal unsafe static void DataGridViewCell_FinalRelease(elsystem.windows.forms.DataGridViewCell* cell)
     {
-        lnf((elsystem.DotNetObject*)cell);
+        DotNetObject_FinalRelease((elsystem.DotNetObject*)cell);
     }
 
     internal unsafe static int DataGridViewCellEventArgs_Create(int rowIndex, int columnIndex, elsystem.windows.forms.DataGridViewCellEventArgs** ppRetVal)
     {
-        khl(ppRetVal);
+        DataGridViewCellEventArgs_CreateInstance(ppRetVal);
         elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs = *ppRetVal;
         *(int*)((byte*)cellArgs + 28) = rowIndex;
         *(int*)((byte*)cellArgs + 32) = columnIndex;
         return 1;
     }
 
-    internal unsafe static int khl(elsystem.windows.forms.DataGridViewCellEventArgs** ppRetVal)
+    internal unsafe static int DataGridViewCellEventArgs_CreateInstance(elsystem.windows.forms.DataGridViewCellEventArgs** ppRetVal)
     {
-        return ELRuntime.Create((elsystem.Object**)ppRetVal, 36u, (delegate*<elsystem.windows.forms.DataGridViewCellEventArgs*, void>)&DataGridViewCellEventArgs_Construct, (delegate*<elsystem.windows.forms.DataGridViewCellEventArgs*, void>)&DataGridViewCellEventArgs_Initialize, (delegate*<elsystem.windows.forms.DataGridViewCellEventArgs*, void>)&DataGridViewCellEventArgs_Destroy);
+        return ELRuntime.Create((elsystem.Object**)ppRetVal, 36u, (delegate*<elsystem.windows.forms.DataGridViewCellEventArgs*, void>)&DataGridViewCellEventArgs_Construct, (delegate*<elsystem.windows.forms.DataGridViewCellEventArgs*, void>)&DataGridViewCellEventArgs_FinalConstruct, (delegate*<elsystem.windows.forms.DataGridViewCellEventArgs*, void>)&DataGridViewCellEventArgs_FinalRelease);
     }
 
     internal unsafe static void DataGridViewCellEventArgs_Construct(elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs)
     {
-        lmx((elsystem.Object*)cellArgs);
+        Object_Construct((elsystem.Object*)cellArgs);
     }
 
-    internal unsafe static void DataGridViewCellEventArgs_Initialize(elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs)
+    internal unsafe static void DataGridViewCellEventArgs_FinalConstruct(elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs)
     {
-        lmz((elsystem.EventArgs*)cellArgs);
+        EventArgs_FinalConstruct((elsystem.EventArgs*)cellArgs);
     }
 
-    internal unsafe static void DataGridViewCellEventArgs_Destroy(elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs)
+    internal unsafe static void DataGridViewCellEventArgs_FinalRelease(elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs)
     {
-        lmy((elsystem.Object*)cellArgs);
+        Object_FinalRelease((elsystem.Object*)cellArgs);
     }
 
     internal unsafe static int DataGridViewCellEventArgs_GetRowIndex(elsystem.windows.forms.DataGridViewCellEventArgs* cellArgs)
@@ -1029,27 +1029,27 @@ internal partial class Module1
 
     internal unsafe static void DataGridViewColumnCollectionTypeDescriptor_Construct(elsystem.windows.forms.DataGridViewColumnCollectionTypeDescriptor* descriptor)
     {
-        lqv((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor);
+        CollectionTypeDescriptor_Construct((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor);
     }
 
     internal unsafe static void DataGridViewColumnCollectionTypeDescriptor_FinalConstruct(elsystem.windows.forms.DataGridViewColumnCollectionTypeDescriptor* descriptor)
     {
-        lqx((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor);
+        CollectionTypeDescriptor_FinalConstruct((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor);
     }
 
     internal unsafe static void DataGridViewColumnCollectionTypeDescriptor_FinalRelease(elsystem.windows.forms.DataGridViewColumnCollectionTypeDescriptor* descriptor)
     {
-        lqz((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor);
+        CollectionTypeDescriptor_FinalRelease((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor);
     }
 
     internal unsafe static sbyte* DataGridViewColumnCollectionTypeDescriptor_GetTypeName(elsystem.windows.forms.DataGridViewColumnCollectionTypeDescriptor* descriptor)
     {
-        return lqy((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor, false);
+        return CollectionTypeDescriptor_GetTypeName((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor, false);
     }
 
     // The module's globals: the class id, the heap offset, the facet list, the resource strings.
-    internal static int dhk, cfp;
-    internal static uint eba;
-    internal static unsafe f._Fac_node* iqa;
-    internal static unsafe sbyte* cey, cfd, cff, cfg, cfh, cfm, cfn, cfr, cfu, cfx, cfz, cgb, cgc, cgh, cgi, cgo, cgr, cgt, cgw, cgy, chd, chs, chv, chy, cid, cie, cil, cin, cip, cjf, cjh, cjp, cjr, cke, ckg, ckt, clb, cld;
+    internal static int ControlClassId, FourHScrollArrowWidths;
+    internal static uint HeapOffset;
+    internal static unsafe f._Fac_node* FacetListHead;
+    internal static unsafe sbyte* ResourceString30984, ResourceString30972, ResourceString30991, ResourceString30992, ResourceString48148, ResourceString30985, ResourceString30987, ResourceString30981, ResourceString36929, ResourceString16392, ResourceString16393, ResourceString16391, ResourceString108, ResourceString30976, ResourceString16395, ResourceString30975, ResourceString30986, ResourceString30979, ResourceString15149, ResourceString30982, ResourceString30978, ResourceString30988, ResourceString16390, ResourceString48149, ResourceString36930, ResourceString30971, ResourceString30993, ResourceString30980, ResourceString30989, ResourceString15150, ResourceString30974, ResourceString30973, ResourceString30990, ResourceString30995, ResourceString30994, ResourceString16396, ResourceString30977, ResourceString16394;
 }

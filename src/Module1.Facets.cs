@@ -22,13 +22,13 @@ internal partial class Module1
             }
             finally
             {
-                mao(num);
+                Lockit_Lock(num);
                 flag = true;
             }
-            while (iqa != null)
+            while (FacetListHead != null)
             {
-                ptr = iqa;
-                iqa = (_Fac_node*)*(int*)ptr;
+                ptr = FacetListHead;
+                FacetListHead = (_Fac_node*)*(int*)ptr;
                 DestroyFacetNode(ptr, 1u);
             }
             return;
@@ -37,14 +37,14 @@ internal partial class Module1
         {
             if (flag)
             {
-                map(num);
+                Lockit_Unlock(num);
             }
         }
     }
 
     internal unsafe static void* DestroyFacetNode(_Fac_node* node, uint flags)
     {
-        lkp(node);
+        FacetNodeDestructor(node);
         if ((flags & 1u) != 0)
         {
             delete(node);
@@ -71,7 +71,7 @@ internal partial class Module1
         {
             if (ptr != null)
             {
-                *(int*)ptr = (int)iqa;
+                *(int*)ptr = (int)FacetListHead;
                 *(int*)((nint)ptr + 4) = (int)facet;
                 created = ptr;
                 flag = true;
@@ -89,7 +89,7 @@ internal partial class Module1
                 delete(ptr);
             }
         }
-        iqa = created;
+        FacetListHead = created;
     }
 
     [DebuggerStepThrough]

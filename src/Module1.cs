@@ -6,7 +6,7 @@ using ELUI;
 
 internal partial class Module1
 {
-    internal static void iqf(int hr)
+    internal static void AtlThrow(int hr)
     {
         if (hr == -2147024882)
         {
@@ -15,22 +15,22 @@ internal partial class Module1
         AfxThrowOleException(hr);
     }
 
-    internal static unsafe void irn()
+    internal static unsafe void ModuleStaticString_RegisterDestroy()
     {
-        _atexit_m(&iro);
+        _atexit_m(&ModuleStaticString_Destroy);
     }
 
-    // The module's static CTSString that irn's atexit entry destroys.
-    internal static CTSString iroString;
+    // The module's static CTSString that ModuleStaticString_RegisterDestroy's atexit entry destroys.
+    internal static CTSString ModuleStaticString;
 
-    internal static unsafe void iro()
+    internal static unsafe void ModuleStaticString_Destroy()
     {
-        fixed (CTSString* self = &iroString) irp(self);
+        fixed (CTSString* self = &ModuleStaticString) CTSString_Destroy(self);
     }
 
-    internal static unsafe void irp(CTSString* self)
+    internal static unsafe void CTSString_Destroy(CTSString* self)
     {
-        lla((ATL.ba*)self);
+        CString_Destroy((ATL.CString*)self);
     }
 
     internal static unsafe void UnPack(int* a, int* r, int* g, int* b, int color)
@@ -41,7 +41,7 @@ internal partial class Module1
         *b = color & 255;
     }
 
-    internal static unsafe int irr(void* Source)
+    internal static unsafe int FlatAppearance_GetBorderColor(void* Source)
     {
         int num = 0;
         if (Source != null)
@@ -52,7 +52,7 @@ internal partial class Module1
         return num;
     }
 
-    internal static unsafe int irs(void* Source)
+    internal static unsafe int FlatAppearance_GetBorderSize(void* Source)
     {
         int result = 0;
         if (Source != null)
@@ -62,7 +62,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int irt(void* Source)
+    internal static unsafe int FlatAppearance_GetCheckedBackColor(void* Source)
     {
         int num = 0;
         if (Source != null)
@@ -73,7 +73,7 @@ internal partial class Module1
         return num;
     }
 
-    internal static unsafe int iru(void* Source)
+    internal static unsafe int FlatAppearance_GetMouseDownBackColor(void* Source)
     {
         int num = 0;
         if (Source != null)
@@ -84,7 +84,7 @@ internal partial class Module1
         return num;
     }
 
-    internal static unsafe int irv(void* Source)
+    internal static unsafe int FlatAppearance_GetMouseOverBackColor(void* Source)
     {
         int num = 0;
         if (Source != null)
@@ -95,7 +95,7 @@ internal partial class Module1
         return num;
     }
 
-    internal static unsafe void irx(void* Source, int size)
+    internal static unsafe void FlatAppearance_SetBorderSize(void* Source, int size)
     {
         ((FlatButtonAppearance)GlobalHandle.@get(Source)).BorderSize = size;
     }
@@ -109,33 +109,33 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static CTSString* isd(CTSString* self)
+    internal unsafe static CTSString* CTSString_Construct(CTSString* self)
     {
-        lkx((ATL.ba*)self);
+        CString_Construct((ATL.CString*)self);
         return self;
     }
 
-    internal unsafe static CTSString* isd(CTSString* self, string text)
+    internal unsafe static CTSString* CTSString_Construct(CTSString* self, string text)
     {
-        sbyte* copy = (sbyte*)lma((uint)text.Length + 1);
+        sbyte* copy = (sbyte*)AllocRuntimeString((uint)text.Length + 1);
         for (int i = 0; i < text.Length; i++) copy[i] = (sbyte)text[i];
         *(int*)self = (int)copy;
         return self;
     }
 
-    internal unsafe static tslib.Nil* ise(tslib.Nil* self)
+    internal unsafe static tslib.Nil* Nil_Construct(tslib.Nil* self)
     {
         return (tslib.Nil*)self;
     }
 
-    internal unsafe static ELMeta.ColumnInfo* isf(ELMeta.ColumnInfo* self, sbyte* cszName, int nPos)
+    internal unsafe static ELMeta.ColumnInfo* ColumnInfo_Construct(ELMeta.ColumnInfo* self, sbyte* cszName, int nPos)
     {
         strcpy_s((sbyte*)self, 32u, cszName);
         *(System.Int32*)((byte*)self + 32) = nPos;
         return self;
     }
 
-    internal unsafe static void ist(std.fa* self)
+    internal unsafe static void StringTidy(std.xstring* self)
     {
         if (16u <= (uint)(*(System.Int32*)((byte*)self + 20)))
         {
@@ -146,140 +146,140 @@ internal partial class Module1
         *(SByte*)self = 0;
     }
 
-    internal unsafe static std.fh* isv(std.fh* self, sbyte** _Val1, int* _Val2)
+    internal unsafe static std.pair* StringIntPair_Construct(std.pair* self, sbyte** _Val1, int* _Val2)
     {
         *(System.Int32*)self = *(System.Int32*)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* ita(std.fh* self, d.ei* _Val1, ELMeta.eMDSignatureType* _Val2)
+    internal unsafe static std.pair* SignatureTypePair_Construct(std.pair* self, d.ei* _Val1, ELMeta.eMDSignatureType* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* itb(std.fh* self, d.az* _Val1, ELMeta.eMDSignatureType* _Val2)
+    internal unsafe static std.pair* SignatureTypePair_Construct(std.pair* self, d.az* _Val1, ELMeta.eMDSignatureType* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* itc(std.fh* self, d.av* _Val1, ELMeta.eMDSignatureType* _Val2)
+    internal unsafe static std.pair* SignatureTypePair_Construct(std.pair* self, d.av* _Val1, ELMeta.eMDSignatureType* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* itd(std.fh* self, d.ay* _Val1, ELMeta.eMDSignatureType* _Val2)
+    internal unsafe static std.pair* SignatureTypePair_Construct(std.pair* self, d.ay* _Val1, ELMeta.eMDSignatureType* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* ite(std.fh* self, d.em* _Val1, ELMeta.eMDSignatureType* _Val2)
+    internal unsafe static std.pair* SignatureTypePair_Construct(std.pair* self, d.em* _Val1, ELMeta.eMDSignatureType* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* itf(std.fh* self, d.ei* _Val1, ELMeta.eSignatureDataType* _Val2)
+    internal unsafe static std.pair* SignatureDataTypePair_Construct(std.pair* self, d.ei* _Val1, ELMeta.eSignatureDataType* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* itg(std.fh* self, d.az* _Val1, ELMeta.eSignatureDataType* _Val2)
+    internal unsafe static std.pair* SignatureDataTypePair_Construct(std.pair* self, d.az* _Val1, ELMeta.eSignatureDataType* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* ith(std.fh* self, d.el* _Val1, ELMeta.eSignatureDataType* _Val2)
+    internal unsafe static std.pair* SignatureDataTypePair_Construct(std.pair* self, d.el* _Val1, ELMeta.eSignatureDataType* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* iti(std.fh* self, d.eh* _Val1, ELMeta.eSignatureDataType* _Val2)
+    internal unsafe static std.pair* SignatureDataTypePair_Construct(std.pair* self, d.eh* _Val1, ELMeta.eSignatureDataType* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* itj(std.fh* self, d.eg* _Val1, ELMeta.eSignatureDataType* _Val2)
+    internal unsafe static std.pair* SignatureDataTypePair_Construct(std.pair* self, d.eg* _Val1, ELMeta.eSignatureDataType* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* itk(std.fh* self, d.em* _Val1, ELMeta.eSignatureDataType* _Val2)
+    internal unsafe static std.pair* SignatureDataTypePair_Construct(std.pair* self, d.em* _Val1, ELMeta.eSignatureDataType* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* itl(std.fh* self, d.ef* _Val1, ELMeta.eSignatureDataType* _Val2)
+    internal unsafe static std.pair* SignatureDataTypePair_Construct(std.pair* self, d.ef* _Val1, ELMeta.eSignatureDataType* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* itm(std.fh* self, d.eg* _Val1, ELMeta.eMDCommonFlags* _Val2)
+    internal unsafe static std.pair* CommonFlagsPair_Construct(std.pair* self, d.eg* _Val1, ELMeta.eMDCommonFlags* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* itn(std.fh* self, d.az* _Val1, ELMeta.eMDCommonFlags* _Val2)
+    internal unsafe static std.pair* CommonFlagsPair_Construct(std.pair* self, d.az* _Val1, ELMeta.eMDCommonFlags* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* ito(std.fh* self, d.ef* _Val1, ELMeta.eMDCommonFlags* _Val2)
+    internal unsafe static std.pair* CommonFlagsPair_Construct(std.pair* self, d.ef* _Val1, ELMeta.eMDCommonFlags* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* itp(std.fh* self, d.ee* _Val1, ELMeta.eMDParamFlags* _Val2)
+    internal unsafe static std.pair* ParamFlagsPair_Construct(std.pair* self, d.ee* _Val1, ELMeta.eMDParamFlags* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* itq(std.fh* self, d.el* _Val1, ELMeta.eMDParamFlags* _Val2)
+    internal unsafe static std.pair* ParamFlagsPair_Construct(std.pair* self, d.el* _Val1, ELMeta.eMDParamFlags* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* itr(std.fh* self, d.eg* _Val1, ELMeta.eMDParamFlags* _Val2)
+    internal unsafe static std.pair* ParamFlagsPair_Construct(std.pair* self, d.eg* _Val1, ELMeta.eMDParamFlags* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
         return self;
     }
 
-    internal unsafe static std.fh* its(std.fh* self, d.av* _Val1, ELMeta.eMDParamFlags* _Val2)
+    internal unsafe static std.pair* ParamFlagsPair_Construct(std.pair* self, d.av* _Val1, ELMeta.eMDParamFlags* _Val2)
     {
         *(System.Int32*)self = (System.Int32)_Val1;
         *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
@@ -291,69 +291,69 @@ internal partial class Module1
         return DispatchMessageW(lpMsg);
     }
 
-    internal unsafe static void itt(void* p)
+    internal unsafe static void OperatorDelete(void* p)
     {
         delete(p);
     }
 
-    internal unsafe static void* itu(uint nSize)
+    internal unsafe static void* OperatorNew(uint nSize)
     {
         return @new(nSize);
     }
 
-    internal unsafe static void iuk(elsystem.windows.forms.CancelEventArgs* self)
+    internal unsafe static void CancelEventArgs_FinalConstruct(elsystem.windows.forms.CancelEventArgs* self)
     {
-        lmz((elsystem.EventArgs*)self);
+        EventArgs_FinalConstruct((elsystem.EventArgs*)self);
     }
 
-    internal unsafe static void iul(elsystem.windows.forms.CancelEventArgs* self)
+    internal unsafe static void CancelEventArgs_Construct(elsystem.windows.forms.CancelEventArgs* self)
     {
-        lmx((elsystem.Object*)self);
+        Object_Construct((elsystem.Object*)self);
         *(sbyte*)((byte*)self + 28) = 0;
     }
 
-    internal unsafe static void ium(elsystem.windows.forms.CancelEventArgs* self)
+    internal unsafe static void CancelEventArgs_FinalRelease(elsystem.windows.forms.CancelEventArgs* self)
     {
-        lmy((elsystem.Object*)self);
+        Object_FinalRelease((elsystem.Object*)self);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool iun(elsystem.windows.forms.CancelEventArgs* self)
+    internal unsafe static bool CancelEventArgs_GetCancel(elsystem.windows.forms.CancelEventArgs* self)
     {
         return *(byte*)((byte*)self + 28) != 0;
     }
 
-    internal unsafe static void iuo(elsystem.windows.forms.CancelEventArgs* self, [MarshalAs(UnmanagedType.U1)] bool value)
+    internal unsafe static void CancelEventArgs_SetCancel(elsystem.windows.forms.CancelEventArgs* self, [MarshalAs(UnmanagedType.U1)] bool value)
     {
         *(System.Boolean*)((byte*)self + 28) = value;
     }
 
-    internal unsafe static void iuq(elsystem.windows.forms.OnCancelEventHandler* self)
+    internal unsafe static void OnCancelEventHandler_Construct(elsystem.windows.forms.OnCancelEventHandler* self)
     {
-        lnc((elsystem.ELEvent*)self);
+        ELEvent_Construct((elsystem.ELEvent*)self);
     }
 
-    internal unsafe static int iup(elsystem.windows.forms.OnCancelEventHandler** ppRetVal)
+    internal unsafe static int OnCancelEventHandler_CreateInstance(elsystem.windows.forms.OnCancelEventHandler** ppRetVal)
     {
-        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnCancelEventHandler*, void>)&iuq);
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnCancelEventHandler*, void>)&OnCancelEventHandler_Construct);
     }
 
-    internal unsafe static void ius(elsystem.windows.forms.OnEventHandler* self)
+    internal unsafe static void OnEventHandler_Construct(elsystem.windows.forms.OnEventHandler* self)
     {
-        lnc((elsystem.ELEvent*)self);
+        ELEvent_Construct((elsystem.ELEvent*)self);
     }
 
-    internal unsafe static int iur(elsystem.windows.forms.OnEventHandler** ppRetVal)
+    internal unsafe static int OnEventHandler_CreateInstance(elsystem.windows.forms.OnEventHandler** ppRetVal)
     {
-        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnEventHandler*, void>)&ius);
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnEventHandler*, void>)&OnEventHandler_Construct);
     }
 
-    internal unsafe static int iut(elsystem.windows.forms.CommonDialog* self, elsystem.windows.forms.OnStatusChangedEventHandler** ppRetVal)
+    internal unsafe static int CommonDialog_GetStatusChanged(elsystem.windows.forms.CommonDialog* self, elsystem.windows.forms.OnStatusChangedEventHandler** ppRetVal)
     {
         elsystem.windows.forms.CommonDialog* ptr = (elsystem.windows.forms.CommonDialog*)((byte*)self + 32);
         if (0 == *(System.Int32*)ptr)
         {
-            int num = jaf((elsystem.windows.forms.OnStatusChangedEventHandler**)ptr);
+            int num = OnStatusChangedEventHandler_CreateInstance((elsystem.windows.forms.OnStatusChangedEventHandler**)ptr);
             if (num != 1)
             {
                 return num;
@@ -361,46 +361,46 @@ internal partial class Module1
         }
         if (null != ppRetVal)
         {
-            lmj((elsystem.Object**)ppRetVal, *(System.Int32*)ptr);
+            AssignReference((elsystem.Object**)ppRetVal, *(System.Int32*)ptr);
         }
         return 1;
     }
 
-    internal unsafe static elsystem.windows.forms.DialogResult.values iuu(elsystem.windows.forms.CommonDialog* self)
+    internal unsafe static elsystem.windows.forms.DialogResult.values CommonDialog_GetStatus(elsystem.windows.forms.CommonDialog* self)
     {
         return (elsystem.windows.forms.DialogResult.values)(*(System.Int32*)((byte*)self + 40));
     }
 
-    internal unsafe static void iuv(elsystem.windows.forms.CommonDialog* self, elsystem.windows.forms.DialogResult.values eStatus)
+    internal unsafe static void CommonDialog_SetStatus(elsystem.windows.forms.CommonDialog* self, elsystem.windows.forms.DialogResult.values eStatus)
     {
         *(System.Int32*)((byte*)self + 40) = (System.Int32)eStatus;
     }
 
-    internal unsafe static void iuy(elsystem.windows.forms.CommonDialog* self)
+    internal unsafe static void CommonDialog_RaiseHelpRequest(elsystem.windows.forms.CommonDialog* self)
     {
         uint num = (uint)(*(System.Int32*)((byte*)self + 36));
         if (0u != num)
         {
-            lmm(num, (elsystem.Object*)self, 0);
+            OnEventHandler_Raise(num, (elsystem.Object*)self, 0);
         }
     }
 
-    internal unsafe static void ivd(elsystem.windows.forms.CommonDialog* self, int lParam)
+    internal unsafe static void CommonDialog_OnNotify(elsystem.windows.forms.CommonDialog* self, int lParam)
     {
-        if (lParam == 23) // HelpRequest: code 23, posted by lkz
+        if (lParam == 23) // HelpRequest: code 23, posted by NotifyHelpRequest
         {
-            iuy(self);
+            CommonDialog_RaiseHelpRequest(self);
         }
     }
 
-    internal unsafe static void iuz(elsystem.windows.forms.CommonDialog* self)
+    internal unsafe static void CommonDialog_FinalConstruct(elsystem.windows.forms.CommonDialog* self)
     {
-        lnd((elsystem.DotNetObject*)self);
+        DotNetObject_FinalConstruct((elsystem.DotNetObject*)self);
     }
 
-    internal unsafe static void iva(elsystem.windows.forms.CommonDialog* self)
+    internal unsafe static void CommonDialog_Construct(elsystem.windows.forms.CommonDialog* self)
     {
-        lne((elsystem.DotNetObject*)self);
+        DotNetObject_Construct((elsystem.DotNetObject*)self);
         *(System.Int32*)((byte*)self + 72) = 0;
         *(System.Int32*)((byte*)self + 40) = 0;
         *(sbyte*)((byte*)self + 76) = 0;
@@ -411,7 +411,7 @@ internal partial class Module1
         {
             if (ptr != null)
             {
-                HiddenMsgWindow* ptr2 = lhp(ptr);
+                HiddenMsgWindow* ptr2 = HiddenMsgWindow_Construct(ptr);
                 num = (int)ptr2;
             }
             else
@@ -424,18 +424,18 @@ internal partial class Module1
         {
             if (!flag)
             {
-                ___CxxCallUnwindDelDtor(&itt, ptr);
+                ___CxxCallUnwindDelDtor(&OperatorDelete, ptr);
             }
         }
         *(System.Int32*)((byte*)self + 68) = num;
     }
 
-    internal unsafe static int ive(elsystem.windows.forms.CommonDialog* self, elsystem.windows.forms.OnEventHandler** ppRetVal)
+    internal unsafe static int CommonDialog_GetHelpRequest(elsystem.windows.forms.CommonDialog* self, elsystem.windows.forms.OnEventHandler** ppRetVal)
     {
         elsystem.windows.forms.CommonDialog* ptr = (elsystem.windows.forms.CommonDialog*)((byte*)self + 36);
         if (0 == *(System.Int32*)ptr)
         {
-            int num = iur((elsystem.windows.forms.OnEventHandler**)ptr);
+            int num = OnEventHandler_CreateInstance((elsystem.windows.forms.OnEventHandler**)ptr);
             if (num != 1)
             {
                 return num;
@@ -443,24 +443,24 @@ internal partial class Module1
         }
         if (null != ppRetVal)
         {
-            lmj((elsystem.Object**)ppRetVal, *(System.Int32*)ptr);
+            AssignReference((elsystem.Object**)ppRetVal, *(System.Int32*)ptr);
         }
         return 1;
     }
 
-    internal unsafe static void ivf(elsystem.windows.forms.CommonDialog* self)
+    internal unsafe static void CommonDialog_FinalRelease(elsystem.windows.forms.CommonDialog* self)
     {
-        lmj((elsystem.Object**)((byte*)self + 32), 0);
-        lmj((elsystem.Object**)((byte*)self + 36), 0);
-        lnf((elsystem.DotNetObject*)self);
+        AssignReference((elsystem.Object**)((byte*)self + 32), 0);
+        AssignReference((elsystem.Object**)((byte*)self + 36), 0);
+        DotNetObject_FinalRelease((elsystem.DotNetObject*)self);
     }
 
-    internal unsafe static int ivg(elsystem.windows.forms.FileDialog* self, elsystem.windows.forms.OnCancelEventHandler** ppRetVal)
+    internal unsafe static int FileDialog_GetFileOk(elsystem.windows.forms.FileDialog* self, elsystem.windows.forms.OnCancelEventHandler** ppRetVal)
     {
         elsystem.windows.forms.FileDialog* ptr = (elsystem.windows.forms.FileDialog*)((byte*)self + 80);
         if (0 == *(System.Int32*)ptr)
         {
-            int num = iup((elsystem.windows.forms.OnCancelEventHandler**)ptr);
+            int num = OnCancelEventHandler_CreateInstance((elsystem.windows.forms.OnCancelEventHandler**)ptr);
             if (num != 1)
             {
                 return num;
@@ -468,79 +468,79 @@ internal partial class Module1
         }
         if (null != ppRetVal)
         {
-            lmj((elsystem.Object**)ppRetVal, *(System.Int32*)ptr);
+            AssignReference((elsystem.Object**)ppRetVal, *(System.Int32*)ptr);
         }
         return 1;
     }
 
-    internal unsafe static int ivh(elsystem.windows.forms.FileDialog** ppRetVal)
+    internal unsafe static int FileDialog_CreateInstance(elsystem.windows.forms.FileDialog** ppRetVal)
     {
         return 1;
     }
 
-    internal unsafe static void ivi(elsystem.windows.forms.FileDialog* self)
+    internal unsafe static void FileDialog_FinalConstruct(elsystem.windows.forms.FileDialog* self)
     {
-        lnd((elsystem.DotNetObject*)self);
+        DotNetObject_FinalConstruct((elsystem.DotNetObject*)self);
     }
 
-    internal unsafe static void ivk(elsystem.windows.forms.FileDialog* self, int lParam)
+    internal unsafe static void FileDialog_OnNotify(elsystem.windows.forms.FileDialog* self, int lParam)
     {
         if (lParam != 22)
         {
-            ivd((elsystem.windows.forms.CommonDialog*)self, lParam);
+            CommonDialog_OnNotify((elsystem.windows.forms.CommonDialog*)self, lParam);
             return;
         }
         *(sbyte*)((byte*)self + 76) = 0;
-        ivj(self);
+        FileDialog_RaiseFileOk(self);
     }
 
-    internal unsafe static void ivj(elsystem.windows.forms.FileDialog* self)
+    internal unsafe static void FileDialog_RaiseFileOk(elsystem.windows.forms.FileDialog* self)
     {
         uint handler = (uint)(*(System.Int32*)((byte*)self + 80));
         if (0u != handler)
         {
             elsystem.windows.forms.CancelEventArgs* e = null;
-            ELRuntime.Create((elsystem.Object**)&e, 32u, (delegate*<elsystem.windows.forms.CancelEventArgs*, void>)&iul, (delegate*<elsystem.windows.forms.CancelEventArgs*, void>)&iuk, (delegate*<elsystem.windows.forms.CancelEventArgs*, void>)&ium);
+            ELRuntime.Create((elsystem.Object**)&e, 32u, (delegate*<elsystem.windows.forms.CancelEventArgs*, void>)&CancelEventArgs_Construct, (delegate*<elsystem.windows.forms.CancelEventArgs*, void>)&CancelEventArgs_FinalConstruct, (delegate*<elsystem.windows.forms.CancelEventArgs*, void>)&CancelEventArgs_FinalRelease);
             ELRuntime.Raise((void*)handler, self, e);
-            *(System.Boolean*)((byte*)self + 76) = iun(e);
-            lmi((elsystem.Object*)e);
+            *(System.Boolean*)((byte*)self + 76) = CancelEventArgs_GetCancel(e);
+            Object_Release((elsystem.Object*)e);
         }
     }
 
-    internal unsafe static void iwb(elsystem.windows.forms.FileDialog* self)
+    internal unsafe static void FileDialog_Construct(elsystem.windows.forms.FileDialog* self)
     {
-        iva((elsystem.windows.forms.CommonDialog*)self);
+        CommonDialog_Construct((elsystem.windows.forms.CommonDialog*)self);
     }
 
-    internal unsafe static void iwr(elsystem.windows.forms.FileDialog* self)
+    internal unsafe static void FileDialog_FinalRelease(elsystem.windows.forms.FileDialog* self)
     {
-        lmj((elsystem.Object**)((byte*)self + 80), 0);
-        lmj((elsystem.Object**)((byte*)self + 32), 0);
-        lmj((elsystem.Object**)((byte*)self + 36), 0);
-        lnf((elsystem.DotNetObject*)self);
+        AssignReference((elsystem.Object**)((byte*)self + 80), 0);
+        AssignReference((elsystem.Object**)((byte*)self + 32), 0);
+        AssignReference((elsystem.Object**)((byte*)self + 36), 0);
+        DotNetObject_FinalRelease((elsystem.DotNetObject*)self);
     }
 
-    internal unsafe static void iwu(elsystem.windows.forms.OpenFileDialog* self)
+    internal unsafe static void OpenFileDialog_FinalConstruct(elsystem.windows.forms.OpenFileDialog* self)
     {
-        lnd((elsystem.DotNetObject*)self);
+        DotNetObject_FinalConstruct((elsystem.DotNetObject*)self);
     }
 
-    internal unsafe static void ixb(elsystem.windows.forms.OpenFileDialog* self)
+    internal unsafe static void OpenFileDialog_Construct(elsystem.windows.forms.OpenFileDialog* self)
     {
-        iva((elsystem.windows.forms.CommonDialog*)self);
+        CommonDialog_Construct((elsystem.windows.forms.CommonDialog*)self);
     }
 
-    internal unsafe static void ixj(elsystem.windows.forms.SaveFileDialog* self)
+    internal unsafe static void SaveFileDialog_Construct(elsystem.windows.forms.SaveFileDialog* self)
     {
-        iva((elsystem.windows.forms.CommonDialog*)self);
+        CommonDialog_Construct((elsystem.windows.forms.CommonDialog*)self);
     }
 
-    internal unsafe static void ixk(elsystem.windows.forms.SaveFileDialog* self)
+    internal unsafe static void SaveFileDialog_FinalConstruct(elsystem.windows.forms.SaveFileDialog* self)
     {
-        lnd((elsystem.DotNetObject*)self);
+        DotNetObject_FinalConstruct((elsystem.DotNetObject*)self);
     }
 
-    internal static void ixq()
+    internal static void AtlThrowLastWin32()
     {
         uint lastError = GetLastError();
         uint num;
@@ -552,216 +552,216 @@ internal partial class Module1
         {
             num = (lastError & 65535U | 2147942400U);
         }
-        iqf((int)num);
+        AtlThrow((int)num);
     }
 
-    internal unsafe static void ixr(CObject* self, CArchive* ar)
+    internal unsafe static void CObject_Serialize(CObject* self, CArchive* ar)
     {
     }
 
-    internal unsafe static int ixs(CDialog* self, uint nIDTemplate, CWnd* pParentWnd)
+    internal unsafe static int CDialog_ConstructFromTemplateId(CDialog* self, uint nIDTemplate, CWnd* pParentWnd)
     {
-        return ixs(self, (ushort)nIDTemplate, pParentWnd);
+        return CDialog_ConstructFromTemplateId(self, (ushort)nIDTemplate, pParentWnd);
     }
 
-    internal static unsafe void iyh()
+    internal static unsafe void InitResourceString15150()
     {
-        cjf = GetStrRes(15150);
+        ResourceString15150 = GetStrRes(15150);
     }
 
-    internal static unsafe void iyi()
+    internal static unsafe void InitResourceString15149()
     {
-        cgw = GetStrRes(15149);
+        ResourceString15149 = GetStrRes(15149);
     }
 
-    internal static unsafe void iyj()
+    internal static unsafe void InitResourceString108()
     {
-        cgc = GetStrRes(108);
+        ResourceString108 = GetStrRes(108);
     }
 
-    internal static unsafe void iyk()
+    internal static unsafe void InitResourceString36929()
     {
-        cfu = GetStringResource(36929);
+        ResourceString36929 = GetStringResource(36929);
     }
 
-    internal static unsafe void iyl()
+    internal static unsafe void InitResourceString36930()
     {
-        cid = GetStringResource(36930);
+        ResourceString36930 = GetStringResource(36930);
     }
 
-    internal static void iym()
+    internal static void InitFourHScrollArrowWidths()
     {
-        cfp = GetSystemMetrics(21) << 2;
+        FourHScrollArrowWidths = GetSystemMetrics(21) << 2;
     }
 
-    internal static unsafe void iyn()
+    internal static unsafe void InitResourceString30984()
     {
-        cey = GetStrRes(30984);
+        ResourceString30984 = GetStrRes(30984);
     }
 
-    internal static unsafe void iyo()
+    internal static unsafe void InitResourceString30985()
     {
-        cfm = GetStrRes(30985);
+        ResourceString30985 = GetStrRes(30985);
     }
 
-    internal static unsafe void iyp()
+    internal static unsafe void InitResourceString30986()
     {
-        cgr = GetStrRes(30986);
+        ResourceString30986 = GetStrRes(30986);
     }
 
-    internal static unsafe void iyq()
+    internal static unsafe void InitResourceString30987()
     {
-        cfn = GetStrRes(30987);
+        ResourceString30987 = GetStrRes(30987);
     }
 
-    internal static unsafe void iyr()
+    internal static unsafe void InitResourceString30988()
     {
-        chs = GetStrRes(30988);
+        ResourceString30988 = GetStrRes(30988);
     }
 
-    internal static unsafe void iys()
+    internal static unsafe void InitResourceString30989()
     {
-        cip = GetStrRes(30989);
+        ResourceString30989 = GetStrRes(30989);
     }
 
-    internal static unsafe void iyt()
+    internal static unsafe void InitResourceString30990()
     {
-        cjr = GetStrRes(30990);
+        ResourceString30990 = GetStrRes(30990);
     }
 
-    internal static unsafe void iyu()
+    internal static unsafe void InitResourceString30991()
     {
-        cff = GetStrRes(30991);
+        ResourceString30991 = GetStrRes(30991);
     }
 
-    internal static unsafe void iyv()
+    internal static unsafe void InitResourceString30992()
     {
-        cfg = GetStrRes(30992);
+        ResourceString30992 = GetStrRes(30992);
     }
 
-    internal static unsafe void iyw()
+    internal static unsafe void InitResourceString30993()
     {
-        cil = GetStrRes(30993);
+        ResourceString30993 = GetStrRes(30993);
     }
 
-    internal static unsafe void iyx()
+    internal static unsafe void InitResourceString30994()
     {
-        ckg = GetStrRes(30994);
+        ResourceString30994 = GetStrRes(30994);
     }
 
-    internal static unsafe void iyy()
+    internal static unsafe void InitResourceString30995()
     {
-        cke = GetStrRes(30995);
+        ResourceString30995 = GetStrRes(30995);
     }
 
-    internal static unsafe void iyz()
+    internal static unsafe void InitResourceString30971()
     {
-        cie = GetStrRes(30971);
+        ResourceString30971 = GetStrRes(30971);
     }
 
-    internal static unsafe void iza()
+    internal static unsafe void InitResourceString30972()
     {
-        cfd = GetStrRes(30972);
+        ResourceString30972 = GetStrRes(30972);
     }
 
-    internal static unsafe void izb()
+    internal static unsafe void InitResourceString30973()
     {
-        cjp = GetStrRes(30973);
+        ResourceString30973 = GetStrRes(30973);
     }
 
-    internal static unsafe void izc()
+    internal static unsafe void InitResourceString30974()
     {
-        cjh = GetStrRes(30974);
+        ResourceString30974 = GetStrRes(30974);
     }
 
-    internal static unsafe void izd()
+    internal static unsafe void InitResourceString30975()
     {
-        cgo = GetStrRes(30975);
+        ResourceString30975 = GetStrRes(30975);
     }
 
-    internal static unsafe void ize()
+    internal static unsafe void InitResourceString30976()
     {
-        cgh = GetStrRes(30976);
+        ResourceString30976 = GetStrRes(30976);
     }
 
-    internal static unsafe void izf()
+    internal static unsafe void InitResourceString30977()
     {
-        clb = GetStrRes(30977);
+        ResourceString30977 = GetStrRes(30977);
     }
 
-    internal static unsafe void izg()
+    internal static unsafe void InitResourceString30978()
     {
-        chd = GetStrRes(30978);
+        ResourceString30978 = GetStrRes(30978);
     }
 
-    internal static unsafe void izh()
+    internal static unsafe void InitResourceString30979()
     {
-        cgt = GetStrRes(30979);
+        ResourceString30979 = GetStrRes(30979);
     }
 
-    internal static unsafe void izi()
+    internal static unsafe void InitResourceString30980()
     {
-        cin = GetStrRes(30980);
+        ResourceString30980 = GetStrRes(30980);
     }
 
-    internal static unsafe void izj()
+    internal static unsafe void InitResourceString30981()
     {
-        cfr = GetStrRes(30981);
+        ResourceString30981 = GetStrRes(30981);
     }
 
-    internal static unsafe void izk()
+    internal static unsafe void InitResourceString30982()
     {
-        cgy = GetStrRes(30982);
+        ResourceString30982 = GetStrRes(30982);
     }
 
-    internal static unsafe void izn()
+    internal static unsafe void InitResourceString16390()
     {
-        chv = GetStrRes(16390);
+        ResourceString16390 = GetStrRes(16390);
     }
 
-    internal static unsafe void izo()
+    internal static unsafe void InitResourceString16391()
     {
-        cgb = GetStrRes(16391);
+        ResourceString16391 = GetStrRes(16391);
     }
 
-    internal static unsafe void izp()
+    internal static unsafe void InitResourceString16392()
     {
-        cfx = GetStrRes(16392);
+        ResourceString16392 = GetStrRes(16392);
     }
 
-    internal static unsafe void izq()
+    internal static unsafe void InitResourceString16393()
     {
-        cfz = GetStrRes(16393);
+        ResourceString16393 = GetStrRes(16393);
     }
 
-    internal static unsafe void izr()
+    internal static unsafe void InitResourceString16394()
     {
-        cld = GetStrRes(16394);
+        ResourceString16394 = GetStrRes(16394);
     }
 
-    internal static unsafe void izs()
+    internal static unsafe void InitResourceString16395()
     {
-        cgi = GetStrRes(16395);
+        ResourceString16395 = GetStrRes(16395);
     }
 
-    internal static unsafe void izt()
+    internal static unsafe void InitResourceString16396()
     {
-        ckt = GetStrRes(16396);
+        ResourceString16396 = GetStrRes(16396);
     }
 
-    internal static unsafe void izv()
+    internal static unsafe void InitResourceString48148()
     {
-        cfh = GetStrRes(48148);
+        ResourceString48148 = GetStrRes(48148);
     }
 
-    internal static unsafe void izw()
+    internal static unsafe void InitResourceString48149()
     {
-        chy = GetStrRes(48149);
+        ResourceString48149 = GetStrRes(48149);
     }
 
-    internal static unsafe int izx(ELCSelectSymbolListDlg* self)
+    internal static unsafe int ELCSelectSymbolListDlg_OnInitDialog(ELCSelectSymbolListDlg* self)
     {
-        lnz((CSelectSymbolListDlg*)self);
+        CSelectSymbolListDlg_OnInitDialog((CSelectSymbolListDlg*)self);
         int num;
         if (self == null)
         {
@@ -775,64 +775,64 @@ internal partial class Module1
         return 1;
     }
 
-    internal static unsafe void izz(ELCSelectSymbolListDlg* self)
+    internal static unsafe void ELCSelectSymbolListDlg_Destroy(ELCSelectSymbolListDlg* self)
     {
-        lny((CSelectSymbolListDlg*)self);
+        CSelectSymbolListDlg_Destroy((CSelectSymbolListDlg*)self);
     }
 
-    internal static unsafe void jab(elsystem.windows.forms.DialogStatusChangedEventArgs* self)
+    internal static unsafe void DialogStatusChangedEventArgs_FinalConstruct(elsystem.windows.forms.DialogStatusChangedEventArgs* self)
     {
-        lmz((elsystem.EventArgs*)self);
+        EventArgs_FinalConstruct((elsystem.EventArgs*)self);
     }
 
-    internal unsafe static elsystem.windows.forms.DialogResult.values jac(elsystem.windows.forms.DialogStatusChangedEventArgs* self)
+    internal unsafe static elsystem.windows.forms.DialogResult.values DialogStatusChangedEventArgs_GetStatus(elsystem.windows.forms.DialogStatusChangedEventArgs* self)
     {
         return (elsystem.windows.forms.DialogResult.values)(*(System.Int32*)((byte*)self + 28));
     }
 
-    internal unsafe static void jad(elsystem.windows.forms.DialogStatusChangedEventArgs* self)
+    internal unsafe static void DialogStatusChangedEventArgs_Construct(elsystem.windows.forms.DialogStatusChangedEventArgs* self)
     {
-        lmx((elsystem.Object*)self);
+        Object_Construct((elsystem.Object*)self);
         *(System.Int32*)((byte*)self + 28) = 0;
     }
 
-    internal unsafe static void jae(elsystem.windows.forms.DialogStatusChangedEventArgs* self)
+    internal unsafe static void DialogStatusChangedEventArgs_FinalRelease(elsystem.windows.forms.DialogStatusChangedEventArgs* self)
     {
-        lmy((elsystem.Object*)self);
+        Object_FinalRelease((elsystem.Object*)self);
     }
 
-    internal unsafe static void jag(elsystem.windows.forms.OnStatusChangedEventHandler* self)
+    internal unsafe static void OnStatusChangedEventHandler_Construct(elsystem.windows.forms.OnStatusChangedEventHandler* self)
     {
-        lnc((elsystem.ELEvent*)self);
+        ELEvent_Construct((elsystem.ELEvent*)self);
     }
 
-    internal unsafe static int jaf(elsystem.windows.forms.OnStatusChangedEventHandler** ppRetVal)
+    internal unsafe static int OnStatusChangedEventHandler_CreateInstance(elsystem.windows.forms.OnStatusChangedEventHandler** ppRetVal)
     {
-        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnStatusChangedEventHandler*, void>)&jag);
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnStatusChangedEventHandler*, void>)&OnStatusChangedEventHandler_Construct);
     }
 
-    internal unsafe static void jai(elsystem.windows.forms.SymbolListDialog* self)
+    internal unsafe static void SymbolListDialog_FinalConstruct(elsystem.windows.forms.SymbolListDialog* self)
     {
-        iuz((elsystem.windows.forms.CommonDialog*)self);
+        CommonDialog_FinalConstruct((elsystem.windows.forms.CommonDialog*)self);
     }
 
-    internal unsafe static int jaj(elsystem.windows.forms.SymbolListDialog* self)
+    internal unsafe static int SymbolListDialog_GetSymbolCount(elsystem.windows.forms.SymbolListDialog* self)
     {
-        return (int)lnl(*(System.Int32*)((byte*)self + 80));
+        return (int)CTSStringVectorSize(*(System.Int32*)((byte*)self + 80));
     }
 
-    internal unsafe static void jal(elsystem.windows.forms.SymbolListDialog* self)
+    internal unsafe static void SymbolListDialog_Construct(elsystem.windows.forms.SymbolListDialog* self)
     {
-        iva((elsystem.windows.forms.CommonDialog*)self);
+        CommonDialog_Construct((elsystem.windows.forms.CommonDialog*)self);
         InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)self + 44));
         bool flag = false;
-        std.fj* ptr = (std.fj*)@new(16u);
+        std.CTSStringVector* ptr = (std.CTSStringVector*)@new(16u);
         int num;
         try
         {
             if (ptr != null)
             {
-                std.fj* ptr2 = lnj(ptr);
+                std.CTSStringVector* ptr2 = CTSStringVectorConstruct(ptr);
                 num = (int)ptr2;
             }
             else
@@ -854,7 +854,7 @@ internal partial class Module1
         {
             if ((CTSString*)((byte*)self + 84) != null)
             {
-                isd((CTSString*)((byte*)self + 84), "");
+                CTSString_Construct((CTSString*)((byte*)self + 84), "");
             }
             flag2 = true;
         }
@@ -867,30 +867,30 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void jao(elsystem.windows.forms.SymbolListDialog* self, CTSString* strSymbol)
+    internal unsafe static void SymbolListDialog_AddSymbol(elsystem.windows.forms.SymbolListDialog* self, CTSString* strSymbol)
     {
         elsystem.windows.forms.SymbolListDialog* ptr = (elsystem.windows.forms.SymbolListDialog*)((byte*)self + 44);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
-        lno(*(System.Int32*)((byte*)self + 80), strSymbol);
+        CTSStringVectorPushBack(*(System.Int32*)((byte*)self + 80), strSymbol);
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
     }
 
-    internal unsafe static void jaq(elsystem.windows.forms.SymbolListDialog* self)
+    internal unsafe static void SymbolListDialog_ClearSymbols(elsystem.windows.forms.SymbolListDialog* self)
     {
         elsystem.windows.forms.SymbolListDialog* ptr = (elsystem.windows.forms.SymbolListDialog*)((byte*)self + 44);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
-        lnp(*(System.Int32*)((byte*)self + 80));
+        CTSStringVectorClear(*(System.Int32*)((byte*)self + 80));
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
     }
 
-    internal unsafe static ATL.ip* jas(ATL.ip* self, char* psz)
+    internal unsafe static ATL.CW2A* AnsiStringBuffer_Construct(ATL.CW2A* self, char* psz)
     {
         *(int*)self = (int)((byte*)self + 4);
-        jav(self, psz, 3u);
+        AnsiStringBuffer_Initialize(self, psz, 3u);
         return self;
     }
 
-    internal unsafe static void jat(ATL.ip* self)
+    internal unsafe static void AnsiStringBuffer_Destroy(ATL.CW2A* self)
     {
         sbyte* ptr = (sbyte*)*(int*)self;
         if (ptr != (void*)((byte*)self + 4))
@@ -899,12 +899,12 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static sbyte* jau(ATL.ip* self)
+    internal unsafe static sbyte* AnsiStringBuffer_GetString(ATL.CW2A* self)
     {
         return (sbyte*)*(int*)self;
     }
 
-    internal unsafe static void jav(ATL.ip* self, char* psz, uint nConvertCodePage)
+    internal unsafe static void AnsiStringBuffer_Initialize(ATL.CW2A* self, char* psz, uint nConvertCodePage)
     {
         if (psz == null)
         {
@@ -913,35 +913,35 @@ internal partial class Module1
         }
         int num = lstrlenW(psz) + 1;
         int num2 = num << 2;
-        jaw((sbyte**)self, num2, (sbyte*)((byte*)self + 4), 128);
+        AllocateAnsiBuffer((sbyte**)self, num2, (sbyte*)((byte*)self + 4), 128);
         if (0 == WideCharToMultiByte(nConvertCodePage, 0u, psz, num, *(int*)self, num2, 0, 0))
         {
             if (GetLastError() == 122u)
             {
                 num2 = WideCharToMultiByte(nConvertCodePage, 0u, psz, num, 0, 0, 0, 0);
-                jaw((sbyte**)self, num2, (sbyte*)((byte*)self + 4), 128);
+                AllocateAnsiBuffer((sbyte**)self, num2, (sbyte*)((byte*)self + 4), 128);
                 if (0 != WideCharToMultiByte(nConvertCodePage, 0u, psz, num, *(int*)self, num2, 0, 0))
                 {
                     return;
                 }
             }
-            ixq();
+            AtlThrowLastWin32();
         }
     }
 
-    internal unsafe static void jaw(sbyte** ppBuff, int nLength, sbyte* pszFixedBuffer, int nFixedBufferLength)
+    internal unsafe static void AllocateAnsiBuffer(sbyte** ppBuff, int nLength, sbyte* pszFixedBuffer, int nFixedBufferLength)
     {
         if (ppBuff == null)
         {
-            iqf(-2147024809);
+            AtlThrow(-2147024809);
         }
         if (nLength < 0)
         {
-            iqf(-2147024809);
+            AtlThrow(-2147024809);
         }
         if (pszFixedBuffer == null)
         {
-            iqf(-2147024809);
+            AtlThrow(-2147024809);
         }
         uint num = (uint)(*(int*)ppBuff);
         if ((long)((CTSString*)num) != (long)((CTSString*)pszFixedBuffer))
@@ -951,7 +951,7 @@ internal partial class Module1
                 sbyte* ptr = (sbyte*)_recalloc(num, (uint)nLength, 1u);
                 if (ptr == null)
                 {
-                    iqf(-2147024882);
+                    AtlThrow(-2147024882);
                 }
                 *(int*)ppBuff = (int)ptr;
             }
@@ -971,11 +971,11 @@ internal partial class Module1
         }
         if (*(int*)ppBuff == 0)
         {
-            iqf(-2147024882);
+            AtlThrow(-2147024882);
         }
     }
 
-    internal unsafe static int jay(sbyte* _First1, sbyte* _First2, uint _Count)
+    internal unsafe static int CharTraitsCompare(sbyte* _First1, sbyte* _First2, uint _Count)
     {
         sbyte* ptr = _First2;
         int result = 0;
@@ -1004,39 +1004,39 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void jbn(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self)
+    internal unsafe static void WebBrowserDocumentCompletedEventArgs_FinalConstruct(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self)
     {
-        lmz((elsystem.EventArgs*)self);
+        EventArgs_FinalConstruct((elsystem.EventArgs*)self);
     }
 
-    internal unsafe static void iui(CTlsString* self, int text)
+    internal unsafe static void TlsString_Assign(CTlsString* self, int text)
     {
-        llz(*(System.Int32*)self);
+        FreeRuntimeString(*(System.Int32*)self);
         *(System.Int32*)self = 0;
         if (text != 0)
         {
             uint size = (uint)lstrlenA((sbyte*)text) + 1;
-            *(System.Int32*)self = (int)lma(size);
+            *(System.Int32*)self = (int)AllocRuntimeString(size);
             strcpy_s((sbyte*)*(System.Int32*)self, size, (sbyte*)text);
         }
     }
 
-    internal unsafe static sbyte* jbo(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self)
+    internal unsafe static sbyte* WebBrowserDocumentCompletedEventArgs_GetUrl(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self)
     {
-        CTlsString* ptr = lbe();
-        iui(ptr, *(System.Int32*)((byte*)self + 28));
+        CTlsString* ptr = GetTlsString();
+        TlsString_Assign(ptr, *(System.Int32*)((byte*)self + 28));
         return *(sbyte**)ptr;
     }
 
-    internal unsafe static void jbp(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self)
+    internal unsafe static void WebBrowserDocumentCompletedEventArgs_Construct(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self)
     {
-        lmx((elsystem.Object*)self);
+        Object_Construct((elsystem.Object*)self);
         *(System.Int32*)((byte*)self + 28) = 0;
     }
 
-    internal unsafe static void jbq(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self, sbyte* value)
+    internal unsafe static void WebBrowserDocumentCompletedEventArgs_SetUrl(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self, sbyte* value)
     {
-        llz(*(System.Int32*)((byte*)self + 28));
+        FreeRuntimeString(*(System.Int32*)((byte*)self + 28));
         sbyte* value2 = value;
         if (*value != 0)
         {
@@ -1047,39 +1047,39 @@ internal partial class Module1
             while (*value2 != 0);
         }
         uint num = (uint)((long)value2 - (long)((ulong)value) + 1L);
-        sbyte* ptr = (sbyte*)lma(num);
+        sbyte* ptr = (sbyte*)AllocRuntimeString(num);
         *(System.Int32*)((byte*)self + 28) = (int)((void*)ptr);
         strcpy_s(ptr, num, value);
     }
 
-    internal unsafe static void jbr(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self)
+    internal unsafe static void WebBrowserDocumentCompletedEventArgs_FinalRelease(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self)
     {
-        llz(*(System.Int32*)((byte*)self + 28));
+        FreeRuntimeString(*(System.Int32*)((byte*)self + 28));
         *(System.Int32*)((byte*)self + 28) = 0;
-        lmy((elsystem.Object*)self);
+        Object_FinalRelease((elsystem.Object*)self);
     }
 
-    internal unsafe static void jbt(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self)
+    internal unsafe static void WebBrowserNavigatedEventArgs_FinalConstruct(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self)
     {
-        lmz((elsystem.EventArgs*)self);
+        EventArgs_FinalConstruct((elsystem.EventArgs*)self);
     }
 
-    internal static unsafe sbyte* jbu(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self)
+    internal static unsafe sbyte* WebBrowserNavigatedEventArgs_GetUrl(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self)
     {
-        CTlsString* ptr = lbe();
-        iui(ptr, *(System.Int32*)((byte*)self + 28));
+        CTlsString* ptr = GetTlsString();
+        TlsString_Assign(ptr, *(System.Int32*)((byte*)self + 28));
         return *(sbyte**)ptr;
     }
 
-    internal unsafe static void jbv(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self)
+    internal unsafe static void WebBrowserNavigatedEventArgs_Construct(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self)
     {
-        lmx((elsystem.Object*)self);
+        Object_Construct((elsystem.Object*)self);
         *(System.Int32*)((byte*)self + 28) = 0;
     }
 
-    internal unsafe static void jbw(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self, sbyte* value)
+    internal unsafe static void WebBrowserNavigatedEventArgs_SetUrl(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self, sbyte* value)
     {
-        llz(*(System.Int32*)((byte*)self + 28));
+        FreeRuntimeString(*(System.Int32*)((byte*)self + 28));
         sbyte* value2 = value;
         if (*value != 0)
         {
@@ -1090,40 +1090,40 @@ internal partial class Module1
             while (*value2 != 0);
         }
         uint num = (uint)((long)value2 - (long)((ulong)value) + 1L);
-        sbyte* ptr = (sbyte*)lma(num);
+        sbyte* ptr = (sbyte*)AllocRuntimeString(num);
         *(System.Int32*)((byte*)self + 28) = (int)((void*)ptr);
         strcpy_s(ptr, num, value);
     }
 
-    internal unsafe static void jbx(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self)
+    internal unsafe static void WebBrowserNavigatedEventArgs_FinalRelease(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self)
     {
-        llz(*(System.Int32*)((byte*)self + 28));
+        FreeRuntimeString(*(System.Int32*)((byte*)self + 28));
         *(System.Int32*)((byte*)self + 28) = 0;
-        lmy((elsystem.Object*)self);
+        Object_FinalRelease((elsystem.Object*)self);
     }
 
-    internal unsafe static void jbz(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self)
+    internal unsafe static void WebBrowserNavigatingEventArgs_FinalConstruct(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self)
     {
-        lmz((elsystem.EventArgs*)self);
+        EventArgs_FinalConstruct((elsystem.EventArgs*)self);
     }
 
-    internal static unsafe sbyte* jca(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self)
+    internal static unsafe sbyte* WebBrowserNavigatingEventArgs_GetUrl(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self)
     {
-        CTlsString* ptr = lbe();
-        iui(ptr, *(System.Int32*)((byte*)self + 28));
+        CTlsString* ptr = GetTlsString();
+        TlsString_Assign(ptr, *(System.Int32*)((byte*)self + 28));
         return *(sbyte**)ptr;
     }
 
-    internal unsafe static void jcb(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self)
+    internal unsafe static void WebBrowserNavigatingEventArgs_Construct(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self)
     {
-        lmx((elsystem.Object*)self);
+        Object_Construct((elsystem.Object*)self);
         *(System.Int32*)((byte*)self + 28) = 0;
         *(sbyte*)((byte*)self + 32) = 0;
     }
 
-    internal unsafe static void jcc(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self, sbyte* value)
+    internal unsafe static void WebBrowserNavigatingEventArgs_SetUrl(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self, sbyte* value)
     {
-        llz(*(System.Int32*)((byte*)self + 28));
+        FreeRuntimeString(*(System.Int32*)((byte*)self + 28));
         sbyte* value2 = value;
         if (*value != 0)
         {
@@ -1134,133 +1134,133 @@ internal partial class Module1
             while (*value2 != 0);
         }
         uint num = (uint)((long)value2 - (long)((ulong)value) + 1L);
-        sbyte* ptr = (sbyte*)lma(num);
+        sbyte* ptr = (sbyte*)AllocRuntimeString(num);
         *(System.Int32*)((byte*)self + 28) = (int)((void*)ptr);
         strcpy_s(ptr, num, value);
     }
 
-    internal unsafe static void jcd(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self)
+    internal unsafe static void WebBrowserNavigatingEventArgs_FinalRelease(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self)
     {
-        llz(*(System.Int32*)((byte*)self + 28));
+        FreeRuntimeString(*(System.Int32*)((byte*)self + 28));
         *(System.Int32*)((byte*)self + 28) = 0;
-        lmy((elsystem.Object*)self);
+        Object_FinalRelease((elsystem.Object*)self);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool jce(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self)
+    internal unsafe static bool WebBrowserNavigatingEventArgs_GetCancel(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self)
     {
         return *(byte*)((byte*)self + 32) != 0;
     }
 
-    internal unsafe static void jcf(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self, [MarshalAs(UnmanagedType.U1)] bool value)
+    internal unsafe static void WebBrowserNavigatingEventArgs_SetCancel(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self, [MarshalAs(UnmanagedType.U1)] bool value)
     {
         *(System.Boolean*)((byte*)self + 32) = value;
     }
 
-    internal unsafe static void jch(elsystem.windows.forms.WebBrowserProgressChangedEventArgs* self)
+    internal unsafe static void WebBrowserProgressChangedEventArgs_FinalConstruct(elsystem.windows.forms.WebBrowserProgressChangedEventArgs* self)
     {
-        lmz((elsystem.EventArgs*)self);
+        EventArgs_FinalConstruct((elsystem.EventArgs*)self);
     }
 
-    internal unsafe static void jci(elsystem.windows.forms.WebBrowserProgressChangedEventArgs* self)
+    internal unsafe static void WebBrowserProgressChangedEventArgs_Construct(elsystem.windows.forms.WebBrowserProgressChangedEventArgs* self)
     {
-        lmx((elsystem.Object*)self);
+        Object_Construct((elsystem.Object*)self);
         *(System.Int64*)((byte*)self + 40) = 0L;
         *(System.Int64*)((byte*)self + 32) = 0L;
     }
 
-    internal unsafe static void jcj(elsystem.windows.forms.WebBrowserProgressChangedEventArgs* self)
+    internal unsafe static void WebBrowserProgressChangedEventArgs_FinalRelease(elsystem.windows.forms.WebBrowserProgressChangedEventArgs* self)
     {
-        lmy((elsystem.Object*)self);
+        Object_FinalRelease((elsystem.Object*)self);
     }
 
-    internal unsafe static long jck(elsystem.windows.forms.WebBrowserProgressChangedEventArgs* self)
+    internal unsafe static long WebBrowserProgressChangedEventArgs_GetCurrentProgress(elsystem.windows.forms.WebBrowserProgressChangedEventArgs* self)
     {
         return *(System.Int64*)((byte*)self + 32);
     }
 
-    internal unsafe static long jcl(elsystem.windows.forms.WebBrowserProgressChangedEventArgs* self)
+    internal unsafe static long WebBrowserProgressChangedEventArgs_GetMaximumProgress(elsystem.windows.forms.WebBrowserProgressChangedEventArgs* self)
     {
         return *(System.Int64*)((byte*)self + 40);
     }
 
-    internal unsafe static void jcn(elsystem.windows.forms.OnCanGoBackChangedEventHandler* self)
+    internal unsafe static void OnCanGoBackChangedEventHandler_Construct(elsystem.windows.forms.OnCanGoBackChangedEventHandler* self)
     {
-        lnc((elsystem.ELEvent*)self);
+        ELEvent_Construct((elsystem.ELEvent*)self);
     }
 
-    internal unsafe static void jcp(elsystem.windows.forms.OnCanGoForwardChangedEventHandler* self)
+    internal unsafe static void OnCanGoForwardChangedEventHandler_Construct(elsystem.windows.forms.OnCanGoForwardChangedEventHandler* self)
     {
-        lnc((elsystem.ELEvent*)self);
+        ELEvent_Construct((elsystem.ELEvent*)self);
     }
 
-    internal unsafe static void jcr(elsystem.windows.forms.OnDocumentCompletedEventHandler* self)
+    internal unsafe static void OnDocumentCompletedEventHandler_Construct(elsystem.windows.forms.OnDocumentCompletedEventHandler* self)
     {
-        lnc((elsystem.ELEvent*)self);
+        ELEvent_Construct((elsystem.ELEvent*)self);
     }
 
-    internal unsafe static void jct(elsystem.windows.forms.OnDocumentTitleChangedEventHandler* self)
+    internal unsafe static void OnDocumentTitleChangedEventHandler_Construct(elsystem.windows.forms.OnDocumentTitleChangedEventHandler* self)
     {
-        lnc((elsystem.ELEvent*)self);
+        ELEvent_Construct((elsystem.ELEvent*)self);
     }
 
-    internal unsafe static void jcv(elsystem.windows.forms.OnNavigatedEventHandler* self)
+    internal unsafe static void OnNavigatedEventHandler_Construct(elsystem.windows.forms.OnNavigatedEventHandler* self)
     {
-        lnc((elsystem.ELEvent*)self);
+        ELEvent_Construct((elsystem.ELEvent*)self);
     }
 
-    internal unsafe static void jcx(elsystem.windows.forms.OnNavigatingEventHandler* self)
+    internal unsafe static void OnNavigatingEventHandler_Construct(elsystem.windows.forms.OnNavigatingEventHandler* self)
     {
-        lnc((elsystem.ELEvent*)self);
+        ELEvent_Construct((elsystem.ELEvent*)self);
     }
 
-    internal unsafe static void jcz(elsystem.windows.forms.OnProgressChangedEventHandler* self)
+    internal unsafe static void OnProgressChangedEventHandler_Construct(elsystem.windows.forms.OnProgressChangedEventHandler* self)
     {
-        lnc((elsystem.ELEvent*)self);
+        ELEvent_Construct((elsystem.ELEvent*)self);
     }
 
-    internal unsafe static void jdb(elsystem.windows.forms.OnStatusTextChangedEventHandler* self)
+    internal unsafe static void OnStatusTextChangedEventHandler_Construct(elsystem.windows.forms.OnStatusTextChangedEventHandler* self)
     {
-        lnc((elsystem.ELEvent*)self);
+        ELEvent_Construct((elsystem.ELEvent*)self);
     }
 
-    internal unsafe static int jcm(elsystem.windows.forms.OnCanGoBackChangedEventHandler** ppRetVal)
+    internal unsafe static int OnCanGoBackChangedEventHandler_CreateInstance(elsystem.windows.forms.OnCanGoBackChangedEventHandler** ppRetVal)
     {
-        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnCanGoBackChangedEventHandler*, void>)&jcn);
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnCanGoBackChangedEventHandler*, void>)&OnCanGoBackChangedEventHandler_Construct);
     }
 
-    internal unsafe static int jco(elsystem.windows.forms.OnCanGoForwardChangedEventHandler** ppRetVal)
+    internal unsafe static int OnCanGoForwardChangedEventHandler_CreateInstance(elsystem.windows.forms.OnCanGoForwardChangedEventHandler** ppRetVal)
     {
-        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnCanGoForwardChangedEventHandler*, void>)&jcp);
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnCanGoForwardChangedEventHandler*, void>)&OnCanGoForwardChangedEventHandler_Construct);
     }
 
-    internal unsafe static int jcq(elsystem.windows.forms.OnDocumentCompletedEventHandler** ppRetVal)
+    internal unsafe static int OnDocumentCompletedEventHandler_CreateInstance(elsystem.windows.forms.OnDocumentCompletedEventHandler** ppRetVal)
     {
-        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnDocumentCompletedEventHandler*, void>)&jcr);
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnDocumentCompletedEventHandler*, void>)&OnDocumentCompletedEventHandler_Construct);
     }
 
-    internal unsafe static int jcs(elsystem.windows.forms.OnDocumentTitleChangedEventHandler** ppRetVal)
+    internal unsafe static int OnDocumentTitleChangedEventHandler_CreateInstance(elsystem.windows.forms.OnDocumentTitleChangedEventHandler** ppRetVal)
     {
-        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnDocumentTitleChangedEventHandler*, void>)&jct);
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnDocumentTitleChangedEventHandler*, void>)&OnDocumentTitleChangedEventHandler_Construct);
     }
 
-    internal unsafe static int jcu(elsystem.windows.forms.OnNavigatedEventHandler** ppRetVal)
+    internal unsafe static int OnNavigatedEventHandler_CreateInstance(elsystem.windows.forms.OnNavigatedEventHandler** ppRetVal)
     {
-        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnNavigatedEventHandler*, void>)&jcv);
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnNavigatedEventHandler*, void>)&OnNavigatedEventHandler_Construct);
     }
 
-    internal unsafe static int jcw(elsystem.windows.forms.OnNavigatingEventHandler** ppRetVal)
+    internal unsafe static int OnNavigatingEventHandler_CreateInstance(elsystem.windows.forms.OnNavigatingEventHandler** ppRetVal)
     {
-        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnNavigatingEventHandler*, void>)&jcx);
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnNavigatingEventHandler*, void>)&OnNavigatingEventHandler_Construct);
     }
 
-    internal unsafe static int jcy(elsystem.windows.forms.OnProgressChangedEventHandler** ppRetVal)
+    internal unsafe static int OnProgressChangedEventHandler_CreateInstance(elsystem.windows.forms.OnProgressChangedEventHandler** ppRetVal)
     {
-        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnProgressChangedEventHandler*, void>)&jcz);
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnProgressChangedEventHandler*, void>)&OnProgressChangedEventHandler_Construct);
     }
 
-    internal unsafe static int jda(elsystem.windows.forms.OnStatusTextChangedEventHandler** ppRetVal)
+    internal unsafe static int OnStatusTextChangedEventHandler_CreateInstance(elsystem.windows.forms.OnStatusTextChangedEventHandler** ppRetVal)
     {
-        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnStatusTextChangedEventHandler*, void>)&jdb);
+        return ELRuntime.CreateEvent(ppRetVal, (delegate*<elsystem.windows.forms.OnStatusTextChangedEventHandler*, void>)&OnStatusTextChangedEventHandler_Construct);
     }
 }

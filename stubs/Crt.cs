@@ -91,15 +91,15 @@ internal unsafe partial class Module1
     internal static void EnterCriticalSection(_RTL_CRITICAL_SECTION* cs) => Monitor.Enter(Section(cs));
     internal static void LeaveCriticalSection(_RTL_CRITICAL_SECTION* cs) => Monitor.Exit(Section(cs));
 
-    // std::_Lockit (mao/map), the facet node destructor (lkp), iterator debugging (llw: none in release).
+    // std::_Lockit, the facet node destructor, iterator debugging (none in release).
     private static readonly object s_lockit = new object();
-    internal static void mao(int kind) => Monitor.Enter(s_lockit);
-    internal static void map(int kind) => Monitor.Exit(s_lockit);
-    internal static void lkp(f._Fac_node* node) => delete(*(int*)((byte*)node + 4));
-    internal static void llw(std._Container_base0* container) { }
+    internal static void Lockit_Lock(int kind) => Monitor.Enter(s_lockit);
+    internal static void Lockit_Unlock(int kind) => Monitor.Exit(s_lockit);
+    internal static void FacetNodeDestructor(f._Fac_node* node) => delete(*(int*)((byte*)node + 4));
+    internal static void OrphanAllIterators(std._Container_base0* container) { }
 
     // std::tr1::shared_ptr (pointer, then _Ref_count_base* with uses at +4): release, uninitialized move.
-    internal static void lbj(std.tr1.kb* ptr)
+    internal static void SharedPtrDecref(std.tr1._Ptr_base* ptr)
     {
         int rep = *(int*)((byte*)ptr + 4);
         if (rep != 0 && Interlocked.Decrement(ref *(int*)(rep + 4)) == 0)
@@ -108,11 +108,11 @@ internal unsafe partial class Module1
             delete(rep);
         }
     }
-    internal static std.tr1.jz* lbx(std.tr1.jz* first, std.tr1.jz* last, std.tr1.jz* dest, std.ka* alloc, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static std.tr1.shared_ptr* UninitializedMove(std.tr1.shared_ptr* first, std.tr1.shared_ptr* last, std.tr1.shared_ptr* dest, std.SharedPtrAllocator* alloc, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         uint count = (uint)((byte*)last - (byte*)first);
         memmove(dest, first, count);
-        return (std.tr1.jz*)((byte*)dest + count);
+        return (std.tr1.shared_ptr*)((byte*)dest + count);
     }
 
     // std::string::assign(const string&, pos, count) on the 28-byte layout (buffer or pointer, size, capacity).
@@ -120,7 +120,7 @@ internal unsafe partial class Module1
     {
         uint size = (uint)*(int*)((byte*)right + 16);
         sbyte* data = 16u <= (uint)*(int*)((byte*)right + 20) ? (sbyte*)*(int*)right : (sbyte*)right;
-        isw((std.fa*)self, data + pos, Math.Min(count, size - pos));
+        StringAssignChars((std.xstring*)self, data + pos, Math.Min(count, size - pos));
     }
 
     // C++/CLI's atexit lists: run when the process (or the AppDomain) ends.
@@ -141,7 +141,7 @@ internal unsafe partial class Module1
     internal static void AfxThrowArchiveException(int cause, sbyte* fileName) => throw new System.IO.EndOfStreamException("CArchive exception " + cause);
 
     // CArchive over a memory buffer: +0 cursor, +4 end, +24 flags (bit 0 set = loading).
-    internal static uint lsb(CArchive* ar, void* buffer, uint count)
+    internal static uint CArchive_Read(CArchive* ar, void* buffer, uint count)
     {
         byte* cursor = (byte*)*(int*)ar;
         count = Math.Min(count, (uint)(*(int*)((byte*)ar + 4) - (int)cursor));
@@ -149,7 +149,7 @@ internal unsafe partial class Module1
         *(int*)ar = (int)(cursor + count);
         return count;
     }
-    internal static void lsc(CArchive* ar, void* buffer, uint count)
+    internal static void CArchive_Write(CArchive* ar, void* buffer, uint count)
     {
         if (*(int*)ar + count > (uint)*(int*)((byte*)ar + 4)) AfxThrowArchiveException(2, null);
         memmove((void*)*(int*)ar, buffer, count);
@@ -157,8 +157,8 @@ internal unsafe partial class Module1
     }
 
     // CPlex::FreeDataChain: blocks linked through their first 4 bytes.
-    internal static void lsk(int plex) => lsk((CPlex*)plex);
-    internal static void lsk(CPlex* plex)
+    internal static void CPlex_FreeDataChain(int plex) => CPlex_FreeDataChain((CPlex*)plex);
+    internal static void CPlex_FreeDataChain(CPlex* plex)
     {
         while (plex != null)
         {
@@ -169,30 +169,30 @@ internal unsafe partial class Module1
     }
 
     // CSingleLock's destructor: unlocks the critical section it holds (+4) if locked (+8).
-    internal static void lrq(CSingleLock* self)
+    internal static void CSingleLock_Unlock(CSingleLock* self)
     {
         if (*(int*)((byte*)self + 8) != 0) LeaveCriticalSection((_RTL_CRITICAL_SECTION*)*(int*)((byte*)self + 4));
         *(int*)((byte*)self + 8) = 0;
     }
 
     // ATL/CTSString strings: a char* in the first 4 bytes.
-    internal static void lkx(ATL.ba* self) => lkx(self, null);
-    internal static void lkx(ATL.ba* target, ATL.ba* source)
+    internal static void CString_Construct(ATL.CString* self) => CString_CopyConstruct(self, null);
+    internal static void CString_CopyConstruct(ATL.CString* target, ATL.CString* source)
     {
         sbyte* text = source != null ? (sbyte*)*(int*)source : null;
         uint size = text != null ? (uint)lstrlenA(text) + 1 : 1;
-        sbyte* copy = (sbyte*)lma(size);
+        sbyte* copy = (sbyte*)AllocRuntimeString(size);
         if (text != null) strcpy_s(copy, size, text);
         *(int*)target = (int)copy;
     }
-    internal static void lla(ATL.ba* self) { llz(*(int*)self); *(int*)self = 0; }
-    internal static sbyte* lmp(ATL.dz* self) => (sbyte*)*(int*)self;
-    internal static sbyte* lms(ATL.bb* self) => (sbyte*)*(int*)self;
-    internal static void lmr(ATL.ea* self) => lla((ATL.ba*)self);
+    internal static void CString_Destroy(ATL.CString* self) { FreeRuntimeString(*(int*)self); *(int*)self = 0; }
+    internal static sbyte* CSimpleStringA_GetString(ATL.CSimpleStringA* self) => (sbyte*)*(int*)self;
+    internal static sbyte* CSimpleString_GetString(ATL.CSimpleString* self) => (sbyte*)*(int*)self;
+    internal static void CStringA_Destroy(ATL.CStringA* self) => CString_Destroy((ATL.CString*)self);
 
     // The platform's symbol list dialog (CSelectSymbolListDlg): OnInitDialog, destructor.
-    internal static int lnz(CSelectSymbolListDlg* self) => 1;
-    internal static void lny(CSelectSymbolListDlg* self) { }
+    internal static int CSelectSymbolListDlg_OnInitDialog(CSelectSymbolListDlg* self) => 1;
+    internal static void CSelectSymbolListDlg_Destroy(CSelectSymbolListDlg* self) { }
 
     // Win32 icons and AfxGetResourceHandle for FormCreatorThread (no resources here: the application icon).
     internal static void* GetResourceHandle() => null;

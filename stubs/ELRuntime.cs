@@ -153,7 +153,7 @@ internal static unsafe class ELRuntime
         Object* obj = New(size, finalRelease);
         if (construct != null) ((delegate*<void*, void>)construct)(obj);
         if (finalConstruct != null) ((delegate*<void*, void>)finalConstruct)(obj);
-        Module1.lmj(ppRetVal, obj);
+        Module1.AssignReference(ppRetVal, obj);
         return 1;
     }
 
@@ -200,7 +200,7 @@ internal static unsafe class ELRuntime
         }
     }
 
-    // The event object an event getter creates (lpb, lrh, … and the library's own iup, jcm, kwl, …).
+    // The event object an event getter creates (OnClickEventHandler_CreateInstance, OnSelectedIndexChangedEventHandler_CreateInstance, … and the library's own OnCancelEventHandler_CreateInstance, OnCanGoBackChangedEventHandler_CreateInstance, OnScrollEventHandler_CreateInstance, …).
     public static int CreateEvent(void* ppRetVal, void* construct)
     {
         return Create((Object**)ppRetVal, 32u, construct, null, null);
@@ -281,54 +281,54 @@ internal partial class Module1
     }
 
     // The native entry points the controls call with their EL handle; each posts its event code.
-    internal static void llk(uint handle) => Notify(handle, 1);         // click
-    internal static void llp(uint handle) => Notify(handle, 2);         // selected index changed
-    internal static void lls(uint handle) => Notify(handle, 3);         // value changed
-    internal static void lmf(uint handle) => Notify(handle, 4);         // slider scroll
-    internal static void llu(uint handle) => Notify(handle, 5);         // form resize
-    internal static void lmh(uint handle, int index) => Notify(handle, 14, index); // tab page deselected (changing)
-    internal static void lmg(uint handle) => Notify(handle, 15);        // tab page selected (changed)
-    internal static void lll(uint handle) => Notify(handle, 16);        // chart mouse hover
-    internal static void llm(uint handle) => Notify(handle, 17);        // chart mouse move
-    internal static void lln(uint handle) => Notify(handle, 18);        // chart mouse down
-    internal static void llo(uint handle) => Notify(handle, 19);        // chart mouse up
-    internal static void llt(uint handle) => Notify(handle, 20);        // form closing
-    internal static void llv(uint handle) => Notify(handle, 21);        // form activated
-    internal static void lky(uint handle) => Notify(handle, 22);        // file dialog FileOk
-    internal static void lkz(uint handle) => Notify(handle, 23);        // file dialog HelpRequest
+    internal static void NotifyClick(uint handle) => Notify(handle, 1);         // click
+    internal static void NotifySelectedIndexChanged(uint handle) => Notify(handle, 2);         // selected index changed
+    internal static void NotifyValueChanged(uint handle) => Notify(handle, 3);         // value changed
+    internal static void NotifyScroll(uint handle) => Notify(handle, 4);         // slider scroll
+    internal static void NotifyResize(uint handle) => Notify(handle, 5);         // form resize
+    internal static void NotifyPageChanging(uint handle, int index) => Notify(handle, 14, index); // tab page deselected (changing)
+    internal static void NotifyPageChanged(uint handle) => Notify(handle, 15);        // tab page selected (changed)
+    internal static void NotifyMouseHover(uint handle) => Notify(handle, 16);        // chart mouse hover
+    internal static void NotifyMouseMove(uint handle) => Notify(handle, 17);        // chart mouse move
+    internal static void NotifyMouseDown(uint handle) => Notify(handle, 18);        // chart mouse down
+    internal static void NotifyMouseUp(uint handle) => Notify(handle, 19);        // chart mouse up
+    internal static void NotifyClosing(uint handle) => Notify(handle, 20);        // form closing
+    internal static void NotifyActivated(uint handle) => Notify(handle, 21);        // form activated
+    internal static void NotifyFileOk(uint handle) => Notify(handle, 22);        // file dialog FileOk
+    internal static void NotifyHelpRequest(uint handle) => Notify(handle, 23);        // file dialog HelpRequest
     internal static void OnCellClick(uint handle) => Notify(handle, 25); // DataGridView cell click
 }
 
 // The runtime's exports that Module1 calls: objects and references, strings, events, runtime classes.
 internal unsafe partial class Module1
 {
-    internal static void* lma(uint size) => ELRuntime.Alloc(size);
-    internal static void llz(long text) => ELRuntime.Free((void*)text);
-    internal static void lmi(Object* obj) => ELRuntime.Release(obj);
+    internal static void* AllocRuntimeString(uint size) => ELRuntime.Alloc(size);
+    internal static void FreeRuntimeString(long text) => ELRuntime.Free((void*)text);
+    internal static void Object_Release(Object* obj) => ELRuntime.Release(obj);
 
     // Assigns a reference held in a 4-byte field: adds one to the new object, releases the old one.
-    internal static void lmj(Object** target, Object* value)
+    internal static void AssignReference(Object** target, Object* value)
     {
         if (value != null) Interlocked.Increment(ref *(int*)((byte*)value + 4));
         Object* old = (Object*)*(uint*)target;
         *(uint*)target = (uint)value;
-        lmi(old);
+        Object_Release(old);
     }
 
-    internal static void lmj(Object** target, int value) => lmj(target, (Object*)(uint)value);
+    internal static void AssignReference(Object** target, int value) => AssignReference(target, (Object*)(uint)value);
 
     // Object, EventArgs, ELEvent, ELComponent, DotNetObject: construct, final-construct, final-release.
-    internal static void lmx(Object* self) => *(int*)((byte*)self + 4) = 0;
-    internal static void lsx(Object* self) => lmx(self);
-    internal static void lmy(Object* self) { }
-    internal static void lmz(elsystem.EventArgs* self) { }
-    internal static void lnc(ELEvent* self) => lmx((Object*)self);
-    internal static void lrr(ELComponent* self) => lmx((Object*)self);
-    internal static void lne(DotNetObject* self) { lmx((Object*)self); *(int*)((byte*)self + 28) = 0; }
-    internal static void lnd(DotNetObject* self) { }
+    internal static void Object_Construct(Object* self) => *(int*)((byte*)self + 4) = 0;
+    internal static void Object_FinalConstruct(Object* self) => Object_Construct(self);
+    internal static void Object_FinalRelease(Object* self) { }
+    internal static void EventArgs_FinalConstruct(elsystem.EventArgs* self) { }
+    internal static void ELEvent_Construct(ELEvent* self) => Object_Construct((Object*)self);
+    internal static void ELComponent_Construct(ELComponent* self) => Object_Construct((Object*)self);
+    internal static void DotNetObject_Construct(DotNetObject* self) { Object_Construct((Object*)self); *(int*)((byte*)self + 28) = 0; }
+    internal static void DotNetObject_FinalConstruct(DotNetObject* self) { }
 
     // Frees the managed object's GlobalHandle that the host put at +28.
-    internal static void lnf(DotNetObject* self)
+    internal static void DotNetObject_FinalRelease(DotNetObject* self)
     {
         int handle = *(int*)((byte*)self + 28);
         if (handle != 0) GCHandle.FromIntPtr((System.IntPtr)handle).Free();
@@ -336,56 +336,56 @@ internal unsafe partial class Module1
     }
 
     // Event objects: create one in the field (the getters), raise one (OnNotify, Raise*).
-    internal static int lpb(OnClickEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
-    internal static int lrh(OnSelectedIndexChangedEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
-    internal static int lrx(OnValueChangedEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
-    internal static int lsu(OnLinkClickedEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
-    internal static int ltf(OnTabPageChangedEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
-    internal static int lsl(OnResizeEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
-    internal static int lss(OnCellClickEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
-    internal static int lqo(OnChartClickEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
-    internal static int lqp(OnMouseDownEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
-    internal static int lqq(OnMouseMoveEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
-    internal static int lqr(OnChartMouseHoverEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
-    internal static int lqs(OnMouseUpEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&lnc);
-    internal static void lpa(OnClickEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
-    internal static void lpa(uint h, Object* sender, int e) => ELRuntime.Raise((void*)h, sender, (void*)e);
-    internal static void lrg(OnSelectedIndexChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
-    internal static void lrg(uint h, Object* sender, int e) => ELRuntime.Raise((void*)h, sender, (void*)e);
-    internal static void lrt(OnValueChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
-    internal static void lrt(uint h, Object* sender, int e) => ELRuntime.Raise((void*)h, sender, (void*)e);
-    internal static void lst(uint h, Object* sender, int e) => ELRuntime.Raise((void*)h, sender, (void*)e);
-    internal static void lmm(uint h, Object* sender, int e) => ELRuntime.Raise((void*)h, sender, (void*)e);
-    internal static void lrz(OnResizeEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
-    internal static void loc(OnCanGoBackChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
-    internal static void lod(OnCanGoForwardChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
-    internal static void loe(OnDocumentCompletedEventHandler* h, Object* sender, WebBrowserDocumentCompletedEventArgs* e) => ELRuntime.Raise(h, sender, e);
-    internal static void lof(OnDocumentTitleChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
-    internal static void log(OnNavigatedEventHandler* h, Object* sender, WebBrowserNavigatedEventArgs* e) => ELRuntime.Raise(h, sender, e);
-    internal static void loh(OnNavigatingEventHandler* h, Object* sender, WebBrowserNavigatingEventArgs* e) => ELRuntime.Raise(h, sender, e);
-    internal static void loi(OnProgressChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
-    internal static void loj(OnStatusTextChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static int OnClickEventHandler_CreateInstance(OnClickEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&ELEvent_Construct);
+    internal static int OnSelectedIndexChangedEventHandler_CreateInstance(OnSelectedIndexChangedEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&ELEvent_Construct);
+    internal static int OnValueChangedEventHandler_CreateInstance(OnValueChangedEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&ELEvent_Construct);
+    internal static int OnLinkClickedEventHandler_CreateInstance(OnLinkClickedEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&ELEvent_Construct);
+    internal static int OnTabPageChangedEventHandler_CreateInstance(OnTabPageChangedEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&ELEvent_Construct);
+    internal static int OnResizeEventHandler_CreateInstance(OnResizeEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&ELEvent_Construct);
+    internal static int OnCellClickEventHandler_CreateInstance(OnCellClickEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&ELEvent_Construct);
+    internal static int OnChartClickEventHandler_CreateInstance(OnChartClickEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&ELEvent_Construct);
+    internal static int OnMouseDownEventHandler_CreateInstance(OnMouseDownEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&ELEvent_Construct);
+    internal static int OnMouseMoveEventHandler_CreateInstance(OnMouseMoveEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&ELEvent_Construct);
+    internal static int OnChartMouseHoverEventHandler_CreateInstance(OnChartMouseHoverEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&ELEvent_Construct);
+    internal static int OnMouseUpEventHandler_CreateInstance(OnMouseUpEventHandler** pp) => ELRuntime.CreateEvent(pp, (delegate*<ELEvent*, void>)&ELEvent_Construct);
+    internal static void OnClickEventHandler_Raise(OnClickEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void OnClickEventHandler_Raise(uint h, Object* sender, int e) => ELRuntime.Raise((void*)h, sender, (void*)e);
+    internal static void OnSelectedIndexChangedEventHandler_Raise(OnSelectedIndexChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void OnSelectedIndexChangedEventHandler_Raise(uint h, Object* sender, int e) => ELRuntime.Raise((void*)h, sender, (void*)e);
+    internal static void OnValueChangedEventHandler_Raise(OnValueChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void OnValueChangedEventHandler_Raise(uint h, Object* sender, int e) => ELRuntime.Raise((void*)h, sender, (void*)e);
+    internal static void OnLinkClickedEventHandler_Raise(uint h, Object* sender, int e) => ELRuntime.Raise((void*)h, sender, (void*)e);
+    internal static void OnEventHandler_Raise(uint h, Object* sender, int e) => ELRuntime.Raise((void*)h, sender, (void*)e);
+    internal static void OnResizeEventHandler_Raise(OnResizeEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void OnCanGoBackChangedEventHandler_Raise(OnCanGoBackChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void OnCanGoForwardChangedEventHandler_Raise(OnCanGoForwardChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void OnDocumentCompletedEventHandler_Raise(OnDocumentCompletedEventHandler* h, Object* sender, WebBrowserDocumentCompletedEventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void OnDocumentTitleChangedEventHandler_Raise(OnDocumentTitleChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void OnNavigatedEventHandler_Raise(OnNavigatedEventHandler* h, Object* sender, WebBrowserNavigatedEventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void OnNavigatingEventHandler_Raise(OnNavigatingEventHandler* h, Object* sender, WebBrowserNavigatingEventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void OnProgressChangedEventHandler_Raise(OnProgressChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
+    internal static void OnStatusTextChangedEventHandler_Raise(OnStatusTextChangedEventHandler* h, Object* sender, elsystem.EventArgs* e) => ELRuntime.Raise(h, sender, e);
 
     // Runtime classes the forms create: Color (ARGB at +28), Font, the running AnalysisTechnique.
-    internal static void lqu(elsystem.drawing.Color** pp) => ELRuntime.Create((Object**)pp, 32u, (delegate*<Object*, void>)&lmx, null, null);
-    internal static void lpg(elsystem.drawing.Color* color, int argb) => *(int*)((byte*)color + 28) = argb;
-    internal static void lrs(elsystem.drawing.Font** pp) => ELRuntime.Create((Object**)pp, 32u, (delegate*<Object*, void>)&lmx, null, null);
-    internal static void lnw(AnalysisTechnique** pp) => ELRuntime.Create((Object**)pp, 32u, (delegate*<Object*, void>)&lmx, null, null);
+    internal static void Color_CreateInstance(elsystem.drawing.Color** pp) => ELRuntime.Create((Object**)pp, 32u, (delegate*<Object*, void>)&Object_Construct, null, null);
+    internal static void Color_SetArgb(elsystem.drawing.Color* color, int argb) => *(int*)((byte*)color + 28) = argb;
+    internal static void Font_CreateInstance(elsystem.drawing.Font** pp) => ELRuntime.Create((Object**)pp, 32u, (delegate*<Object*, void>)&Object_Construct, null, null);
+    internal static void AnalysisTechnique_GetRunning(AnalysisTechnique** pp) => ELRuntime.Create((Object**)pp, 32u, (delegate*<Object*, void>)&Object_Construct, null, null);
 
     // Collection type descriptors: the described instance at +28.
-    internal static void lqv(elsystem.elcomponentmodel.CollectionTypeDescriptor* self) => lmx((Object*)self);
-    internal static void lqx(elsystem.elcomponentmodel.CollectionTypeDescriptor* self) { }
-    internal static void lqz(elsystem.elcomponentmodel.CollectionTypeDescriptor* self) => lra(self);
-    internal static void lra(elsystem.elcomponentmodel.CollectionTypeDescriptor* self) => lmj((Object**)((byte*)self + 28), null);
-    internal static sbyte* lqy(elsystem.elcomponentmodel.CollectionTypeDescriptor* self, bool fullName) => GetStrRes(fullName ? 2 : 1);
-    internal static int lqw(elsystem.elcomponentmodel.CollectionTypeDescriptor* self, elsystem.collections.Vector* vCompNames, elsystem.collections.Vector* vLocalVars, elsystem.collections.Vector** ppRetVal)
+    internal static void CollectionTypeDescriptor_Construct(elsystem.elcomponentmodel.CollectionTypeDescriptor* self) => Object_Construct((Object*)self);
+    internal static void CollectionTypeDescriptor_FinalConstruct(elsystem.elcomponentmodel.CollectionTypeDescriptor* self) { }
+    internal static void CollectionTypeDescriptor_FinalRelease(elsystem.elcomponentmodel.CollectionTypeDescriptor* self) => CollectionTypeDescriptor_ReleaseInstance(self);
+    internal static void CollectionTypeDescriptor_ReleaseInstance(elsystem.elcomponentmodel.CollectionTypeDescriptor* self) => AssignReference((Object**)((byte*)self + 28), null);
+    internal static sbyte* CollectionTypeDescriptor_GetTypeName(elsystem.elcomponentmodel.CollectionTypeDescriptor* self, bool fullName) => GetStrRes(fullName ? 2 : 1);
+    internal static int CollectionTypeDescriptor_GetCompletionNames(elsystem.elcomponentmodel.CollectionTypeDescriptor* self, elsystem.collections.Vector* vCompNames, elsystem.collections.Vector* vLocalVars, elsystem.collections.Vector** ppRetVal)
     {
-        lmj((Object**)ppRetVal, (Object*)vCompNames);
+        AssignReference((Object**)ppRetVal, (Object*)vCompNames);
         return 1;
     }
-    internal static int lrb(elsystem.elcomponentmodel.BaseTypeDescriptor* self, Object** ppRetVal)
+    internal static int BaseTypeDescriptor_GetInstance(elsystem.elcomponentmodel.BaseTypeDescriptor* self, Object** ppRetVal)
     {
-        lmj(ppRetVal, *(int*)((byte*)self + 28));
+        AssignReference(ppRetVal, *(int*)((byte*)self + 28));
         return 1;
     }
 
@@ -406,8 +406,8 @@ internal unsafe partial class Module1
 
     // The thread's CTlsString (a char* in its first 4 bytes) that string getters return through.
     [System.ThreadStatic] private static CTlsString* s_tls;
-    internal static CTlsString* lbe() => s_tls != null ? s_tls : (s_tls = (CTlsString*)ELRuntime.Alloc(8));
-    internal static void lbb()
+    internal static CTlsString* GetTlsString() => s_tls != null ? s_tls : (s_tls = (CTlsString*)ELRuntime.Alloc(8));
+    internal static void FreeTlsString()
     {
         if (s_tls != null) TlsStringDeletingDestructor(s_tls, 1u);
         s_tls = null;
@@ -415,25 +415,25 @@ internal unsafe partial class Module1
 
     // The hidden message window each EL control gets, and where the control keeps it (+32).
     private static int s_windows;
-    internal static HiddenMsgWindow* lhp(HiddenMsgWindow* self)
+    internal static HiddenMsgWindow* HiddenMsgWindow_Construct(HiddenMsgWindow* self)
     {
         *(int*)self = Interlocked.Increment(ref s_windows);
         return self;
     }
-    internal static void lrk(Control* control, HiddenMsgWindow* window) => *(int*)((byte*)control + 32) = (int)window;
+    internal static void Control_SetHiddenMsgWindow(Control* control, HiddenMsgWindow* window) => *(int*)((byte*)control + 32) = (int)window;
 
     // The series index a collection hands out (+36 of the EL ChartSeries).
-    internal static void lpy(ChartSeries* series, int index) => *(int*)((byte*)series + 36) = index;
+    internal static void ChartSeries_SetIndex(ChartSeries* series, int index) => *(int*)((byte*)series + 36) = index;
 
     // The symbol list of the SymbolListDialog: count, then a growing array of CTSString.
-    internal static std.fj* lnj(std.fj* self)
+    internal static std.CTSStringVector* CTSStringVectorConstruct(std.CTSStringVector* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = (int)ELRuntime.Alloc(64);
         return self;
     }
-    internal static uint lnl(int list) => *(uint*)list;
-    internal static void lno(int list, CTSString* symbol)
+    internal static uint CTSStringVectorSize(int list) => *(uint*)list;
+    internal static void CTSStringVectorPushBack(int list, CTSString* symbol)
     {
         int count = *(int*)list;
         int* items = (int*)*(int*)(list + 4);
@@ -447,10 +447,10 @@ internal unsafe partial class Module1
         CTSString.CopyConstruct((CTSString*)(items + count), symbol);
         *(int*)list = count + 1;
     }
-    internal static void lnp(int list)
+    internal static void CTSStringVectorClear(int list)
     {
         int* items = (int*)*(int*)(list + 4);
-        for (int i = 0; i < *(int*)list; i++) lla((ATL.ba*)(items + i));
+        for (int i = 0; i < *(int*)list; i++) CString_Destroy((ATL.CString*)(items + i));
         *(int*)list = 0;
     }
 }

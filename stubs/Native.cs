@@ -39,19 +39,18 @@ namespace f { public struct _Fac_node { } }
 
 namespace std
 {
-    [StructLayout(LayoutKind.Sequential, Size = 28)] public struct fa { } // basic_string<char>
-    public struct fh { } public struct fj { } public struct fn { } public struct fo { }
-    public struct ih { } public struct jh { } public struct jk { } public struct jl { } public struct jy { }
-    public struct ka { } public struct _Container_base0 { } public struct _Nonscalar_ptr_iterator_tag { }
+    public struct pair { } public struct CTSStringVector { } public struct TreeValue { } public struct TreeIterator { }
+    public struct ObjectVector { } public struct ObjectVectorConstIterator { } public struct ObjectVectorIterator { } public struct ObjectAllocator { } public struct SharedPtrVector { }
+    public struct SharedPtrAllocator { } public struct _Container_base0 { } public struct _Nonscalar_ptr_iterator_tag { }
     public struct locale { public struct facet { } }
-    namespace tr1 { public struct _Ref_count_base { } public struct jz { } public struct kb { } }
+    namespace tr1 { public struct _Ref_count_base { } public struct shared_ptr { } public struct _Ptr_base { } }
 }
 
 namespace ATL
 {
-    public struct ba { } public struct bb { } public struct dz { } public struct ea { }
-    [StructLayout(LayoutKind.Sequential, Size = 260)] public struct bc { } // CA2W: pointer, 128 wide chars
-    [StructLayout(LayoutKind.Sequential, Size = 132)] public struct ip { } // CW2A: pointer, 128 chars
+    public struct CString { } public struct CSimpleString { } public struct CSimpleStringA { } public struct CStringA { }
+    [StructLayout(LayoutKind.Sequential, Size = 260)] public struct CA2W { } // pointer, 128 wide chars
+    [StructLayout(LayoutKind.Sequential, Size = 132)] public struct CW2A { } // pointer, 128 chars
 }
 
 public struct CObject { }
@@ -64,8 +63,8 @@ public struct CSelectSymbolListDlg { }
 public struct CTlsString { }
 public struct HiddenMsgWindow { }
 public struct __POSITION { }
-public struct eb { public struct CNode { } }
-public struct js { public struct CNode { } }
-public struct jt { public struct CNode { } }
+public struct CPtrList { public struct CNode { } }
+public struct CStringAList { public struct CNode { } }
+public struct CTSStringList { public struct CNode { } }
 public struct type_info { }
 public struct _RTL_CRITICAL_SECTION { }

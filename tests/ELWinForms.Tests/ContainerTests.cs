@@ -20,7 +20,7 @@ public unsafe class ContainerTests
     }
 
     // Panel, table layout, tab control and container control driven from the runtime's thread;
-    // a page change → lmh (deselected) then lmg (selected).
+    // a page change → NotifyPageChanging (deselected) then NotifyPageChanged (selected).
     [Fact]
     public void ContainersAndTabChange()
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 public class DialogTests
 {
-    // The dialogs' options read back; FileOk → lky and HelpRequest → lkz.
+    // The dialogs' options read back; FileOk → NotifyFileOk and HelpRequest → NotifyHelpRequest.
     [Theory]
     [InlineData(false)]
     [InlineData(true)]

@@ -15,7 +15,7 @@ public class ListViewTests
     }
 
     // Columns, rows, insert, sub items, delete, find, sorting and selection from the runtime's thread;
-    // a selection change → llp.
+    // a selection change → NotifySelectedIndexChanged.
     [Fact]
     public void RowsAndSelection()
     {

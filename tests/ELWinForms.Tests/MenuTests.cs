@@ -50,7 +50,7 @@ public class MenuTests
         });
     }
 
-    // The menu is shown at the position from its own thread; a menu item's click → llk.
+    // The menu is shown at the position from its own thread; a menu item's click → NotifyClick.
     [Fact]
     public void MenuShownAndItemClick()
     {

@@ -26,10 +26,10 @@ public unsafe class NativeTests
         s_onArgs((IntPtr)args);
     }
 
-    // An EL string: the runtime's memory (lma), as the EL side gets them.
+    // An EL string: the runtime's memory (AllocRuntimeString), as the EL side gets them.
     private static sbyte* Low(string text)
     {
-        sbyte* copy = (sbyte*)Module1.lma((uint)text.Length + 1);
+        sbyte* copy = (sbyte*)Module1.AllocRuntimeString((uint)text.Length + 1);
         for (int i = 0; i < text.Length; i++) copy[i] = (sbyte)text[i];
         return copy;
     }
@@ -77,23 +77,23 @@ public unsafe class NativeTests
     [Fact]
     public void LifecycleReleasesWhatObjectsHoldAndGettersCreateOnce()
     {
-        var button = (EL.Button*)New(100, (delegate*<EL.Button*, void>)&Module1.jhm, (delegate*<EL.Button*, void>)&Module1.jhn, (delegate*<EL.Button*, void>)&Module1.jho);
+        var button = (EL.Button*)New(100, (delegate*<EL.Button*, void>)&Module1.Button_Construct, (delegate*<EL.Button*, void>)&Module1.Button_FinalConstruct, (delegate*<EL.Button*, void>)&Module1.Button_FinalRelease);
         EL.OnClickEventHandler* first = null, second = null;
-        Module1.jhr(button, &first);
-        Module1.jhr(button, &second);
+        Module1.Button_GetClick(button, &first);
+        Module1.Button_GetClick(button, &second);
         Assert.True(first == second);
         Assert.Equal(3, ELRuntime.RefCount(first));
-        Module1.lmi((ELObject*)first);
-        Module1.lmi((ELObject*)second);
+        Module1.Object_Release((ELObject*)first);
+        Module1.Object_Release((ELObject*)second);
         void* controls = (void*)*(int*)((byte*)button + 84);
-        Module1.lmi((ELObject*)button);
+        Module1.Object_Release((ELObject*)button);
         Assert.Equal(0, ELRuntime.RefCount(first));
         Assert.Equal(0, ELRuntime.RefCount(controls));
 
-        var form = (EL.Form*)New(184, (delegate*<EL.Form*, void>)&Module1.Form_Construct, (delegate*<EL.Form*, void>)&Module1.kbn, (delegate*<EL.Form*, void>)&Module1.Form_FinalRelease);
+        var form = (EL.Form*)New(184, (delegate*<EL.Form*, void>)&Module1.Form_Construct, (delegate*<EL.Form*, void>)&Module1.Form_FinalConstruct, (delegate*<EL.Form*, void>)&Module1.Form_FinalRelease);
         void* backColor = (void*)*(int*)((byte*)form + 164);
         Assert.Equal(-986896, *(int*)((byte*)backColor + 28));
-        Module1.lmi((ELObject*)form);
+        Module1.Object_Release((ELObject*)form);
         Assert.Equal(0, ELRuntime.RefCount(backColor));
     }
 
@@ -101,9 +101,9 @@ public unsafe class NativeTests
     public void ClickSelectionAndValueReachTheElHandler()
     {
         var managed = UiThread.Create(() => new AsyncButton());
-        var button = (EL.Button*)New(100, (delegate*<EL.Button*, void>)&Module1.jhm, (delegate*<EL.Button*, void>)&Module1.jhn, (delegate*<EL.Button*, void>)&Module1.jho);
-        Wire(managed, button, (delegate*<EL.Button*, int, void>)&Module1.jhp);
-        Subscribe(button, (delegate*<EL.Button*, EL.OnClickEventHandler**, int>)&Module1.jhr);
+        var button = (EL.Button*)New(100, (delegate*<EL.Button*, void>)&Module1.Button_Construct, (delegate*<EL.Button*, void>)&Module1.Button_FinalConstruct, (delegate*<EL.Button*, void>)&Module1.Button_FinalRelease);
+        Wire(managed, button, (delegate*<EL.Button*, int, void>)&Module1.Button_OnNotify);
+        Subscribe(button, (delegate*<EL.Button*, EL.OnClickEventHandler**, int>)&Module1.Button_GetClick);
         Assert.Equal(new[] { ((uint)button, 0u) }, Fire(managed, "OnClick", EventArgs.Empty));
 
         var combo = UiThread.Create(() => new AsyncComboBox());
@@ -113,9 +113,9 @@ public unsafe class NativeTests
         Assert.Equal(new[] { ((uint)elCombo, 0u) }, Fire(combo, "OnSelectedIndexChanged", EventArgs.Empty));
 
         var upDown = UiThread.Create(() => new AsyncNumericUpDown());
-        var elUpDown = (EL.NumericUpDown*)New(96, (delegate*<EL.NumericUpDown*, void>)&Module1.NumericUpDownCreate, (delegate*<EL.NumericUpDown*, void>)&Module1.NumericUpDownInit, (delegate*<EL.NumericUpDown*, void>)&Module1.NumericUpDownRelease);
-        Wire(upDown, elUpDown, (delegate*<EL.NumericUpDown*, int, void>)&Module1.NumericUpDownOnNotify);
-        Subscribe(elUpDown, (delegate*<EL.NumericUpDown*, EL.OnValueChangedEventHandler**, int>)&Module1.NumericUpDownGetValueChanged);
+        var elUpDown = (EL.NumericUpDown*)New(96, (delegate*<EL.NumericUpDown*, void>)&Module1.NumericUpDown_Construct, (delegate*<EL.NumericUpDown*, void>)&Module1.NumericUpDown_FinalConstruct, (delegate*<EL.NumericUpDown*, void>)&Module1.NumericUpDown_FinalRelease);
+        Wire(upDown, elUpDown, (delegate*<EL.NumericUpDown*, int, void>)&Module1.NumericUpDown_OnNotify);
+        Subscribe(elUpDown, (delegate*<EL.NumericUpDown*, EL.OnValueChangedEventHandler**, int>)&Module1.NumericUpDown_GetValueChanged);
         Assert.Equal(new[] { ((uint)elUpDown, 0u) }, Fire(upDown, "OnValueChanged", EventArgs.Empty));
     }
 
@@ -123,27 +123,27 @@ public unsafe class NativeTests
     public void SliderScrollFormResizeAndHelpRequestHaveTheirCases()
     {
         var slider = UiThread.Create(() => new AsyncSlider());
-        var elSlider = (EL.Slider*)New(96, (delegate*<EL.Slider*, void>)&Module1.SliderCreate, (delegate*<EL.Slider*, void>)&Module1.SliderInit, (delegate*<EL.Slider*, void>)&Module1.SliderRelease);
-        Wire(slider, elSlider, (delegate*<EL.Slider*, int, void>)&Module1.SliderOnNotify);
-        Subscribe(elSlider, (delegate*<EL.Slider*, EL.OnScrollEventHandler**, int>)&Module1.SliderGetScroll);
+        var elSlider = (EL.Slider*)New(96, (delegate*<EL.Slider*, void>)&Module1.Slider_Construct, (delegate*<EL.Slider*, void>)&Module1.Slider_FinalConstruct, (delegate*<EL.Slider*, void>)&Module1.Slider_FinalRelease);
+        Wire(slider, elSlider, (delegate*<EL.Slider*, int, void>)&Module1.Slider_OnNotify);
+        Subscribe(elSlider, (delegate*<EL.Slider*, EL.OnScrollEventHandler**, int>)&Module1.Slider_GetScroll);
         Assert.Equal(new[] { ((uint)elSlider, 0u) }, Fire(slider, "OnScroll", EventArgs.Empty));
 
         var form = UiThread.Run(() => new AsyncForm());
-        var elForm = (EL.Form*)New(184, (delegate*<EL.Form*, void>)&Module1.Form_Construct, (delegate*<EL.Form*, void>)&Module1.kbn, (delegate*<EL.Form*, void>)&Module1.Form_FinalRelease);
+        var elForm = (EL.Form*)New(184, (delegate*<EL.Form*, void>)&Module1.Form_Construct, (delegate*<EL.Form*, void>)&Module1.Form_FinalConstruct, (delegate*<EL.Form*, void>)&Module1.Form_FinalRelease);
         Wire(form, elForm, (delegate*<EL.Form*, int, void>)&Module1.Form_OnNotify);
         Subscribe(elForm, (delegate*<EL.Form*, EL.OnResizeEventHandler**, int>)&Module1.Form_GetResize);
         Assert.Equal(new[] { ((uint)elForm, 0u) }, Fire(form, "OnResize", EventArgs.Empty));
 
         var dialog = new AsyncOpenFileDialog();
-        var elDialog = (EL.FileDialog*)New(84, (delegate*<EL.FileDialog*, void>)&Module1.iwb, (delegate*<EL.FileDialog*, void>)&Module1.ivi, (delegate*<EL.FileDialog*, void>)&Module1.iwr);
-        Wire(dialog, elDialog, (delegate*<EL.FileDialog*, int, void>)&Module1.ivk);
-        Subscribe(elDialog, (delegate*<EL.CommonDialog*, EL.OnEventHandler**, int>)&Module1.ive);
+        var elDialog = (EL.FileDialog*)New(84, (delegate*<EL.FileDialog*, void>)&Module1.FileDialog_Construct, (delegate*<EL.FileDialog*, void>)&Module1.FileDialog_FinalConstruct, (delegate*<EL.FileDialog*, void>)&Module1.FileDialog_FinalRelease);
+        Wire(dialog, elDialog, (delegate*<EL.FileDialog*, int, void>)&Module1.FileDialog_OnNotify);
+        Subscribe(elDialog, (delegate*<EL.CommonDialog*, EL.OnEventHandler**, int>)&Module1.CommonDialog_GetHelpRequest);
         var ofd = typeof(AsyncCommonDialog).GetField("m_ofd", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
         Assert.Equal(new[] { ((uint)elDialog, 0u) }, Fire(ofd, "OnHelpRequest", EventArgs.Empty));
 
         // FileOk (22): the handler's Cancel comes back in the dialog's flag (+76).
-        Subscribe(elDialog, (delegate*<EL.FileDialog*, EL.OnCancelEventHandler**, int>)&Module1.ivg);
-        s_onArgs = a => Module1.iuo((EL.CancelEventArgs*)a, true);
+        Subscribe(elDialog, (delegate*<EL.FileDialog*, EL.OnCancelEventHandler**, int>)&Module1.FileDialog_GetFileOk);
+        s_onArgs = a => Module1.CancelEventArgs_SetCancel((EL.CancelEventArgs*)a, true);
         var raised = Fire(ofd, "OnFileOk", new System.ComponentModel.CancelEventArgs());
         s_onArgs = a => { };
         Assert.Single(raised);
@@ -155,12 +155,12 @@ public unsafe class NativeTests
     public void TabControlAndDataGridViewCarryTheirArgs()
     {
         var tabs = UiThread.Create(() => { var t = new AsyncTabControl(); t.TabPages.Add("a"); t.TabPages.Add("b"); return t; });
-        var elTabs = (EL.TabControl*)New(100, (delegate*<EL.TabControl*, void>)&Module1.TabControlCreate, (delegate*<EL.TabControl*, void>)&Module1.TabControlInit, (delegate*<EL.TabControl*, void>)&Module1.TabControlRelease);
-        Wire(tabs, elTabs, (delegate*<EL.TabControl*, int, void>)&Module1.TabControlOnNotify);
-        Subscribe(elTabs, (delegate*<EL.TabControl*, EL.OnTabPageChangedEventHandler**, int>)&Module1.TabControlGetPageChangingEvent);
-        Subscribe(elTabs, (delegate*<EL.TabControl*, EL.OnTabPageChangedEventHandler**, int>)&Module1.TabControlGetPageChangedEvent);
+        var elTabs = (EL.TabControl*)New(100, (delegate*<EL.TabControl*, void>)&Module1.TabControl_Construct, (delegate*<EL.TabControl*, void>)&Module1.TabControl_FinalConstruct, (delegate*<EL.TabControl*, void>)&Module1.TabControl_FinalRelease);
+        Wire(tabs, elTabs, (delegate*<EL.TabControl*, int, void>)&Module1.TabControl_OnNotify);
+        Subscribe(elTabs, (delegate*<EL.TabControl*, EL.OnTabPageChangedEventHandler**, int>)&Module1.TabControl_GetPageChanging);
+        Subscribe(elTabs, (delegate*<EL.TabControl*, EL.OnTabPageChangedEventHandler**, int>)&Module1.TabControl_GetPageChanged);
         var seen = new List<(int, int)>();
-        s_onArgs = a => seen.Add(((int)Module1.TabControlEventArgsGetAction((EL.TabControlEventArgs*)a), Module1.TabControlEventArgsGetTabPageIndex((EL.TabControlEventArgs*)a)));
+        s_onArgs = a => seen.Add(((int)Module1.TabControlEventArgs_GetAction((EL.TabControlEventArgs*)a), Module1.TabControlEventArgs_GetTabPageIndex((EL.TabControlEventArgs*)a)));
         s_raised.Clear();
         UiThread.Run(() => tabs.SelectedIndex = 1);
         ELRuntime.Pump();
@@ -188,15 +188,15 @@ public unsafe class NativeTests
     public void ChartMouseReachesTheElHandlerWithTheHit(int code)
     {
         var chart = UiThread.Create(() => new ChartTests.TestChart { Size = new System.Drawing.Size(300, 200) });
-        var elChart = (EL.Chart*)New(120, (delegate*<EL.Chart*, void>)&Module1.jlx, (delegate*<EL.Chart*, void>)&Module1.jly, (delegate*<EL.Chart*, void>)&Module1.jlz);
-        Wire(chart, elChart, (delegate*<EL.Chart*, int, void>)&Module1.jmw);
+        var elChart = (EL.Chart*)New(120, (delegate*<EL.Chart*, void>)&Module1.Chart_Construct, (delegate*<EL.Chart*, void>)&Module1.Chart_FinalConstruct, (delegate*<EL.Chart*, void>)&Module1.Chart_FinalRelease);
+        Wire(chart, elChart, (delegate*<EL.Chart*, int, void>)&Module1.Chart_OnNotify);
         var getters = new Dictionary<int, IntPtr>
         {
-            [1] = (IntPtr)(delegate*<EL.Chart*, EL.OnChartClickEventHandler**, int>)&Module1.jmx,
-            [16] = (IntPtr)(delegate*<EL.Chart*, EL.OnChartMouseHoverEventHandler**, int>)&Module1.jmy,
-            [17] = (IntPtr)(delegate*<EL.Chart*, EL.OnMouseMoveEventHandler**, int>)&Module1.jmz,
-            [18] = (IntPtr)(delegate*<EL.Chart*, EL.OnMouseDownEventHandler**, int>)&Module1.jna,
-            [19] = (IntPtr)(delegate*<EL.Chart*, EL.OnMouseUpEventHandler**, int>)&Module1.jnb,
+            [1] = (IntPtr)(delegate*<EL.Chart*, EL.OnChartClickEventHandler**, int>)&Module1.Chart_GetClick,
+            [16] = (IntPtr)(delegate*<EL.Chart*, EL.OnChartMouseHoverEventHandler**, int>)&Module1.Chart_GetMouseHover,
+            [17] = (IntPtr)(delegate*<EL.Chart*, EL.OnMouseMoveEventHandler**, int>)&Module1.Chart_GetMouseMove,
+            [18] = (IntPtr)(delegate*<EL.Chart*, EL.OnMouseDownEventHandler**, int>)&Module1.Chart_GetMouseDown,
+            [19] = (IntPtr)(delegate*<EL.Chart*, EL.OnMouseUpEventHandler**, int>)&Module1.Chart_GetMouseUp,
         };
         Subscribe(elChart, (void*)getters[code]);
         AsyncChart.InitializeDesignerChartArea(chart, "prices");
@@ -210,7 +210,7 @@ public unsafe class NativeTests
         s_onArgs = a =>
         {
             var e = (EL.ChartControlEventArgs*)a;
-            seen.Add((Module1.jov(e), Module1.jou(e), Module1.jot(e), Module1.jow(e), Module1.jox(e), Module1.joy(e)));
+            seen.Add((Module1.ChartControlEventArgs_GetChartAreaIndex(e), Module1.ChartControlEventArgs_GetChartSeriesIndex(e), Module1.ChartControlEventArgs_GetDataPointIndex(e), Module1.ChartControlEventArgs_GetMouseX(e), Module1.ChartControlEventArgs_GetMouseY(e), Module1.ChartControlEventArgs_GetMouseButton(e)));
         };
         var raised = new List<(uint Sender, uint Args)>();
         foreach (var (message, button, at) in new[] { (ChartTests.WM_MOUSEMOVE, MouseButtons.None, bid), (ChartTests.WM_MOUSEMOVE, MouseButtons.None, off),
@@ -229,28 +229,28 @@ public unsafe class NativeTests
     [Fact]
     public void WebBrowserCodesRaiseTheirEventsWithArgs()
     {
-        var browser = (EL.WebBrowser*)New(164, (delegate*<EL.WebBrowser*, void>)&Module1.jek, (delegate*<EL.WebBrowser*, void>)&Module1.jdo, (delegate*<EL.WebBrowser*, void>)&Module1.jfd);
+        var browser = (EL.WebBrowser*)New(164, (delegate*<EL.WebBrowser*, void>)&Module1.WebBrowser_Construct, (delegate*<EL.WebBrowser*, void>)&Module1.WebBrowser_FinalConstruct, (delegate*<EL.WebBrowser*, void>)&Module1.WebBrowser_FinalRelease);
         uint handle = ++s_next;
-        ELRuntime.Bind(handle, browser, (delegate*<void*, int, void>)(delegate*<EL.WebBrowser*, int, void>)&Module1.jfi);
-        var getters = new[] { (IntPtr)(delegate*<EL.WebBrowser*, EL.OnCanGoBackChangedEventHandler**, int>)&Module1.jdc, (IntPtr)(delegate*<EL.WebBrowser*, EL.OnCanGoForwardChangedEventHandler**, int>)&Module1.jdd,
-            (IntPtr)(delegate*<EL.WebBrowser*, EL.OnDocumentCompletedEventHandler**, int>)&Module1.jde, (IntPtr)(delegate*<EL.WebBrowser*, EL.OnDocumentTitleChangedEventHandler**, int>)&Module1.jdf,
-            (IntPtr)(delegate*<EL.WebBrowser*, EL.OnNavigatedEventHandler**, int>)&Module1.jdg, (IntPtr)(delegate*<EL.WebBrowser*, EL.OnNavigatingEventHandler**, int>)&Module1.jdh,
-            (IntPtr)(delegate*<EL.WebBrowser*, EL.OnProgressChangedEventHandler**, int>)&Module1.jdi, (IntPtr)(delegate*<EL.WebBrowser*, EL.OnStatusTextChangedEventHandler**, int>)&Module1.jdj };
+        ELRuntime.Bind(handle, browser, (delegate*<void*, int, void>)(delegate*<EL.WebBrowser*, int, void>)&Module1.WebBrowser_OnNotify);
+        var getters = new[] { (IntPtr)(delegate*<EL.WebBrowser*, EL.OnCanGoBackChangedEventHandler**, int>)&Module1.WebBrowser_GetCanGoBackChanged, (IntPtr)(delegate*<EL.WebBrowser*, EL.OnCanGoForwardChangedEventHandler**, int>)&Module1.WebBrowser_GetCanGoForwardChanged,
+            (IntPtr)(delegate*<EL.WebBrowser*, EL.OnDocumentCompletedEventHandler**, int>)&Module1.WebBrowser_GetDocumentCompleted, (IntPtr)(delegate*<EL.WebBrowser*, EL.OnDocumentTitleChangedEventHandler**, int>)&Module1.WebBrowser_GetDocumentTitleChanged,
+            (IntPtr)(delegate*<EL.WebBrowser*, EL.OnNavigatedEventHandler**, int>)&Module1.WebBrowser_GetNavigated, (IntPtr)(delegate*<EL.WebBrowser*, EL.OnNavigatingEventHandler**, int>)&Module1.WebBrowser_GetNavigating,
+            (IntPtr)(delegate*<EL.WebBrowser*, EL.OnProgressChangedEventHandler**, int>)&Module1.WebBrowser_GetProgressChanged, (IntPtr)(delegate*<EL.WebBrowser*, EL.OnStatusTextChangedEventHandler**, int>)&Module1.WebBrowser_GetStatusTextChanged };
         foreach (IntPtr getter in getters)
         {
             Subscribe(browser, (void*)getter);
         }
-        Module1.jfr(browser, Low("http://x/"));
+        Module1.WebBrowser_SetUrl(browser, Low("http://x/"));
         *(long*)((byte*)browser + 104) = 40;
         var seen = new List<string>();
         s_onArgs = a =>
         {
             switch (s_raised.Count)
             {
-                case 3: seen.Add(new string(Module1.jbo((EL.WebBrowserDocumentCompletedEventArgs*)a))); break;
-                case 5: seen.Add(new string(Module1.jbu((EL.WebBrowserNavigatedEventArgs*)a))); break;
-                case 6: seen.Add(new string(Module1.jca((EL.WebBrowserNavigatingEventArgs*)a))); Module1.jcf((EL.WebBrowserNavigatingEventArgs*)a, true); break;
-                case 7: seen.Add(Module1.jck((EL.WebBrowserProgressChangedEventArgs*)a).ToString()); break;
+                case 3: seen.Add(new string(Module1.WebBrowserDocumentCompletedEventArgs_GetUrl((EL.WebBrowserDocumentCompletedEventArgs*)a))); break;
+                case 5: seen.Add(new string(Module1.WebBrowserNavigatedEventArgs_GetUrl((EL.WebBrowserNavigatedEventArgs*)a))); break;
+                case 6: seen.Add(new string(Module1.WebBrowserNavigatingEventArgs_GetUrl((EL.WebBrowserNavigatingEventArgs*)a))); Module1.WebBrowserNavigatingEventArgs_SetCancel((EL.WebBrowserNavigatingEventArgs*)a, true); break;
+                case 7: seen.Add(Module1.WebBrowserProgressChangedEventArgs_GetCurrentProgress((EL.WebBrowserProgressChangedEventArgs*)a).ToString()); break;
                 default: seen.Add(a.ToString()); break;
             }
         };
@@ -272,13 +272,13 @@ public unsafe class NativeTests
     {
         // ListView rows from a native CTypedPtrList of strings: nodes (next, prev, char*).
         var listView = UiThread.Create(() => new AsyncListView());
-        var list = (js*)ELRuntime.Alloc(24);
+        var list = (CStringAList*)ELRuntime.Alloc(24);
         int* previous = null;
         foreach (string text in new[] { "AAPL", "MSFT" })
         {
             int* node = (int*)ELRuntime.Alloc(12);
             CTSString.CopyConstruct((CTSString*)(node + 2), null);
-            Module1.isd((CTSString*)(node + 2), text);
+            Module1.CTSString_Construct((CTSString*)(node + 2), text);
             if (previous == null) *(int*)((byte*)list + 4) = (int)node; else *previous = (int)node;
             previous = node;
         }
@@ -290,72 +290,72 @@ public unsafe class NativeTests
         Assert.Equal(("Price", 70, HorizontalAlignment.Center), (header.Text, header.Width, header.TextAlign));
 
         // Tag and parent: references held and given back.
-        var label = (EL.Label*)New(96, (delegate*<EL.Control*, void>)&Module1.Control_Construct, (delegate*<EL.Label*, void>)&Module1.LabelInit, (delegate*<EL.Label*, void>)&Module1.LabelRelease);
-        var tag = New(32, (delegate*<ELObject*, void>)&Module1.lmx, null, null);
+        var label = (EL.Label*)New(96, (delegate*<EL.Control*, void>)&Module1.Control_Construct, (delegate*<EL.Label*, void>)&Module1.Label_FinalConstruct, (delegate*<EL.Label*, void>)&Module1.Label_FinalRelease);
+        var tag = New(32, (delegate*<ELObject*, void>)&Module1.Object_Construct, null, null);
         Module1.Control_SetTag((EL.Control*)label, tag);
         ELObject* back = null;
         Module1.Control_GetTag((EL.Control*)label, &back);
         Assert.True(back == tag);
         Assert.Equal(3, ELRuntime.RefCount(tag));
-        Module1.lmi((ELObject*)label);
+        Module1.Object_Release((ELObject*)label);
         Assert.Equal(2, ELRuntime.RefCount(tag));
 
         // SymbolListDialog's symbols and status.
-        var symbols = (EL.SymbolListDialog*)New(88, (delegate*<EL.SymbolListDialog*, void>)&Module1.jal, (delegate*<EL.SymbolListDialog*, void>)&Module1.jai, null);
+        var symbols = (EL.SymbolListDialog*)New(88, (delegate*<EL.SymbolListDialog*, void>)&Module1.SymbolListDialog_Construct, (delegate*<EL.SymbolListDialog*, void>)&Module1.SymbolListDialog_FinalConstruct, null);
         var symbol = (CTSString*)ELRuntime.Alloc(4);
-        Module1.isd(symbol, "ESZ5");
-        Module1.jao(symbols, symbol);
-        Module1.jao(symbols, symbol);
-        Assert.Equal(2, Module1.jaj(symbols));
-        Module1.jaq(symbols);
-        Assert.Equal(0, Module1.jaj(symbols));
+        Module1.CTSString_Construct(symbol, "ESZ5");
+        Module1.SymbolListDialog_AddSymbol(symbols, symbol);
+        Module1.SymbolListDialog_AddSymbol(symbols, symbol);
+        Assert.Equal(2, Module1.SymbolListDialog_GetSymbolCount(symbols));
+        Module1.SymbolListDialog_ClearSymbols(symbols);
+        Assert.Equal(0, Module1.SymbolListDialog_GetSymbolCount(symbols));
         // A symbol added while another thread holds the list's critical section waits for it.
         IntPtr dialog = (IntPtr)symbols, added = (IntPtr)symbol;
         var section = (_RTL_CRITICAL_SECTION*)((byte*)symbols + 44);
         Module1.EnterCriticalSection(section);
-        var adding = new Thread(() => Module1.jao((EL.SymbolListDialog*)dialog, (CTSString*)added));
+        var adding = new Thread(() => Module1.SymbolListDialog_AddSymbol((EL.SymbolListDialog*)dialog, (CTSString*)added));
         adding.Start();
         Assert.False(adding.Join(200));
         Module1.LeaveCriticalSection(section);
         adding.Join();
-        Assert.Equal(1, Module1.jaj(symbols));
-        Module1.iuv((EL.CommonDialog*)symbols, (EL.DialogResult.values)1);
-        Assert.Equal(1, (int)Module1.iuu((EL.CommonDialog*)symbols));
+        Assert.Equal(1, Module1.SymbolListDialog_GetSymbolCount(symbols));
+        Module1.CommonDialog_SetStatus((EL.CommonDialog*)symbols, (EL.DialogResult.values)1);
+        Assert.Equal(1, (int)Module1.CommonDialog_GetStatus((EL.CommonDialog*)symbols));
     }
 
     [Fact]
     public void NativeHelpersRoundTripTextAndVectors()
     {
-        var str = (std.fa*)ELRuntime.Alloc(28);
-        var other = (std.fa*)ELRuntime.Alloc(28);
+        var str = (std.xstring*)ELRuntime.Alloc(28);
+        var other = (std.xstring*)ELRuntime.Alloc(28);
         foreach (string text in new[] { "short", "a text longer than sixteen bytes" })
         {
             sbyte* bytes = Low(text);
             Module1.StringConstruct(str, bytes);
-            Assert.True(Module1.jga(str, bytes));
+            Assert.True(Module1.StringEqualsText(str, bytes));
             Module1.StringConstruct(other, Low(""));
             Module1.StringMoveAssign(other, str);
             sbyte* data = 16u <= *(uint*)((byte*)other + 20) ? (sbyte*)*(int*)other : (sbyte*)other;
             Assert.Equal(text, new string(data));
-            Module1.ist(other);
+            Module1.StringTidy(other);
 
             // ATL's CW2A / CA2W: 128-character fixed buffers, heap past them.
             string wide = text + new string('w', text.Length > 5 ? 200 : 0);
-            var ip = (ATL.ip*)ELRuntime.Alloc(132);
+            var ip = (ATL.CW2A*)ELRuntime.Alloc(132);
             fixed (char* chars = wide)
             {
-                Module1.jas(ip, chars);
+                Module1.AnsiStringBuffer_Construct(ip, chars);
             }
-            Assert.Equal(wide, new string(Module1.jau(ip)));
-            var bc = (ATL.bc*)ELRuntime.Alloc(260);
-            Module1.WideStringBuffer_Initialize(bc, Module1.jau(ip), 3);
+            Assert.Equal(wide, new string(Module1.AnsiStringBuffer_GetString(ip)));
+            var bc = (ATL.CA2W*)ELRuntime.Alloc(260);
+            Module1.WideStringBuffer_Initialize(bc, Module1.AnsiStringBuffer_GetString(ip), 3);
             Assert.Equal(wide, new string((char*)*(int*)bc));
             Module1.WideStringBuffer_Destroy(bc);
-            Module1.jat(ip);
+            Module1.AnsiStringBuffer_Destroy(ip);
         }
 
         // push_back of an element of the same vector, when it has to grow.
-        var vector = (std.ih*)ELRuntime.Alloc(12);
+        var vector = (std.ObjectVector*)ELRuntime.Alloc(12);
         ELObject* first = (ELObject*)0x1234;
         Module1.VectorPushBack(vector, &first);
         for (int i = 0; i < 5; i++)
@@ -372,7 +372,7 @@ public unsafe class NativeTests
     {
         foreach (bool modal in new[] { false, true })
         {
-            var elForm = (EL.Form*)New(184, (delegate*<EL.Form*, void>)&Module1.Form_Construct, (delegate*<EL.Form*, void>)&Module1.kbn, (delegate*<EL.Form*, void>)&Module1.Form_FinalRelease);
+            var elForm = (EL.Form*)New(184, (delegate*<EL.Form*, void>)&Module1.Form_Construct, (delegate*<EL.Form*, void>)&Module1.Form_FinalConstruct, (delegate*<EL.Form*, void>)&Module1.Form_FinalRelease);
             var updated = new ManualResetEvent(false);
             var closed = new ManualResetEvent(false);
             var creator = new FormCreatorThread(modal, (uint)elForm, closed, updated);
@@ -394,8 +394,8 @@ public unsafe class NativeTests
 
         var appearance = UiThread.Run(() => new Button().FlatAppearance);
         void* source = GlobalHandle.set(appearance);
-        Module1.irx(source, 3);
+        Module1.FlatAppearance_SetBorderSize(source, 3);
         appearance.MouseOverBackColor = System.Drawing.Color.Red;
-        Assert.Equal((3, System.Drawing.Color.Red.ToArgb()), (Module1.irs(source), Module1.irv(source)));
+        Assert.Equal((3, System.Drawing.Color.Red.ToArgb()), (Module1.FlatAppearance_GetBorderSize(source), Module1.FlatAppearance_GetMouseOverBackColor(source)));
     }
 }

@@ -4,7 +4,7 @@ using Xunit;
 
 public class TextAndGridControlTests
 {
-    // Text box, label, link label and group box set from the runtime's thread; a link click → llk.
+    // Text box, label, link label and group box set from the runtime's thread; a link click → NotifyClick.
     [Fact]
     public void TextControlsAndLinkClick()
     {
