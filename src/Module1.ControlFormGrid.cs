@@ -2,17 +2,17 @@ using elsystem.windows.forms;
 
 internal partial class Module1
 {
-    internal unsafe static System.Int32 DataPointCollectionTypeDescriptor_GetCompletionNames(DataPointCollectionTypeDescriptor* descriptor, elsystem.collections.Vector* vCompNames, elsystem.collections.Vector* vLocalVars, elsystem.collections.Vector* *ppRetVal)
+    internal unsafe static int DataPointCollectionTypeDescriptor_GetCompletionNames(DataPointCollectionTypeDescriptor* descriptor, elsystem.collections.Vector* vCompNames, elsystem.collections.Vector* vLocalVars, elsystem.collections.Vector** ppRetVal)
     {
-        return Module1.CollectionTypeDescriptor_GetCompletionNames((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor, vCompNames, vLocalVars, ppRetVal);
+        return CollectionTypeDescriptor_GetCompletionNames((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor, vCompNames, vLocalVars, ppRetVal);
     }
     internal unsafe static void DataPointCollectionTypeDescriptor_ReleaseInstance(DataPointCollectionTypeDescriptor* descriptor)
     {
-        Module1.CollectionTypeDescriptor_ReleaseInstance((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor);
+        CollectionTypeDescriptor_ReleaseInstance((elsystem.elcomponentmodel.CollectionTypeDescriptor*)descriptor);
     }
-    internal unsafe static System.Int32 DataPointCollectionTypeDescriptor_GetInstance(DataPointCollectionTypeDescriptor* descriptor, elsystem.Object* *ppRetVal)
+    internal unsafe static int DataPointCollectionTypeDescriptor_GetInstance(DataPointCollectionTypeDescriptor* descriptor, elsystem.Object** ppRetVal)
     {
-        return Module1.BaseTypeDescriptor_GetInstance((elsystem.elcomponentmodel.BaseTypeDescriptor*)descriptor, ppRetVal);
+        return BaseTypeDescriptor_GetInstance((elsystem.elcomponentmodel.BaseTypeDescriptor*)descriptor, ppRetVal);
     }
     internal unsafe static void DataPointCollectionTypeDescriptor_SetInstance(DataPointCollectionTypeDescriptor* descriptor, elsystem.Object* value)
     {

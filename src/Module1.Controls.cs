@@ -78,17 +78,17 @@ internal partial class Module1
 
     internal static unsafe int LinkLabel_GetLinkClicked(elsystem.windows.forms.LinkLabel* self, elsystem.windows.forms.OnLinkClickedEventHandler** ppRetVal)
     {
-        elsystem.windows.forms.LinkLabel* handlerField = (elsystem.windows.forms.LinkLabel*)((nint)self + 92);
+        elsystem.windows.forms.OnLinkClickedEventHandler** handlerField = (elsystem.windows.forms.OnLinkClickedEventHandler**)((nint)self + 92);
         if (*(int*)handlerField == 0)
         {
-            int result = OnLinkClickedEventHandler_CreateInstance((elsystem.windows.forms.OnLinkClickedEventHandler**)handlerField);
+            int result = OnLinkClickedEventHandler_CreateInstance(handlerField);
             if (result != 1)
             {
                 return result;
             }
         }
 
-        if (!(0 == (nint)ppRetVal))
+        if (ppRetVal != null)
         {
             AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
@@ -203,7 +203,7 @@ internal partial class Module1
         string text;
         AsyncListView listView = (AsyncListView)GlobalHandle.get(Source);
         values = new System.Collections.Generic.List<string>();
-        if (!(0 == (nint)node))
+        if (node != null)
         {
             do
             {
@@ -212,7 +212,7 @@ internal partial class Module1
                 text = new string(CSimpleStringA_GetString((ATL.CSimpleStringA*)((nint)current + 8)));
                 values.Add(text);
             }
-            while (0 != (nint)node);
+            while (node != null);
         }
 
         return GlobalHandle.set(listView.AddRow(values));
@@ -220,17 +220,17 @@ internal partial class Module1
 
     internal static unsafe int ListView_GetSelectedIndexChanged(elsystem.windows.forms.ListView* self, elsystem.windows.forms.OnSelectedIndexChangedEventHandler** ppRetVal)
     {
-        elsystem.windows.forms.ListView* handlerField = (elsystem.windows.forms.ListView*)((nint)self + 92);
+        elsystem.windows.forms.OnSelectedIndexChangedEventHandler** handlerField = (elsystem.windows.forms.OnSelectedIndexChangedEventHandler**)((nint)self + 92);
         if (*(int*)handlerField == 0)
         {
-            int result = OnSelectedIndexChangedEventHandler_CreateInstance((elsystem.windows.forms.OnSelectedIndexChangedEventHandler**)handlerField);
+            int result = OnSelectedIndexChangedEventHandler_CreateInstance(handlerField);
             if (result != 1)
             {
                 return result;
             }
         }
 
-        if (!(0 == (nint)ppRetVal))
+        if (ppRetVal != null)
         {
             AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
@@ -266,7 +266,7 @@ internal partial class Module1
         string text;
         AsyncListView listView = (AsyncListView)GlobalHandle.get(Source);
         values = new System.Collections.Generic.List<string>();
-        if (!(0 == (nint)node))
+        if (node != null)
         {
             do
             {
@@ -275,7 +275,7 @@ internal partial class Module1
                 text = new string(CSimpleString_GetString((ATL.CSimpleString*)((nint)current + 8)));
                 values.Add(text);
             }
-            while (0 != (nint)node);
+            while (node != null);
         }
 
         return GlobalHandle.set(listView.InsertRow(index, values));
@@ -413,17 +413,17 @@ internal partial class Module1
 
     internal static unsafe int MenuItem_GetClick(elsystem.windows.forms.MenuItem* self, elsystem.windows.forms.OnClickEventHandler** ppRetVal)
     {
-        elsystem.windows.forms.MenuItem* handlerField = (elsystem.windows.forms.MenuItem*)((nint)self + 92);
+        elsystem.windows.forms.OnClickEventHandler** handlerField = (elsystem.windows.forms.OnClickEventHandler**)((nint)self + 92);
         if (*(int*)handlerField == 0)
         {
-            int result = OnClickEventHandler_CreateInstance((elsystem.windows.forms.OnClickEventHandler**)handlerField);
+            int result = OnClickEventHandler_CreateInstance(handlerField);
             if (result != 1)
             {
                 return result;
             }
         }
 
-        if (!(0 == (nint)ppRetVal))
+        if (ppRetVal != null)
         {
             AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
@@ -498,17 +498,17 @@ internal partial class Module1
 
     internal static unsafe int NumericUpDown_GetValueChanged(elsystem.windows.forms.NumericUpDown* self, elsystem.windows.forms.OnValueChangedEventHandler** ppRetVal)
     {
-        elsystem.windows.forms.NumericUpDown* handlerField = (elsystem.windows.forms.NumericUpDown*)((nint)self + 92);
+        elsystem.windows.forms.OnValueChangedEventHandler** handlerField = (elsystem.windows.forms.OnValueChangedEventHandler**)((nint)self + 92);
         if (*(int*)handlerField == 0)
         {
-            int result = OnValueChangedEventHandler_CreateInstance((elsystem.windows.forms.OnValueChangedEventHandler**)handlerField);
+            int result = OnValueChangedEventHandler_CreateInstance(handlerField);
             if (result != 1)
             {
                 return result;
             }
         }
 
-        if (!(0 == (nint)ppRetVal))
+        if (ppRetVal != null)
         {
             AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
@@ -615,17 +615,17 @@ internal partial class Module1
 
     internal static unsafe int RadioButton_GetClick(elsystem.windows.forms.RadioButton* self, elsystem.windows.forms.OnClickEventHandler** ppRetVal)
     {
-        elsystem.windows.forms.RadioButton* handlerField = (elsystem.windows.forms.RadioButton*)((nint)self + 92);
+        elsystem.windows.forms.OnClickEventHandler** handlerField = (elsystem.windows.forms.OnClickEventHandler**)((nint)self + 92);
         if (*(int*)handlerField == 0)
         {
-            int result = OnClickEventHandler_CreateInstance((elsystem.windows.forms.OnClickEventHandler**)handlerField);
+            int result = OnClickEventHandler_CreateInstance(handlerField);
             if (result != 1)
             {
                 return result;
             }
         }
 
-        if (!(0 == (nint)ppRetVal))
+        if (ppRetVal != null)
         {
             AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
@@ -663,17 +663,17 @@ internal partial class Module1
 
     internal static unsafe int Slider_GetScroll(elsystem.windows.forms.Slider* self, elsystem.windows.forms.OnScrollEventHandler** ppRetVal)
     {
-        elsystem.windows.forms.Slider* handlerField = (elsystem.windows.forms.Slider*)((nint)self + 92);
+        elsystem.windows.forms.OnScrollEventHandler** handlerField = (elsystem.windows.forms.OnScrollEventHandler**)((nint)self + 92);
         if (*(int*)handlerField == 0)
         {
-            int result = OnScrollEventHandler_CreateInstance((elsystem.windows.forms.OnScrollEventHandler**)handlerField);
+            int result = OnScrollEventHandler_CreateInstance(handlerField);
             if (result != 1)
             {
                 return result;
             }
         }
 
-        if (!(0 == (nint)ppRetVal))
+        if (ppRetVal != null)
         {
             AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
@@ -795,17 +795,17 @@ internal partial class Module1
 
     internal static unsafe int TabControl_GetPageChanging(elsystem.windows.forms.TabControl* self, elsystem.windows.forms.OnTabPageChangedEventHandler** ppRetVal)
     {
-        elsystem.windows.forms.TabControl* handlerField = (elsystem.windows.forms.TabControl*)((nint)self + 92);
+        elsystem.windows.forms.OnTabPageChangedEventHandler** handlerField = (elsystem.windows.forms.OnTabPageChangedEventHandler**)((nint)self + 92);
         if (*(int*)handlerField == 0)
         {
-            int result = OnTabPageChangedEventHandler_CreateInstance((elsystem.windows.forms.OnTabPageChangedEventHandler**)handlerField);
+            int result = OnTabPageChangedEventHandler_CreateInstance(handlerField);
             if (result != 1)
             {
                 return result;
             }
         }
 
-        if (!(0 == (nint)ppRetVal))
+        if (ppRetVal != null)
         {
             AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
@@ -815,17 +815,17 @@ internal partial class Module1
 
     internal static unsafe int TabControl_GetPageChanged(elsystem.windows.forms.TabControl* self, elsystem.windows.forms.OnTabPageChangedEventHandler** ppRetVal)
     {
-        elsystem.windows.forms.TabControl* handlerField = (elsystem.windows.forms.TabControl*)((nint)self + 96);
+        elsystem.windows.forms.OnTabPageChangedEventHandler** handlerField = (elsystem.windows.forms.OnTabPageChangedEventHandler**)((nint)self + 96);
         if (*(int*)handlerField == 0)
         {
-            int result = OnTabPageChangedEventHandler_CreateInstance((elsystem.windows.forms.OnTabPageChangedEventHandler**)handlerField);
+            int result = OnTabPageChangedEventHandler_CreateInstance(handlerField);
             if (result != 1)
             {
                 return result;
             }
         }
 
-        if (!(0 == (nint)ppRetVal))
+        if (ppRetVal != null)
         {
             AssignReference((elsystem.Object**)ppRetVal, (elsystem.Object*)*(int*)handlerField);
         }
@@ -900,9 +900,7 @@ internal partial class Module1
 
     internal static unsafe std.tr1.shared_ptr* VectorUninitializedMove(std.SharedPtrVector* vector, std.tr1.shared_ptr* _First, std.tr1.shared_ptr* _Last, std.tr1.shared_ptr* _Ptr)
     {
-        std._Nonscalar_ptr_iterator_tag tag, emptyTag = default(std._Nonscalar_ptr_iterator_tag);
-        tag = emptyTag;
-        return UninitializedMove(_First, _Last, _Ptr, (std.SharedPtrAllocator*)((nint)vector + 12), 0, tag);
+        return UninitializedMove(_First, _Last, _Ptr, (std.SharedPtrAllocator*)((nint)vector + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static unsafe void* TlsStringDeletingDestructor(CTlsString* text, uint flags)

@@ -125,164 +125,164 @@ internal partial class Module1
 
     internal unsafe static tslib.Nil* Nil_Construct(tslib.Nil* self)
     {
-        return (tslib.Nil*)self;
+        return self;
     }
 
     internal unsafe static ELMeta.ColumnInfo* ColumnInfo_Construct(ELMeta.ColumnInfo* self, sbyte* cszName, int nPos)
     {
         strcpy_s((sbyte*)self, 32u, cszName);
-        *(System.Int32*)((byte*)self + 32) = nPos;
+        *(int*)((byte*)self + 32) = nPos;
         return self;
     }
 
     internal unsafe static void StringTidy(std.xstring* self)
     {
-        if (16u <= (uint)(*(System.Int32*)((byte*)self + 20)))
+        if (16u <= (uint)(*(int*)((byte*)self + 20)))
         {
-            delete((void*)(*(System.Int32*)self));
+            delete((void*)(*(int*)self));
         }
-        *(System.Int32*)((byte*)self + 20) = 15;
-        *(System.Int32*)((byte*)self + 16) = 0;
-        *(SByte*)self = 0;
+        *(int*)((byte*)self + 20) = 15;
+        *(int*)((byte*)self + 16) = 0;
+        *(sbyte*)self = 0;
     }
 
     internal unsafe static std.pair* StringIntPair_Construct(std.pair* self, sbyte** _Val1, int* _Val2)
     {
-        *(System.Int32*)self = *(System.Int32*)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = *(int*)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* SignatureTypePair_Construct(std.pair* self, d.ei* _Val1, ELMeta.eMDSignatureType* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* SignatureTypePair_Construct(std.pair* self, d.az* _Val1, ELMeta.eMDSignatureType* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* SignatureTypePair_Construct(std.pair* self, d.av* _Val1, ELMeta.eMDSignatureType* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* SignatureTypePair_Construct(std.pair* self, d.ay* _Val1, ELMeta.eMDSignatureType* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* SignatureTypePair_Construct(std.pair* self, d.em* _Val1, ELMeta.eMDSignatureType* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* SignatureDataTypePair_Construct(std.pair* self, d.ei* _Val1, ELMeta.eSignatureDataType* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* SignatureDataTypePair_Construct(std.pair* self, d.az* _Val1, ELMeta.eSignatureDataType* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* SignatureDataTypePair_Construct(std.pair* self, d.el* _Val1, ELMeta.eSignatureDataType* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* SignatureDataTypePair_Construct(std.pair* self, d.eh* _Val1, ELMeta.eSignatureDataType* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* SignatureDataTypePair_Construct(std.pair* self, d.eg* _Val1, ELMeta.eSignatureDataType* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* SignatureDataTypePair_Construct(std.pair* self, d.em* _Val1, ELMeta.eSignatureDataType* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* SignatureDataTypePair_Construct(std.pair* self, d.ef* _Val1, ELMeta.eSignatureDataType* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* CommonFlagsPair_Construct(std.pair* self, d.eg* _Val1, ELMeta.eMDCommonFlags* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* CommonFlagsPair_Construct(std.pair* self, d.az* _Val1, ELMeta.eMDCommonFlags* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* CommonFlagsPair_Construct(std.pair* self, d.ef* _Val1, ELMeta.eMDCommonFlags* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* ParamFlagsPair_Construct(std.pair* self, d.ee* _Val1, ELMeta.eMDParamFlags* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* ParamFlagsPair_Construct(std.pair* self, d.el* _Val1, ELMeta.eMDParamFlags* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* ParamFlagsPair_Construct(std.pair* self, d.eg* _Val1, ELMeta.eMDParamFlags* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
     internal unsafe static std.pair* ParamFlagsPair_Construct(std.pair* self, d.av* _Val1, ELMeta.eMDParamFlags* _Val2)
     {
-        *(System.Int32*)self = (System.Int32)_Val1;
-        *(System.Int32*)((byte*)self + 4) = *(System.Int32*)_Val2;
+        *(int*)self = (int)_Val1;
+        *(int*)((byte*)self + 4) = *(int*)_Val2;
         return self;
     }
 
@@ -325,7 +325,7 @@ internal partial class Module1
 
     internal unsafe static void CancelEventArgs_SetCancel(elsystem.windows.forms.CancelEventArgs* self, [MarshalAs(UnmanagedType.U1)] bool value)
     {
-        *(System.Boolean*)((byte*)self + 28) = value;
+        *(bool*)((byte*)self + 28) = value;
     }
 
     internal unsafe static void OnCancelEventHandler_Construct(elsystem.windows.forms.OnCancelEventHandler* self)
@@ -350,10 +350,10 @@ internal partial class Module1
 
     internal unsafe static int CommonDialog_GetStatusChanged(elsystem.windows.forms.CommonDialog* self, elsystem.windows.forms.OnStatusChangedEventHandler** ppRetVal)
     {
-        elsystem.windows.forms.CommonDialog* ptr = (elsystem.windows.forms.CommonDialog*)((byte*)self + 32);
-        if (0 == *(System.Int32*)ptr)
+        elsystem.windows.forms.OnStatusChangedEventHandler** ptr = (elsystem.windows.forms.OnStatusChangedEventHandler**)((byte*)self + 32);
+        if (0 == *(int*)ptr)
         {
-            int num = OnStatusChangedEventHandler_CreateInstance((elsystem.windows.forms.OnStatusChangedEventHandler**)ptr);
+            int num = OnStatusChangedEventHandler_CreateInstance(ptr);
             if (num != 1)
             {
                 return num;
@@ -361,24 +361,24 @@ internal partial class Module1
         }
         if (null != ppRetVal)
         {
-            AssignReference((elsystem.Object**)ppRetVal, *(System.Int32*)ptr);
+            AssignReference((elsystem.Object**)ppRetVal, *(int*)ptr);
         }
         return 1;
     }
 
     internal unsafe static elsystem.windows.forms.DialogResult.values CommonDialog_GetStatus(elsystem.windows.forms.CommonDialog* self)
     {
-        return (elsystem.windows.forms.DialogResult.values)(*(System.Int32*)((byte*)self + 40));
+        return (elsystem.windows.forms.DialogResult.values)(*(int*)((byte*)self + 40));
     }
 
     internal unsafe static void CommonDialog_SetStatus(elsystem.windows.forms.CommonDialog* self, elsystem.windows.forms.DialogResult.values eStatus)
     {
-        *(System.Int32*)((byte*)self + 40) = (System.Int32)eStatus;
+        *(int*)((byte*)self + 40) = (int)eStatus;
     }
 
     internal unsafe static void CommonDialog_RaiseHelpRequest(elsystem.windows.forms.CommonDialog* self)
     {
-        uint num = (uint)(*(System.Int32*)((byte*)self + 36));
+        uint num = (uint)(*(int*)((byte*)self + 36));
         if (0u != num)
         {
             OnEventHandler_Raise(num, (elsystem.Object*)self, 0);
@@ -401,8 +401,8 @@ internal partial class Module1
     internal unsafe static void CommonDialog_Construct(elsystem.windows.forms.CommonDialog* self)
     {
         DotNetObject_Construct((elsystem.DotNetObject*)self);
-        *(System.Int32*)((byte*)self + 72) = 0;
-        *(System.Int32*)((byte*)self + 40) = 0;
+        *(int*)((byte*)self + 72) = 0;
+        *(int*)((byte*)self + 40) = 0;
         *(sbyte*)((byte*)self + 76) = 0;
         HiddenMsgWindow* ptr = (HiddenMsgWindow*)@new(116u);
         bool flag = false;
@@ -411,8 +411,7 @@ internal partial class Module1
         {
             if (ptr != null)
             {
-                HiddenMsgWindow* ptr2 = HiddenMsgWindow_Construct(ptr);
-                num = (int)ptr2;
+                num = (int)HiddenMsgWindow_Construct(ptr);
             }
             else
             {
@@ -427,15 +426,15 @@ internal partial class Module1
                 ___CxxCallUnwindDelDtor(&OperatorDelete, ptr);
             }
         }
-        *(System.Int32*)((byte*)self + 68) = num;
+        *(int*)((byte*)self + 68) = num;
     }
 
     internal unsafe static int CommonDialog_GetHelpRequest(elsystem.windows.forms.CommonDialog* self, elsystem.windows.forms.OnEventHandler** ppRetVal)
     {
-        elsystem.windows.forms.CommonDialog* ptr = (elsystem.windows.forms.CommonDialog*)((byte*)self + 36);
-        if (0 == *(System.Int32*)ptr)
+        elsystem.windows.forms.OnEventHandler** ptr = (elsystem.windows.forms.OnEventHandler**)((byte*)self + 36);
+        if (0 == *(int*)ptr)
         {
-            int num = OnEventHandler_CreateInstance((elsystem.windows.forms.OnEventHandler**)ptr);
+            int num = OnEventHandler_CreateInstance(ptr);
             if (num != 1)
             {
                 return num;
@@ -443,7 +442,7 @@ internal partial class Module1
         }
         if (null != ppRetVal)
         {
-            AssignReference((elsystem.Object**)ppRetVal, *(System.Int32*)ptr);
+            AssignReference((elsystem.Object**)ppRetVal, *(int*)ptr);
         }
         return 1;
     }
@@ -457,10 +456,10 @@ internal partial class Module1
 
     internal unsafe static int FileDialog_GetFileOk(elsystem.windows.forms.FileDialog* self, elsystem.windows.forms.OnCancelEventHandler** ppRetVal)
     {
-        elsystem.windows.forms.FileDialog* ptr = (elsystem.windows.forms.FileDialog*)((byte*)self + 80);
-        if (0 == *(System.Int32*)ptr)
+        elsystem.windows.forms.OnCancelEventHandler** ptr = (elsystem.windows.forms.OnCancelEventHandler**)((byte*)self + 80);
+        if (0 == *(int*)ptr)
         {
-            int num = OnCancelEventHandler_CreateInstance((elsystem.windows.forms.OnCancelEventHandler**)ptr);
+            int num = OnCancelEventHandler_CreateInstance(ptr);
             if (num != 1)
             {
                 return num;
@@ -468,7 +467,7 @@ internal partial class Module1
         }
         if (null != ppRetVal)
         {
-            AssignReference((elsystem.Object**)ppRetVal, *(System.Int32*)ptr);
+            AssignReference((elsystem.Object**)ppRetVal, *(int*)ptr);
         }
         return 1;
     }
@@ -496,13 +495,13 @@ internal partial class Module1
 
     internal unsafe static void FileDialog_RaiseFileOk(elsystem.windows.forms.FileDialog* self)
     {
-        uint handler = (uint)(*(System.Int32*)((byte*)self + 80));
+        uint handler = (uint)(*(int*)((byte*)self + 80));
         if (0u != handler)
         {
             elsystem.windows.forms.CancelEventArgs* e = null;
             ELRuntime.Create((elsystem.Object**)&e, 32u, (delegate*<elsystem.windows.forms.CancelEventArgs*, void>)&CancelEventArgs_Construct, (delegate*<elsystem.windows.forms.CancelEventArgs*, void>)&CancelEventArgs_FinalConstruct, (delegate*<elsystem.windows.forms.CancelEventArgs*, void>)&CancelEventArgs_FinalRelease);
             ELRuntime.Raise((void*)handler, self, e);
-            *(System.Boolean*)((byte*)self + 76) = CancelEventArgs_GetCancel(e);
+            *(bool*)((byte*)self + 76) = CancelEventArgs_GetCancel(e);
             Object_Release((elsystem.Object*)e);
         }
     }
@@ -769,7 +768,7 @@ internal partial class Module1
         }
         else
         {
-            num = *(System.Int32*)((byte*)self + 32);
+            num = *(int*)((byte*)self + 32);
         }
         SetWindowPos(num, -1, 0, 0, 0, 0, 11u);
         return 1;
@@ -787,13 +786,13 @@ internal partial class Module1
 
     internal unsafe static elsystem.windows.forms.DialogResult.values DialogStatusChangedEventArgs_GetStatus(elsystem.windows.forms.DialogStatusChangedEventArgs* self)
     {
-        return (elsystem.windows.forms.DialogResult.values)(*(System.Int32*)((byte*)self + 28));
+        return (elsystem.windows.forms.DialogResult.values)(*(int*)((byte*)self + 28));
     }
 
     internal unsafe static void DialogStatusChangedEventArgs_Construct(elsystem.windows.forms.DialogStatusChangedEventArgs* self)
     {
         Object_Construct((elsystem.Object*)self);
-        *(System.Int32*)((byte*)self + 28) = 0;
+        *(int*)((byte*)self + 28) = 0;
     }
 
     internal unsafe static void DialogStatusChangedEventArgs_FinalRelease(elsystem.windows.forms.DialogStatusChangedEventArgs* self)
@@ -818,7 +817,7 @@ internal partial class Module1
 
     internal unsafe static int SymbolListDialog_GetSymbolCount(elsystem.windows.forms.SymbolListDialog* self)
     {
-        return (int)CTSStringVectorSize(*(System.Int32*)((byte*)self + 80));
+        return (int)CTSStringVectorSize(*(int*)((byte*)self + 80));
     }
 
     internal unsafe static void SymbolListDialog_Construct(elsystem.windows.forms.SymbolListDialog* self)
@@ -832,8 +831,7 @@ internal partial class Module1
         {
             if (ptr != null)
             {
-                std.CTSStringVector* ptr2 = CTSStringVectorConstruct(ptr);
-                num = (int)ptr2;
+                num = (int)CTSStringVectorConstruct(ptr);
             }
             else
             {
@@ -848,7 +846,7 @@ internal partial class Module1
                 delete(ptr);
             }
         }
-        *(System.Int32*)((byte*)self + 80) = num;
+        *(int*)((byte*)self + 80) = num;
         bool flag2 = false;
         try
         {
@@ -869,18 +867,18 @@ internal partial class Module1
 
     internal unsafe static void SymbolListDialog_AddSymbol(elsystem.windows.forms.SymbolListDialog* self, CTSString* strSymbol)
     {
-        elsystem.windows.forms.SymbolListDialog* ptr = (elsystem.windows.forms.SymbolListDialog*)((byte*)self + 44);
-        EnterCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
-        CTSStringVectorPushBack(*(System.Int32*)((byte*)self + 80), strSymbol);
-        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
+        _RTL_CRITICAL_SECTION* ptr = (_RTL_CRITICAL_SECTION*)((byte*)self + 44);
+        EnterCriticalSection(ptr);
+        CTSStringVectorPushBack(*(int*)((byte*)self + 80), strSymbol);
+        LeaveCriticalSection(ptr);
     }
 
     internal unsafe static void SymbolListDialog_ClearSymbols(elsystem.windows.forms.SymbolListDialog* self)
     {
-        elsystem.windows.forms.SymbolListDialog* ptr = (elsystem.windows.forms.SymbolListDialog*)((byte*)self + 44);
-        EnterCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
-        CTSStringVectorClear(*(System.Int32*)((byte*)self + 80));
-        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
+        _RTL_CRITICAL_SECTION* ptr = (_RTL_CRITICAL_SECTION*)((byte*)self + 44);
+        EnterCriticalSection(ptr);
+        CTSStringVectorClear(*(int*)((byte*)self + 80));
+        LeaveCriticalSection(ptr);
     }
 
     internal unsafe static ATL.CW2A* AnsiStringBuffer_Construct(ATL.CW2A* self, char* psz)
@@ -944,7 +942,7 @@ internal partial class Module1
             AtlThrow(-2147024809);
         }
         uint num = (uint)(*(int*)ppBuff);
-        if ((long)((CTSString*)num) != (long)((CTSString*)pszFixedBuffer))
+        if (num != (uint)pszFixedBuffer)
         {
             if (nLength > nFixedBufferLength)
             {
@@ -1011,32 +1009,32 @@ internal partial class Module1
 
     internal unsafe static void TlsString_Assign(CTlsString* self, int text)
     {
-        FreeRuntimeString(*(System.Int32*)self);
-        *(System.Int32*)self = 0;
+        FreeRuntimeString(*(int*)self);
+        *(int*)self = 0;
         if (text != 0)
         {
             uint size = (uint)lstrlenA((sbyte*)text) + 1;
-            *(System.Int32*)self = (int)AllocRuntimeString(size);
-            strcpy_s((sbyte*)*(System.Int32*)self, size, (sbyte*)text);
+            *(int*)self = (int)AllocRuntimeString(size);
+            strcpy_s((sbyte*)*(int*)self, size, (sbyte*)text);
         }
     }
 
     internal unsafe static sbyte* WebBrowserDocumentCompletedEventArgs_GetUrl(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self)
     {
         CTlsString* ptr = GetTlsString();
-        TlsString_Assign(ptr, *(System.Int32*)((byte*)self + 28));
+        TlsString_Assign(ptr, *(int*)((byte*)self + 28));
         return *(sbyte**)ptr;
     }
 
     internal unsafe static void WebBrowserDocumentCompletedEventArgs_Construct(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self)
     {
         Object_Construct((elsystem.Object*)self);
-        *(System.Int32*)((byte*)self + 28) = 0;
+        *(int*)((byte*)self + 28) = 0;
     }
 
     internal unsafe static void WebBrowserDocumentCompletedEventArgs_SetUrl(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self, sbyte* value)
     {
-        FreeRuntimeString(*(System.Int32*)((byte*)self + 28));
+        FreeRuntimeString(*(int*)((byte*)self + 28));
         sbyte* value2 = value;
         if (*value != 0)
         {
@@ -1048,14 +1046,14 @@ internal partial class Module1
         }
         uint num = (uint)((long)value2 - (long)((ulong)value) + 1L);
         sbyte* ptr = (sbyte*)AllocRuntimeString(num);
-        *(System.Int32*)((byte*)self + 28) = (int)((void*)ptr);
+        *(int*)((byte*)self + 28) = (int)((void*)ptr);
         strcpy_s(ptr, num, value);
     }
 
     internal unsafe static void WebBrowserDocumentCompletedEventArgs_FinalRelease(elsystem.windows.forms.WebBrowserDocumentCompletedEventArgs* self)
     {
-        FreeRuntimeString(*(System.Int32*)((byte*)self + 28));
-        *(System.Int32*)((byte*)self + 28) = 0;
+        FreeRuntimeString(*(int*)((byte*)self + 28));
+        *(int*)((byte*)self + 28) = 0;
         Object_FinalRelease((elsystem.Object*)self);
     }
 
@@ -1067,19 +1065,19 @@ internal partial class Module1
     internal static unsafe sbyte* WebBrowserNavigatedEventArgs_GetUrl(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self)
     {
         CTlsString* ptr = GetTlsString();
-        TlsString_Assign(ptr, *(System.Int32*)((byte*)self + 28));
+        TlsString_Assign(ptr, *(int*)((byte*)self + 28));
         return *(sbyte**)ptr;
     }
 
     internal unsafe static void WebBrowserNavigatedEventArgs_Construct(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self)
     {
         Object_Construct((elsystem.Object*)self);
-        *(System.Int32*)((byte*)self + 28) = 0;
+        *(int*)((byte*)self + 28) = 0;
     }
 
     internal unsafe static void WebBrowserNavigatedEventArgs_SetUrl(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self, sbyte* value)
     {
-        FreeRuntimeString(*(System.Int32*)((byte*)self + 28));
+        FreeRuntimeString(*(int*)((byte*)self + 28));
         sbyte* value2 = value;
         if (*value != 0)
         {
@@ -1091,14 +1089,14 @@ internal partial class Module1
         }
         uint num = (uint)((long)value2 - (long)((ulong)value) + 1L);
         sbyte* ptr = (sbyte*)AllocRuntimeString(num);
-        *(System.Int32*)((byte*)self + 28) = (int)((void*)ptr);
+        *(int*)((byte*)self + 28) = (int)((void*)ptr);
         strcpy_s(ptr, num, value);
     }
 
     internal unsafe static void WebBrowserNavigatedEventArgs_FinalRelease(elsystem.windows.forms.WebBrowserNavigatedEventArgs* self)
     {
-        FreeRuntimeString(*(System.Int32*)((byte*)self + 28));
-        *(System.Int32*)((byte*)self + 28) = 0;
+        FreeRuntimeString(*(int*)((byte*)self + 28));
+        *(int*)((byte*)self + 28) = 0;
         Object_FinalRelease((elsystem.Object*)self);
     }
 
@@ -1110,20 +1108,20 @@ internal partial class Module1
     internal static unsafe sbyte* WebBrowserNavigatingEventArgs_GetUrl(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self)
     {
         CTlsString* ptr = GetTlsString();
-        TlsString_Assign(ptr, *(System.Int32*)((byte*)self + 28));
+        TlsString_Assign(ptr, *(int*)((byte*)self + 28));
         return *(sbyte**)ptr;
     }
 
     internal unsafe static void WebBrowserNavigatingEventArgs_Construct(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self)
     {
         Object_Construct((elsystem.Object*)self);
-        *(System.Int32*)((byte*)self + 28) = 0;
+        *(int*)((byte*)self + 28) = 0;
         *(sbyte*)((byte*)self + 32) = 0;
     }
 
     internal unsafe static void WebBrowserNavigatingEventArgs_SetUrl(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self, sbyte* value)
     {
-        FreeRuntimeString(*(System.Int32*)((byte*)self + 28));
+        FreeRuntimeString(*(int*)((byte*)self + 28));
         sbyte* value2 = value;
         if (*value != 0)
         {
@@ -1135,14 +1133,14 @@ internal partial class Module1
         }
         uint num = (uint)((long)value2 - (long)((ulong)value) + 1L);
         sbyte* ptr = (sbyte*)AllocRuntimeString(num);
-        *(System.Int32*)((byte*)self + 28) = (int)((void*)ptr);
+        *(int*)((byte*)self + 28) = (int)((void*)ptr);
         strcpy_s(ptr, num, value);
     }
 
     internal unsafe static void WebBrowserNavigatingEventArgs_FinalRelease(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self)
     {
-        FreeRuntimeString(*(System.Int32*)((byte*)self + 28));
-        *(System.Int32*)((byte*)self + 28) = 0;
+        FreeRuntimeString(*(int*)((byte*)self + 28));
+        *(int*)((byte*)self + 28) = 0;
         Object_FinalRelease((elsystem.Object*)self);
     }
 
@@ -1154,7 +1152,7 @@ internal partial class Module1
 
     internal unsafe static void WebBrowserNavigatingEventArgs_SetCancel(elsystem.windows.forms.WebBrowserNavigatingEventArgs* self, [MarshalAs(UnmanagedType.U1)] bool value)
     {
-        *(System.Boolean*)((byte*)self + 32) = value;
+        *(bool*)((byte*)self + 32) = value;
     }
 
     internal unsafe static void WebBrowserProgressChangedEventArgs_FinalConstruct(elsystem.windows.forms.WebBrowserProgressChangedEventArgs* self)
@@ -1165,8 +1163,8 @@ internal partial class Module1
     internal unsafe static void WebBrowserProgressChangedEventArgs_Construct(elsystem.windows.forms.WebBrowserProgressChangedEventArgs* self)
     {
         Object_Construct((elsystem.Object*)self);
-        *(System.Int64*)((byte*)self + 40) = 0L;
-        *(System.Int64*)((byte*)self + 32) = 0L;
+        *(long*)((byte*)self + 40) = 0L;
+        *(long*)((byte*)self + 32) = 0L;
     }
 
     internal unsafe static void WebBrowserProgressChangedEventArgs_FinalRelease(elsystem.windows.forms.WebBrowserProgressChangedEventArgs* self)
@@ -1176,12 +1174,12 @@ internal partial class Module1
 
     internal unsafe static long WebBrowserProgressChangedEventArgs_GetCurrentProgress(elsystem.windows.forms.WebBrowserProgressChangedEventArgs* self)
     {
-        return *(System.Int64*)((byte*)self + 32);
+        return *(long*)((byte*)self + 32);
     }
 
     internal unsafe static long WebBrowserProgressChangedEventArgs_GetMaximumProgress(elsystem.windows.forms.WebBrowserProgressChangedEventArgs* self)
     {
-        return *(System.Int64*)((byte*)self + 40);
+        return *(long*)((byte*)self + 40);
     }
 
     internal unsafe static void OnCanGoBackChangedEventHandler_Construct(elsystem.windows.forms.OnCanGoBackChangedEventHandler* self)

@@ -11,24 +11,24 @@ namespace std
   internal struct xstring
   {
     [SpecialName]
-    public static unsafe void CopyConstruct(xstring* Format, xstring* a2)
+    public static unsafe void CopyConstruct(xstring* self, xstring* source)
     {
-      *(int*)((ulong)Format + 20uL) = 15;
-      *(int*)((ulong)Format + 16uL) = 0;
-      *(sbyte*)Format = 0;
-      Module1.Assign(Format, a2, 0, uint.MaxValue);
+      *(int*)((byte*)self + 20) = 15;
+      *(int*)((byte*)self + 16) = 0;
+      *(sbyte*)self = 0;
+      Module1.Assign(self, source, 0, uint.MaxValue);
     }
 
     [SpecialName]
-    public static unsafe void Destroy(xstring* a1)
+    public static unsafe void Destroy(xstring* self)
     {
-      if (16u <= (uint)*(int*)((ulong)a1 + 20uL))
+      if (16u <= (uint)*(int*)((byte*)self + 20))
       {
-        Module1.delete(*(int*)a1);
+        Module1.delete(*(int*)self);
       }
-      *(int*)((ulong)a1 + 16uL) = 0;
-      *(int*)((ulong)a1 + 20uL) = 15;
-      *(sbyte*)a1 = 0;
+      *(int*)((byte*)self + 16) = 0;
+      *(int*)((byte*)self + 20) = 15;
+      *(sbyte*)self = 0;
     }
   }
 
@@ -38,7 +38,7 @@ namespace std
   internal struct yvalue_type
   {
     [SpecialName]
-    public static unsafe void CopyConstruct(yvalue_type* a, yvalue_type* a2)
+    public static unsafe void CopyConstruct(yvalue_type* self, yvalue_type* source)
     {
     }
   }

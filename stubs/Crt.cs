@@ -120,7 +120,7 @@ internal unsafe partial class Module1
     {
         uint size = (uint)*(int*)((byte*)right + 16);
         sbyte* data = 16u <= (uint)*(int*)((byte*)right + 20) ? (sbyte*)*(int*)right : (sbyte*)right;
-        StringAssignChars((std.xstring*)self, data + pos, Math.Min(count, size - pos));
+        StringAssignChars(self, data + pos, Math.Min(count, size - pos));
     }
 
     // C++/CLI's atexit lists: run when the process (or the AppDomain) ends.
