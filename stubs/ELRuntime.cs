@@ -200,7 +200,7 @@ internal static unsafe class ELRuntime
         }
     }
 
-    // The event object an event getter creates (OnClickEventHandler_CreateInstance, OnSelectedIndexChangedEventHandler_CreateInstance, … and the library's own OnCancelEventHandler_CreateInstance, OnCanGoBackChangedEventHandler_CreateInstance, OnScrollEventHandler_CreateInstance, …).
+    // The event object an event getter creates (the On*EventHandler_CreateInstance functions).
     public static int CreateEvent(void* ppRetVal, void* construct)
     {
         return Create((Object**)ppRetVal, 32u, construct, null, null);
