@@ -20,23 +20,23 @@ public class AsyncButton : Button
     public AsyncButton()
     {
         // 事件
-        this.Click += new System.EventHandler(this.button1_Click_1);
+        this.Click += new System.EventHandler(this.Button_Click);
 
         // 色参数
         m_bLinearGradientMode = false;       // 线性渐变模式
         m_bRadialGradientMode = false;       // 放射渐变模式
         m_bMouseHovering      = false;       // 防止色移动生变动
 
-        this.MouseEnter += new System.EventHandler(this.button1_MouseEnter);
-        this.MouseLeave += new System.EventHandler(this.button1_MouseLeave);
+        this.MouseEnter += new System.EventHandler(this.Button_MouseEnter);
+        this.MouseLeave += new System.EventHandler(this.Button_MouseLeave);
     }
 
-    private void button1_Click_1(Object sender, EventArgs e)
+    private void Button_Click(Object sender, EventArgs e)
     {
         Module1.NotifyClick(GetELHandle());
     }
 
-    private void button1_MouseEnter(Object sender, EventArgs e)
+    private void Button_MouseEnter(Object sender, EventArgs e)
     {
         // 鼠标开始进入内部，运行方法
         this.m_bMouseHovering = true;
@@ -52,7 +52,7 @@ public class AsyncButton : Button
         }
     }
 
-    private void button1_MouseLeave(Object sender, EventArgs e)
+    private void Button_MouseLeave(Object sender, EventArgs e)
     {
         // 鼠标移出，运行方法
         this.m_bMouseHovering = false;

@@ -8,14 +8,12 @@ public class AsyncButtonBase
     public static int GetFlatStyle(object obj)
     {
         // 风格判断
-        bool value = true;
-
         System.Windows.Forms.ButtonBase mBase;
         int realFlatStyle=0;
         mBase = (System.Windows.Forms.ButtonBase)obj;
         if (mBase != null)
         {
-            if (mBase.InvokeRequired == value)
+            if (mBase.InvokeRequired)
             {
                 GetFlatStyleDelegate dele = new GetFlatStyleDelegate(GetFlatStyle);
                 object[] args = new object[1] { obj };
@@ -34,10 +32,8 @@ public class AsyncButtonBase
     /// </summary>
     public static void SetFlatStyle(object obj, int value)
     {
-        bool b = true;
-        
         System.Windows.Forms.ButtonBase aBase = (System.Windows.Forms.ButtonBase)obj;
-        if (aBase.InvokeRequired == b)
+        if (aBase.InvokeRequired)
         {
             SetFlatStyleDelegate dele = new SetFlatStyleDelegate(SetFlatStyle);
             object[] args = new object[] { obj, value };
@@ -54,9 +50,8 @@ public class AsyncButtonBase
     /// </summary>
     public static int GetTextAlign(object obj)
     {
-        bool value = true;
         System.Windows.Forms.ButtonBase aBase = (System.Windows.Forms.ButtonBase)obj;
-        if (aBase.InvokeRequired == value)
+        if (aBase.InvokeRequired)
         {
             GetTextAlignDelegate dele = new GetTextAlignDelegate(GetTextAlign);
             object[] args = new object[] { obj };
@@ -70,9 +65,8 @@ public class AsyncButtonBase
     /// </summary>
     public static void SetTextAlign(object obj, int value)
     {
-        bool b = true;
         System.Windows.Forms.ButtonBase aBase = (System.Windows.Forms.ButtonBase)obj;
-        if (aBase.InvokeRequired == b)
+        if (aBase.InvokeRequired)
         {
             SetTextAlignDelegate dele = new SetTextAlignDelegate(SetTextAlign);
             object[] args = new object[] { obj, value };

@@ -13,7 +13,7 @@ public class AsyncCheckBox : CheckBox
     {
         try
         {
-            this.Click += button1_Click_1;
+            this.Click += CheckBox_Click;
         }
         catch (Exception)
         {
@@ -23,7 +23,7 @@ public class AsyncCheckBox : CheckBox
 
     }
 
-    private void button1_Click_1(object sender, EventArgs e)
+    private void CheckBox_Click(object sender, EventArgs e)
     {
         Module1.NotifyClick(this.GetELHandle());
     }

@@ -17,8 +17,8 @@ public class AsyncDataGridView : DataGridView
 
     try
     {
-      this.CellClick += new DataGridViewCellEventHandler(dataGridView1_CellClick);
-      this.MouseMove += new MouseEventHandler(dataGridView1_MouseHover_1);
+      this.CellClick += new DataGridViewCellEventHandler(Grid_CellClick);
+      this.MouseMove += new MouseEventHandler(Grid_MouseMove);
 
       this.DoubleBuffered = true;
     }
@@ -53,11 +53,9 @@ public class AsyncDataGridView : DataGridView
         Color gradientColorTo = Color.White;
         Color gradientColorFrom = cell.Style.BackColor;
         Brush gradientBrush = new LinearGradientBrush(e.CellBounds, gradientColorFrom, gradientColorTo, gradientMode);
-        Rectangle rect = e.CellBounds;
-        e.Graphics.FillRectangle(gradientBrush, rect);
+        e.Graphics.FillRectangle(gradientBrush, e.CellBounds);
         gradientBrush.Dispose();
-        rect = e.CellBounds;
-        e.Paint(rect, DataGridViewPaintParts.Border | DataGridViewPaintParts.ContentForeground);
+        e.Paint(e.CellBounds, DataGridViewPaintParts.Border | DataGridViewPaintParts.ContentForeground);
         e.Handled = true;
       }
     }
@@ -68,7 +66,7 @@ public class AsyncDataGridView : DataGridView
   protected override DataGridViewColumnCollection CreateColumnsInstance() { return new AsyncDataGridViewColumnCollection(this); }
   protected override DataGridViewRowCollection CreateRowsInstance() { return new AsyncDataGridViewRowCollection(this); }
 
-  private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
+  private void Grid_CellClick(object sender, DataGridViewCellEventArgs e)
   {
     m_rowIndex = e.RowIndex;
     m_columnIndex = e.ColumnIndex;
@@ -79,11 +77,10 @@ public class AsyncDataGridView : DataGridView
 
   public static int GetColumnHeadersHeightSizeMode(object obj)
   {
-    bool InvokeRequired = true;
     DataGridView pV = (DataGridView)obj;
 
     DataGridViewColumnHeadersHeightSizeMode value;
-    if (pV.InvokeRequired == InvokeRequired)
+    if (pV.InvokeRequired)
     {
       GetColumnHeadersHeightSizeModeDelegate method = new GetColumnHeadersHeightSizeModeDelegate(GetColumnHeadersHeightSizeMode);
       object[] args = new object[1] { obj };
@@ -99,10 +96,9 @@ public class AsyncDataGridView : DataGridView
 
   public static void SetColumnHeadersHeightSizeMode(object obj, int value)
   {
-    bool InvokeRequired = true;
     DataGridView pV = (DataGridView)obj;
 
-    if (pV.InvokeRequired == InvokeRequired)
+    if (pV.InvokeRequired)
     {
       SetColumnHeadersHeightSizeModeDelegate method = new SetColumnHeadersHeightSizeModeDelegate(SetColumnHeadersHeightSizeMode);
       object[] args = new object[2] { obj, value };
@@ -116,11 +112,10 @@ public class AsyncDataGridView : DataGridView
 
   public static int GetCellBorderStyle(object obj)
   {
-    bool InvokeRequired = true;
     DataGridView pV = (DataGridView)obj;
 
     DataGridViewCellBorderStyle value;
-    if (pV.InvokeRequired == InvokeRequired)
+    if (pV.InvokeRequired)
     {
       GetCellBorderStyleDelegate method = new GetCellBorderStyleDelegate(GetCellBorderStyle);
       object[] args = new object[1] { obj };
@@ -136,10 +131,9 @@ public class AsyncDataGridView : DataGridView
 
   public static void SetCellBorderStyle(object obj, int value)
   {
-    bool InvokeRequired = true;
     DataGridView pV = (DataGridView)obj;
 
-    if (pV.InvokeRequired == InvokeRequired)
+    if (pV.InvokeRequired)
     {
       SetCellBorderStyleDelegate method = new SetCellBorderStyleDelegate(SetCellBorderStyle);
       object[] args = new object[2] { obj, value };
@@ -153,8 +147,7 @@ public class AsyncDataGridView : DataGridView
 
   public void _Refresh()
   {
-    bool InvokeRequired = true;
-    if (this.InvokeRequired == InvokeRequired)
+    if (this.InvokeRequired)
     {
       RefreshDelegate method = new RefreshDelegate(_Refresh);
       this.Invoke(method);
@@ -167,8 +160,7 @@ public class AsyncDataGridView : DataGridView
 
   public void ClearRows()
   {
-    bool InvokeRequired = true;
-    if (this.InvokeRequired == InvokeRequired)
+    if (this.InvokeRequired)
     {
       ClearRowsDelegate method = new ClearRowsDelegate(ClearRows);
       this.Invoke(method);
@@ -191,10 +183,9 @@ public class AsyncDataGridView : DataGridView
 
   public static void SetColumnHeadersHeight(object obj, int height)
   {
-    bool InvokeRequired = true;
     DataGridView pV = (DataGridView)obj;
 
-    if (pV.InvokeRequired == InvokeRequired)
+    if (pV.InvokeRequired)
     {
       SetColumnHeadersHeightDelegate method = new SetColumnHeadersHeightDelegate(SetColumnHeadersHeight);
       object[] args = new object[2] { obj, height };
@@ -208,11 +199,10 @@ public class AsyncDataGridView : DataGridView
 
   public static int GetColumnHeadersHeight(object obj)
   {
-    bool InvokeRequired = true;
     DataGridView pV = (DataGridView)obj;
 
     int value;
-    if (pV.InvokeRequired == InvokeRequired)
+    if (pV.InvokeRequired)
     {
       GetColumnHeadersHeightDelegate method = new GetColumnHeadersHeightDelegate(GetColumnHeadersHeight);
       object[] args = new object[1] { obj };
@@ -228,10 +218,9 @@ public class AsyncDataGridView : DataGridView
 
   public static void SetRowHeadersWidth(object obj, int height)
   {
-    bool InvokeRequired = true;
     DataGridView pV = (DataGridView)obj;
 
-    if (pV.InvokeRequired == InvokeRequired)
+    if (pV.InvokeRequired)
     {
       SetRowHeadersWidthDelegate method = new SetRowHeadersWidthDelegate(SetRowHeadersWidth);
       object[] args = new object[2] { obj, height };
@@ -245,11 +234,10 @@ public class AsyncDataGridView : DataGridView
 
   public static int GetRowHeadersWidth(object obj)
   {
-    bool InvokeRequired = true;
     DataGridView pV = (DataGridView)obj;
 
     int value;
-    if (pV.InvokeRequired == InvokeRequired)
+    if (pV.InvokeRequired)
     {
       GetRowHeadersWidthtDelegate method = new GetRowHeadersWidthtDelegate(GetRowHeadersWidth);
       object[] args = new object[1] { obj };
@@ -265,10 +253,9 @@ public class AsyncDataGridView : DataGridView
 
   public static void SetAllowUserToAddRows(object obj, [MarshalAs(UnmanagedType.U1)] bool bAllowUserToAddRows)
   {
-    bool InvokeRequired = true;
     DataGridView pV = (DataGridView)obj;
 
-    if (pV.InvokeRequired == InvokeRequired)
+    if (pV.InvokeRequired)
     {
       SetAllowUserToAddRowsDelegate method = new SetAllowUserToAddRowsDelegate(SetAllowUserToAddRows);
       object[] args = new object[2] { obj, bAllowUserToAddRows };
@@ -283,11 +270,10 @@ public class AsyncDataGridView : DataGridView
   [return: MarshalAs(UnmanagedType.U1)]
   public static bool GetAllowUserToAddRows(object obj)
   {
-    bool InvokeRequired = true;
     DataGridView pV = (DataGridView)obj;
 
     bool value;
-    if (pV.InvokeRequired == InvokeRequired)
+    if (pV.InvokeRequired)
     {
       GetAllowUserToAddRowsDelegate method = new GetAllowUserToAddRowsDelegate(GetAllowUserToAddRows);
       object[] args = new object[1] { obj };
@@ -303,11 +289,10 @@ public class AsyncDataGridView : DataGridView
 
   public static int GetBackgroundColor(object obj)
   {
-    bool InvokeRequired = true;
     DataGridView pV = (DataGridView)obj;
 
     int color;
-    if (pV.InvokeRequired == InvokeRequired)
+    if (pV.InvokeRequired)
     {
       GetBackgroundColorDelegate method = new GetBackgroundColorDelegate(GetBackgroundColor);
       object[] args = new object[1] { obj };
@@ -315,8 +300,7 @@ public class AsyncDataGridView : DataGridView
     }
     else
     {
-      Color _color = pV.BackgroundColor;
-      color = _color.ToArgb();
+      color = pV.BackgroundColor.ToArgb();
     }
 
     return color;
@@ -375,7 +359,7 @@ public class AsyncDataGridView : DataGridView
   private int m_rowIndex;
   private int m_columnIndex;
 
-  private void dataGridView1_MouseHover_1(object sender, MouseEventArgs e)
+  private void Grid_MouseMove(object sender, MouseEventArgs e)
   {
     this.Cursor = Cursors.Hand;
   }

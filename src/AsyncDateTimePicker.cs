@@ -50,7 +50,7 @@ public class AsyncDateTimePicker : DateTimePicker
     public static void SetValue(object obj, object value)
     {
         System.Windows.Forms.DateTimePicker control = (System.Windows.Forms.DateTimePicker)obj;
-        if (control.InvokeRequired == true)
+        if (control.InvokeRequired)
         {
             var d = new SetValueDelegate(AsyncDateTimePicker.SetValue);
             control.Invoke(d, new object[] { obj, value });
@@ -65,7 +65,7 @@ public class AsyncDateTimePicker : DateTimePicker
     public static int GetFormat(object obj)
     {
         System.Windows.Forms.DateTimePicker control = (System.Windows.Forms.DateTimePicker)obj;
-        if (control.InvokeRequired == true)
+        if (control.InvokeRequired)
         {
             var d = new GetFormatDelegate(AsyncDateTimePicker.GetFormat);
             return (int)control.Invoke(d, new object[] { obj });
@@ -100,7 +100,7 @@ public class AsyncDateTimePicker : DateTimePicker
     public static void SetFormat(object obj, int value)
     {
         System.Windows.Forms.DateTimePicker control = (System.Windows.Forms.DateTimePicker)obj;
-        if (control.InvokeRequired == true)
+        if (control.InvokeRequired)
         {
             var d = new SetFormatDelegate(AsyncDateTimePicker.SetFormat);
             control.Invoke(d, new object[] { obj, value });
@@ -145,7 +145,7 @@ public class AsyncDateTimePicker : DateTimePicker
     {
 
         System.Windows.Forms.DateTimePicker control = (System.Windows.Forms.DateTimePicker)obj;
-        if (control.InvokeRequired == true)
+        if (control.InvokeRequired)
         {
             var d = new SetMaxDateDelegate(AsyncDateTimePicker.SetMaxDate);
             control.Invoke(d, new object[] { obj, value });
@@ -161,7 +161,7 @@ public class AsyncDateTimePicker : DateTimePicker
     {
 
         System.Windows.Forms.DateTimePicker control = (System.Windows.Forms.DateTimePicker)obj;
-        if (control.InvokeRequired == true)
+        if (control.InvokeRequired)
         {
             var d = new SetMinDateDelegate(AsyncDateTimePicker.SetMinDate);
             control.Invoke(d, new object[] { obj, value });

@@ -36,8 +36,7 @@ public class AsyncLabel : Label
 
   public int GetFlatStyle()
   {
-    bool InvokeRequired = true;
-    if (this.InvokeRequired == InvokeRequired)
+    if (this.InvokeRequired)
     {
       GetFlatStyleDelegate method = new GetFlatStyleDelegate(GetFlatStyle);
       return (int)this.Invoke(method);
@@ -50,8 +49,7 @@ public class AsyncLabel : Label
 
   public void SetFlatStyle(int value)
   {
-    bool InvokeRequired = true;
-    if (this.InvokeRequired == InvokeRequired)
+    if (this.InvokeRequired)
     {
       SetFlatStyleDelegate method = new SetFlatStyleDelegate(SetFlatStyle);
       object[] args = new object[1] { value };
@@ -65,8 +63,7 @@ public class AsyncLabel : Label
 
   public int GetTextAlign()
   {
-    bool InvokeRequired = true;
-    if (this.InvokeRequired == InvokeRequired)
+    if (this.InvokeRequired)
     {
       GetTextAlignDelegate method = new GetTextAlignDelegate(GetTextAlign);
       return (int)this.Invoke(method);
@@ -79,8 +76,7 @@ public class AsyncLabel : Label
 
   public void SetTextAlign(int value)
   {
-    bool InvokeRequired = true;
-    if (this.InvokeRequired == InvokeRequired)
+    if (this.InvokeRequired)
     {
       SetTextAlignDelegate method = new SetTextAlignDelegate(SetTextAlign);
       object[] args = new object[1] { value };
@@ -140,13 +136,10 @@ public class AsyncLabel : Label
         g.FillRectangle(brush, rect);
         brush.Dispose();
 
-        Rectangle clientRectangle = this.ClientRectangle;
-        Color backColor = this.BackColor;
-        ControlPaint.DrawBorder(e.Graphics, clientRectangle, backColor, ButtonBorderStyle.Solid); // Draws a border around the control
+        ControlPaint.DrawBorder(e.Graphics, this.ClientRectangle, this.BackColor, ButtonBorderStyle.Solid); // Draws a border around the control
 
         Brush textBrush = new SolidBrush(this.ForeColor);
-        SizeF stringSize = new SizeF();
-        stringSize = e.Graphics.MeasureString(this.Text, this.Font);
+        SizeF stringSize = e.Graphics.MeasureString(this.Text, this.Font);
         float height = (float)this.Height;
         float width = (float)this.Width;
         PointF textPoint = new PointF((width - stringSize.Width) * 0.5f, (height - stringSize.Height) * 0.5f);
@@ -172,13 +165,10 @@ public class AsyncLabel : Label
         gpb.Dispose();
         gp.Dispose();
 
-        Rectangle clientRectangle = this.ClientRectangle;
-        Color backColor = this.BackColor;
-        ControlPaint.DrawBorder(e.Graphics, clientRectangle, backColor, ButtonBorderStyle.Solid); // Draws a border around the control
+        ControlPaint.DrawBorder(e.Graphics, this.ClientRectangle, this.BackColor, ButtonBorderStyle.Solid); // Draws a border around the control
 
         Brush textBrush = new SolidBrush(this.ForeColor);
-        SizeF stringSize = new SizeF();
-        stringSize = e.Graphics.MeasureString(this.Text, this.Font);
+        SizeF stringSize = e.Graphics.MeasureString(this.Text, this.Font);
         float height = (float)this.Height;
         float width = (float)this.Width;
         PointF textPoint = new PointF((width - stringSize.Width) * 0.5f, (height - stringSize.Height) * 0.5f);

@@ -28,8 +28,7 @@ public class AsyncLinkLabel : LinkLabel
 
   public int GetFlatStyle()
   {
-    bool InvokeRequired = true;
-    if (this.InvokeRequired == InvokeRequired)
+    if (this.InvokeRequired)
     {
       GetFlatStyleDelegate method = new GetFlatStyleDelegate(GetFlatStyle);
       return (int)this.Invoke(method);
@@ -42,8 +41,7 @@ public class AsyncLinkLabel : LinkLabel
 
   public void SetFlatStyle(int value)
   {
-    bool InvokeRequired = true;
-    if (this.InvokeRequired == InvokeRequired)
+    if (this.InvokeRequired)
     {
       SetFlatStyleDelegate method = new SetFlatStyleDelegate(SetFlatStyle);
       object[] args = new object[1] { value };
@@ -57,8 +55,7 @@ public class AsyncLinkLabel : LinkLabel
 
   public int GetTextAlign()
   {
-    bool InvokeRequired = true;
-    if (this.InvokeRequired == InvokeRequired)
+    if (this.InvokeRequired)
     {
       GetTextAlignDelegate method = new GetTextAlignDelegate(GetTextAlign);
       return (int)this.Invoke(method);
@@ -71,8 +68,7 @@ public class AsyncLinkLabel : LinkLabel
 
   public void SetTextAlign(int value)
   {
-    bool InvokeRequired = true;
-    if (this.InvokeRequired == InvokeRequired)
+    if (this.InvokeRequired)
     {
       SetTextAlignDelegate method = new SetTextAlignDelegate(SetTextAlign);
       object[] args = new object[1] { value };
@@ -93,8 +89,7 @@ public class AsyncLinkLabel : LinkLabel
     }
     else
     {
-      Color value = DisabledLinkColor;
-      return value.ToArgb();
+      return DisabledLinkColor.ToArgb();
     }
   }
 
@@ -107,8 +102,7 @@ public class AsyncLinkLabel : LinkLabel
     }
     else
     {
-      Color value = LinkColor;
-      return value.ToArgb();
+      return LinkColor.ToArgb();
     }
   }
 
@@ -121,8 +115,7 @@ public class AsyncLinkLabel : LinkLabel
     }
     else
     {
-      Color value = VisitedLinkColor;
-      return value.ToArgb();
+      return VisitedLinkColor.ToArgb();
     }
   }
 

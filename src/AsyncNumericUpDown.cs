@@ -175,7 +175,7 @@ public class AsyncNumericUpDown : NumericUpDown {
         }
         else
         {
-            TextAlign = (HorizontalAlignment)(value);
+            TextAlign = value;
         }
     }
 

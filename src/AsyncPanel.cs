@@ -72,11 +72,10 @@ public class AsyncPanel : Panel {
 
                 //文字列を描く
                 Brush fonBrush = new SolidBrush(ForeColor);
-                SizeF sizeFijijiji = e.Graphics.MeasureString(Text, Font);
+                SizeF textSize = e.Graphics.MeasureString(Text, Font);
                 float height = this.Height;
                 float width = this.Width;
-                PointF fpo=new PointF((float)((width - sizeFijijiji.Width)/(float)2.0), (float)((height - sizeFijijiji.Height) / (float)2.0));
-                PointF po = fpo;
+                PointF po = new PointF((width - textSize.Width) / 2.0f, (height - textSize.Height) / 2.0f);
                 e.Graphics.DrawString(Text, Font, fonBrush, po);
             }
         }
@@ -102,11 +101,10 @@ public class AsyncPanel : Panel {
 
                 //文字列を描く
                 Brush fonBrush = new SolidBrush(ForeColor);
-                SizeF sizeFijijiji = e.Graphics.MeasureString(Text, Font);
+                SizeF textSize = e.Graphics.MeasureString(Text, Font);
                 float height = this.Height;
                 float width = this.Width;
-                PointF fpo = new PointF((float)((width - sizeFijijiji.Width) / (float)2.0), (float)((height - sizeFijijiji.Height) / (float)2.0));
-                PointF po = fpo;
+                PointF po = new PointF((width - textSize.Width) / 2.0f, (height - textSize.Height) / 2.0f);
                 e.Graphics.DrawString(Text, Font, fonBrush, po);
             }
         } else {
@@ -148,9 +146,9 @@ internal class DesignerAsyncPanel : AsyncPanel, IDesignerNotification {
       base.OnLocationChanged(e);        
       if (m_pView!=null) 
       {
-        CDocument* pDoc=(CDocument*)*(Int32*)(((Byte*)m_pView)+0x74);
+        CDocument* pDoc=(CDocument*)m_pView->m_pDoc;
         void* pLong = GlobalHandle.set(this);
-        Module1.PostMessageW((void*)*(int*)(((byte *)m_pView) + 0x20), 0x403, pDoc, (void *)pLong);
+        Module1.PostMessageW((void*)m_pView->m_hFormWindow, 0x403, pDoc, (void *)pLong);
       }
     }
 

@@ -21,9 +21,8 @@ public class AsyncProgressBar : ProgressBar {
 
     public static void SetMaximum(Object obj, Int32 maximum)
     {
-        bool b = true;
         ProgressBar p = ((ProgressBar)obj);
-        if (p.InvokeRequired == b)
+        if (p.InvokeRequired)
         {
             SetMaximumDelegate deleg = new SetMaximumDelegate(SetMaximum);
             p.Invoke(deleg, new object[] { obj, maximum });
@@ -38,9 +37,8 @@ public class AsyncProgressBar : ProgressBar {
 
     public static void SetMinimum(Object obj, Int32 minimum)
     {
-        bool b = true;
         ProgressBar p = ((ProgressBar)obj);
-        if (p.InvokeRequired == b)
+        if (p.InvokeRequired)
         {
             SetMinimumDelegate deleg = new SetMinimumDelegate(SetMinimum);
             p.Invoke(deleg, new object[] { obj, minimum });
@@ -55,9 +53,8 @@ public class AsyncProgressBar : ProgressBar {
 
     public static void SetValue(Object obj, Int32 value)
     {
-        bool b = true;
         ProgressBar p = ((ProgressBar)obj);
-        if (p.InvokeRequired == b)
+        if (p.InvokeRequired)
         {
             SetValueDelegate deleg = new SetValueDelegate(SetValue);
             p.Invoke(deleg, new object[] { obj, value });

@@ -10,10 +10,10 @@ public class AsyncRadioButton : RadioButton {
     public AsyncRadioButton()
       : base()
     {
-        this.Click += new System.EventHandler(button1_Click_1);
+        this.Click += new System.EventHandler(RadioButton_Click);
     }
 
-    private void button1_Click_1(object sender, EventArgs e)
+    private void RadioButton_Click(object sender, EventArgs e)
     {
         Module1.NotifyClick(GetELHandle());
     }
@@ -46,7 +46,7 @@ public class AsyncRadioButton : RadioButton {
         }
         else
         {
-            this.Checked = (Boolean)value;
+            this.Checked = value;
         }
     }
 

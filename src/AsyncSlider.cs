@@ -22,9 +22,8 @@ public class AsyncSlider : TrackBar {
 
     public static void SetMaximum(Object obj, Int32 maximum)
     {
-        bool b = true;
         TrackBar p = ((TrackBar)obj);
-        if (p.InvokeRequired == b)
+        if (p.InvokeRequired)
         {
             SetMaximumDelegate deleg = new SetMaximumDelegate(SetMaximum);
             p.Invoke(deleg, new object[] { obj, maximum });
@@ -39,9 +38,8 @@ public class AsyncSlider : TrackBar {
 
     public static void SetMinimum(Object obj, Int32 minimum)
     {
-        bool b = true;
         TrackBar p = ((TrackBar)obj);
-        if (p.InvokeRequired == b)
+        if (p.InvokeRequired)
         {
             SetMinimumDelegate deleg = new SetMinimumDelegate(SetMinimum);
             p.Invoke(deleg, new object[] { obj, minimum } );
@@ -56,9 +54,8 @@ public class AsyncSlider : TrackBar {
 
     public static void SetValue(Object obj, Int32 value)
     {
-        bool b = true;
         TrackBar p = ((TrackBar)obj);
-        if (p.InvokeRequired == b)
+        if (p.InvokeRequired)
         {
             SetValueDelegate deleg = new SetValueDelegate(SetValue);
             p.Invoke(deleg, new object[] { obj, value });
@@ -73,9 +70,8 @@ public class AsyncSlider : TrackBar {
 
     public static void SetTickFrequency(Object obj, Int32 value)
     {
-        bool b = true;
         TrackBar p = ((TrackBar)obj);
-        if (p.InvokeRequired == b)
+        if (p.InvokeRequired)
         {
             SetTickFrequencyDelegate deleg = new SetTickFrequencyDelegate(SetTickFrequency);
             p.Invoke(deleg, new object[] { obj, value });
@@ -90,9 +86,8 @@ public class AsyncSlider : TrackBar {
 
     public static void SetLargeChange(Object obj, Int32 value)
     {
-        bool b = true;
         TrackBar p = ((TrackBar)obj);
-        if (p.InvokeRequired == b)
+        if (p.InvokeRequired)
         {
             SetLargeChangeDelegate deleg = new SetLargeChangeDelegate(SetLargeChange);
             p.Invoke(deleg, new object[] { obj, value });
@@ -107,9 +102,8 @@ public class AsyncSlider : TrackBar {
 
     public static void SetSmallChange(Object obj, Int32 value)
     {
-        bool b = true;
         TrackBar p = ((TrackBar)obj);
-        if (p.InvokeRequired == b)
+        if (p.InvokeRequired)
         {
             SetSmallChangeDelegate deleg = new SetSmallChangeDelegate(SetSmallChange);
             p.Invoke(deleg, new object[] { obj, value });
@@ -124,9 +118,8 @@ public class AsyncSlider : TrackBar {
 
     public static Int32 GetOrientation(Object obj)
     {
-        bool b = true;
         TrackBar p = ((TrackBar)obj);
-        if (p.InvokeRequired == b)
+        if (p.InvokeRequired)
         {
             GetOrientationDelegate deleg = new GetOrientationDelegate(GetOrientation);
             return (Int32)(p.Invoke(deleg, new object[] { obj }));
@@ -141,9 +134,8 @@ public class AsyncSlider : TrackBar {
 
     public static void SetOrientation(Object obj, Int32 value)
     {
-        bool b = true;
         TrackBar p = ((TrackBar)obj);
-        if (p.InvokeRequired == b)
+        if (p.InvokeRequired)
         {
             SetOrientationDelegate deleg = new SetOrientationDelegate(SetOrientation);
             p.Invoke(deleg, new object[] { obj, value });

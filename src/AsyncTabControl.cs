@@ -83,9 +83,9 @@ internal class DesignerAsyncTabControl : AsyncTabControl, IDesignerNotification 
       base.OnLocationChanged(e);        
       if (m_pView!=null) 
       {
-        CDocument* pDoc=(CDocument*)*(Int32*)(((Byte*)m_pView)+0x74);
+        CDocument* pDoc=(CDocument*)m_pView->m_pDoc;
         void* pLong = GlobalHandle.set(this);
-        Module1.PostMessageW((void*)*(int*)(((byte *)m_pView) + 0x20), 0x403, pDoc, (void *)pLong);
+        Module1.PostMessageW((void*)m_pView->m_hFormWindow, 0x403, pDoc, (void *)pLong);
       }
     }
 

@@ -27,9 +27,7 @@ internal unsafe class DesignerAsyncTabPage : AsyncTabPage, IDesignerNotification
     {
         try
         {
-            String sAux;
-            sAux = ((TabPage)this).Text.Replace("designer", "");
-            ((TabPage)this).Text = sAux;
+            Text = Text.Replace("designer", "");
         }
         catch (Exception)
         {

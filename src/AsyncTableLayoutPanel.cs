@@ -31,7 +31,7 @@ public class AsyncTableLayoutPanel : TableLayoutPanel
     
     public void AddControl(Control control, int column, int row)
     {
-        if (InvokeRequired == true)
+        if (InvokeRequired)
         {
             AddColumnRowDelegate dd = new AddColumnRowDelegate(this.AddControl);
             this.Invoke(dd, new object [] {control, column, row});
@@ -44,7 +44,7 @@ public class AsyncTableLayoutPanel : TableLayoutPanel
     
     public void AddControl(Control control)
     {
-        if (InvokeRequired == true)
+        if (InvokeRequired)
         {
             AddDelegate dd = new AddDelegate(this.AddControl);
             this.Invoke(dd, new object [] {control});
@@ -57,7 +57,7 @@ public class AsyncTableLayoutPanel : TableLayoutPanel
 
     public void AddRowStyle(int st, float value)
     {
-        if (InvokeRequired == true)
+        if (InvokeRequired)
         {
             AddRowColumnStyle dd = new AddRowColumnStyle(this.AddRowStyle);
             this.Invoke(dd, new object [] {st, value});
@@ -70,7 +70,7 @@ public class AsyncTableLayoutPanel : TableLayoutPanel
     
     public void AddColumnStyle(int st, float value)
     {
-        if (InvokeRequired == true)
+        if (InvokeRequired)
         {
             AddRowColumnStyle dd = new AddRowColumnStyle(this.AddColumnStyle);
             this.Invoke(dd, new object [] {st, value});
@@ -84,7 +84,7 @@ public class AsyncTableLayoutPanel : TableLayoutPanel
     [return: MarshalAs(UnmanagedType.U1)]
     public Boolean GetAutoScroll()
     {
-        if (InvokeRequired == true)
+        if (InvokeRequired)
         {
             GetBoolDelegate dd = new GetBoolDelegate(this.GetAutoScroll);
             return (Boolean)this.Invoke(dd, new object [] {});
@@ -97,7 +97,7 @@ public class AsyncTableLayoutPanel : TableLayoutPanel
 
     public void SetAutoScroll([MarshalAs(UnmanagedType.U1)] Boolean value)
     {
-        if (InvokeRequired == true)
+        if (InvokeRequired)
         {
             SetBoolDelegate dd = new SetBoolDelegate(this.SetAutoScroll);
             this.Invoke(dd, new object [] {value});
@@ -110,7 +110,7 @@ public class AsyncTableLayoutPanel : TableLayoutPanel
 
     public int GetRowCount()
     {
-        if (InvokeRequired == true)
+        if (InvokeRequired)
         {
             GetIntDelegate dd = new GetIntDelegate(this.GetRowCount);
             return (int)this.Invoke(dd, new object [] {});
@@ -123,7 +123,7 @@ public class AsyncTableLayoutPanel : TableLayoutPanel
 
     public void SetRowCount(int value)
     {
-        if (InvokeRequired == true)
+        if (InvokeRequired)
         {
             SetIntDelegate dd = new SetIntDelegate(this.SetRowCount);
             this.Invoke(dd, new object [] {value});
@@ -136,7 +136,7 @@ public class AsyncTableLayoutPanel : TableLayoutPanel
 
     public int GetColumnCount()
     {
-        if (InvokeRequired == true)
+        if (InvokeRequired)
         {
             GetIntDelegate dd = new GetIntDelegate(this.GetColumnCount);
             return (int)this.Invoke(dd, new object [] {});
@@ -149,7 +149,7 @@ public class AsyncTableLayoutPanel : TableLayoutPanel
 
     public void SetColumnCount(int value)
     {
-        if (InvokeRequired == true)
+        if (InvokeRequired)
         {
             SetIntDelegate dd = new SetIntDelegate(this.SetColumnCount);
             this.Invoke(dd, new object [] {value});
@@ -162,7 +162,7 @@ public class AsyncTableLayoutPanel : TableLayoutPanel
 
     public int GetGrowStyle()
     {
-        if (InvokeRequired == true)
+        if (InvokeRequired)
         {
             GetIntDelegate dd = new GetIntDelegate(this.GetGrowStyle);
             return (int)this.Invoke(dd, new object [] {});
@@ -175,7 +175,7 @@ public class AsyncTableLayoutPanel : TableLayoutPanel
 
     public void SetGrowStyle(int value)
     {
-        if (InvokeRequired == true)
+        if (InvokeRequired)
         {
             SetIntDelegate dd = new SetIntDelegate(this.SetGrowStyle);
             this.Invoke(dd, new object [] {value});

@@ -17,9 +17,7 @@ internal unsafe class DesignerAsyncTableLayoutPanel : AsyncTableLayoutPanel, IDe
     {
         try
         {
-            String sAux;
-            sAux = ((Panel)this).Text.Replace("designer", "");
-            ((Panel)this).Text = sAux;
+            Text = Text.Replace("designer", "");
         }
         catch (Exception)
         {

@@ -28,7 +28,7 @@ public class AsyncTextBox : TextBox
     public Boolean GetMultiline()
     {
         Boolean bReturn;
-        if (InvokeRequired == true)
+        if (InvokeRequired)
         {
             GetMultilineDelegate dd = new GetMultilineDelegate(this.GetMultiline);
             bReturn = (Boolean)this.Invoke(dd, new object [] {});
@@ -43,7 +43,7 @@ public class AsyncTextBox : TextBox
     
     public void SetMultiline([MarshalAs(UnmanagedType.U1)] Boolean value)
     {
-        if (InvokeRequired == true)
+        if (InvokeRequired)
         {
             SetMultilineDelegate dd = new SetMultilineDelegate(this.SetMultiline);
             this.Invoke(dd, new object [] {value});
@@ -51,7 +51,7 @@ public class AsyncTextBox : TextBox
         else
         {
             Multiline = value;
-            if (value == true)
+            if (value)
             {
                 ScrollBars = ScrollBars.Vertical;
             }
@@ -92,66 +92,50 @@ public class AsyncTextBox : TextBox
     
     protected override void OnPaint(PaintEventArgs e)
     {
-        if (m_bLinearGradientMode == true)
+        if (m_bLinearGradientMode)
         {
-            Graphics g;
-            g = e.Graphics;
+            Graphics g = e.Graphics;
             if (this.Width != 0 && this.Height != 0)
             {
                 Rectangle rect = new Rectangle (0, 0, this.Width, this.Height);
-                Rectangle recGradiant;
-                recGradiant = rect;
 
-                Brush backGround = new LinearGradientBrush(rect, m_startColor, m_endColor, (LinearGradientMode)m_linearGradientMode);
-                g.FillRectangle(backGround, recGradiant);
+                Brush backGround = new LinearGradientBrush(rect, m_startColor, m_endColor, m_linearGradientMode);
+                g.FillRectangle(backGround, rect);
 
-                Rectangle recBorder;
-                recBorder = this.ClientRectangle;
-                Color C;
-                C = BackColor;
-                ControlPaint.DrawBorder(e.Graphics, recBorder, C, ButtonBorderStyle.Solid);
+                ControlPaint.DrawBorder(e.Graphics, this.ClientRectangle, BackColor, ButtonBorderStyle.Solid);
 
                 Brush ForeBrush = new SolidBrush(ForeColor);
                 SizeF size = e.Graphics.MeasureString(Text, this.Font);
                 float yReal = (float)this.Height;
                 float xReal = (float)this.Width;
                 PointF point = new PointF((float)((xReal - size.Width) * 0.5), (float)((yReal - size.Height) * 0.5));
-                PointF newpoint = point;
-                e.Graphics.DrawString(Text, this.Font, ForeBrush, newpoint);
+                e.Graphics.DrawString(Text, this.Font, ForeBrush, point);
             }
         }
-        else if (m_bRadialGradientMode == true)
+        else if (m_bRadialGradientMode)
         {
-            Graphics g;
-            g = e.Graphics;
+            Graphics g = e.Graphics;
             
             if (this.Width != 0 && this.Height != 0)
             {
                 Rectangle rect = new Rectangle (0, 0, this.Width, this.Height);
 
-                Rectangle recGradiant;
-                recGradiant = rect;
                 GraphicsPath pth = new GraphicsPath();
-                pth.AddRectangle(recGradiant);
+                pth.AddRectangle(rect);
                 PathGradientBrush brush = new PathGradientBrush(pth);
                 brush.CenterColor = m_startColor;
                 Color[] colrs = new Color[] {m_endColor};
                 brush.SurroundColors = colrs;
-                g.FillRectangle(brush, recGradiant);
+                g.FillRectangle(brush, rect);
 
-                Rectangle recBorder;
-                recBorder = this.ClientRectangle;
-                Color C;
-                C = BackColor;
-                ControlPaint.DrawBorder(e.Graphics, recBorder, C, ButtonBorderStyle.Solid);
+                ControlPaint.DrawBorder(e.Graphics, this.ClientRectangle, BackColor, ButtonBorderStyle.Solid);
 
                 Brush ForeBrush = new SolidBrush(ForeColor);
                 SizeF size = e.Graphics.MeasureString(Text, this.Font);
                 float yReal = (float)this.Height;
                 float xReal = (float)this.Width;
                 PointF point = new PointF((float)((xReal - size.Width) * 0.5), (float)((yReal - size.Height) * 0.5));
-                PointF newpoint = point;
-                e.Graphics.DrawString(Text, this.Font, ForeBrush, newpoint);
+                e.Graphics.DrawString(Text, this.Font, ForeBrush, point);
             }
         }
         else

@@ -17,9 +17,7 @@ internal unsafe class DesignerAsyncTextBox : AsyncTextBox, IDesignerNotification
     {
         try
         {
-            String sAux;
-            sAux = ((TextBox)this).Text.Replace("designer", "");
-            ((TextBox)this).Text = sAux;
+            Text = Text.Replace("designer", "");
         }
         catch (Exception)
         {
