@@ -281,22 +281,22 @@ internal partial class Module1
     }
 
     // The native entry points the controls call with their EL handle; each posts its event code.
-    internal static void NotifyClick(uint handle) => Notify(handle, 1);         // click
-    internal static void NotifySelectedIndexChanged(uint handle) => Notify(handle, 2);         // selected index changed
-    internal static void NotifyValueChanged(uint handle) => Notify(handle, 3);         // value changed
-    internal static void NotifyScroll(uint handle) => Notify(handle, 4);         // slider scroll
-    internal static void NotifyResize(uint handle) => Notify(handle, 5);         // form resize
+    internal static void NotifyClick(uint handle) => Notify(handle, 1);                           // click
+    internal static void NotifySelectedIndexChanged(uint handle) => Notify(handle, 2);            // selected index changed
+    internal static void NotifyValueChanged(uint handle) => Notify(handle, 3);                    // value changed
+    internal static void NotifyScroll(uint handle) => Notify(handle, 4);                          // slider scroll
+    internal static void NotifyResize(uint handle) => Notify(handle, 5);                          // form resize
     internal static void NotifyPageChanging(uint handle, int index) => Notify(handle, 14, index); // tab page deselected (changing)
-    internal static void NotifyPageChanged(uint handle) => Notify(handle, 15);        // tab page selected (changed)
-    internal static void NotifyMouseHover(uint handle) => Notify(handle, 16);        // chart mouse hover
-    internal static void NotifyMouseMove(uint handle) => Notify(handle, 17);        // chart mouse move
-    internal static void NotifyMouseDown(uint handle) => Notify(handle, 18);        // chart mouse down
-    internal static void NotifyMouseUp(uint handle) => Notify(handle, 19);        // chart mouse up
-    internal static void NotifyClosing(uint handle) => Notify(handle, 20);        // form closing
-    internal static void NotifyActivated(uint handle) => Notify(handle, 21);        // form activated
-    internal static void NotifyFileOk(uint handle) => Notify(handle, 22);        // file dialog FileOk
-    internal static void NotifyHelpRequest(uint handle) => Notify(handle, 23);        // file dialog HelpRequest
-    internal static void OnCellClick(uint handle) => Notify(handle, 25); // DataGridView cell click
+    internal static void NotifyPageChanged(uint handle) => Notify(handle, 15);                    // tab page selected (changed)
+    internal static void NotifyMouseHover(uint handle) => Notify(handle, 16);                     // chart mouse hover
+    internal static void NotifyMouseMove(uint handle) => Notify(handle, 17);                      // chart mouse move
+    internal static void NotifyMouseDown(uint handle) => Notify(handle, 18);                      // chart mouse down
+    internal static void NotifyMouseUp(uint handle) => Notify(handle, 19);                        // chart mouse up
+    internal static void NotifyClosing(uint handle) => Notify(handle, 20);                        // form closing
+    internal static void NotifyActivated(uint handle) => Notify(handle, 21);                      // form activated
+    internal static void NotifyFileOk(uint handle) => Notify(handle, 22);                         // file dialog FileOk
+    internal static void NotifyHelpRequest(uint handle) => Notify(handle, 23);                    // file dialog HelpRequest
+    internal static void OnCellClick(uint handle) => Notify(handle, 25);                          // DataGridView cell click
 }
 
 // The runtime's exports that Module1 calls: objects and references, strings, events, runtime classes.
