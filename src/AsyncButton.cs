@@ -118,6 +118,7 @@ public class AsyncButton : Button
                     m_startColor, m_endColor, m_linearGradientMode);
 
                 g.FillRectangle(lBrush, rect);
+                lBrush.Dispose();
                 ControlPaint.DrawBorder(e.Graphics, this.ClientRectangle, this.BackColor,
                     ButtonBorderStyle.Solid);
 
@@ -125,6 +126,7 @@ public class AsyncButton : Button
                 PointF point = AsyncControl.GetTextPosition(e.Graphics.MeasureString(
                     this.Text, this.Font), this.TextAlign, this.Width, this.Height);
                 e.Graphics.DrawString(Text, Font, foreBrush, point);
+                foreBrush.Dispose();
             }
         }
         else if (this.m_bRadialGradientMode && !this.m_bMouseHovering)
@@ -146,6 +148,8 @@ public class AsyncButton : Button
                 pBrush.SurroundColors = surroundColors;
 
                 g.FillRectangle(pBrush, rect);
+                pBrush.Dispose();
+                path.Dispose();
                 ControlPaint.DrawBorder(e.Graphics, this.ClientRectangle, this.BackColor,
                     ButtonBorderStyle.Solid);
 
@@ -153,6 +157,7 @@ public class AsyncButton : Button
                 PointF point = AsyncControl.GetTextPosition(e.Graphics.MeasureString(
                     this.Text, this.Font), this.TextAlign, this.Width, this.Height);
                 e.Graphics.DrawString(Text, Font, foreBrush, point);
+                foreBrush.Dispose();
             }
         }
         else

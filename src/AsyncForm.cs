@@ -362,6 +362,7 @@ public class AsyncForm: Form
                 Rectangle r = new Rectangle(0, 0, this.Width, this.Height);
                 System.Drawing.Drawing2D.LinearGradientBrush b = new System.Drawing.Drawing2D.LinearGradientBrush(r, m_startColor, m_endColor, m_linearGradientMode);
                 g.FillRectangle(b, r);
+                b.Dispose();
 
                 Rectangle borderRectangle = this.ClientRectangle;
 
@@ -375,6 +376,7 @@ public class AsyncForm: Form
                 float w=(float)this.Width;
                 PointF pf = new PointF((float)((w-sf.Width)*0.5), (float)((h-sf.Height)*0.5));
                 e.Graphics.DrawString(this.Text, this.Font, br, pf);
+                br.Dispose();
                 
                 this.ResumeLayout();
             }
@@ -397,6 +399,8 @@ public class AsyncForm: Form
                 b.SurroundColors = colors;
 
                 g.FillRectangle(b, r);                
+                b.Dispose();
+                p.Dispose();
                 
                 Rectangle borderRectangle = this.ClientRectangle;
 
@@ -410,6 +414,7 @@ public class AsyncForm: Form
                 float w=(float)this.Width;
                 PointF pf = new PointF((float)((w-sf.Width)*0.5), (float)((h-sf.Height)*0.5));
                 e.Graphics.DrawString(this.Text, this.Font, br, pf);
+                br.Dispose();
                 
                 this.ResumeLayout();
             }
@@ -432,6 +437,8 @@ public class AsyncForm: Form
 
             Rectangle fillRect = this.ClientRectangle;
             e.Graphics.FillRectangle(b, fillRect);
+            b.Dispose();
+            p.Dispose();
         }
         else
         {

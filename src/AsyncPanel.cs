@@ -63,6 +63,7 @@ public class AsyncPanel : Panel {
                 Rectangle r = new Rectangle(0, 0, this.Width, this.Height);
                 LinearGradientBrush brush = new LinearGradientBrush(r, m_startColor, m_endColor, m_linearGradientMode);
                 g.FillRectangle(brush, r);
+                brush.Dispose();
 
                 //形を作る
                 Rectangle rectBorder = this.ClientRectangle;
@@ -77,6 +78,7 @@ public class AsyncPanel : Panel {
                 float width = this.Width;
                 PointF po = new PointF((width - textSize.Width) / 2.0f, (height - textSize.Height) / 2.0f);
                 e.Graphics.DrawString(Text, Font, fonBrush, po);
+                fonBrush.Dispose();
             }
         }
         else if (m_bRadialGradientMode)
@@ -92,6 +94,8 @@ public class AsyncPanel : Panel {
                 pg.CenterColor = m_startColor;
                 pg.SurroundColors = (new Color[] { m_endColor });
                 g.FillRectangle(pg, r);
+                pg.Dispose();
+                gp.Dispose();
 
                 //形を作る
                 Rectangle rectBorder = this.ClientRectangle;
@@ -106,6 +110,7 @@ public class AsyncPanel : Panel {
                 float width = this.Width;
                 PointF po = new PointF((width - textSize.Width) / 2.0f, (height - textSize.Height) / 2.0f);
                 e.Graphics.DrawString(Text, Font, fonBrush, po);
+                fonBrush.Dispose();
             }
         } else {
             base.OnPaint(e);

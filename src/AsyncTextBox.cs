@@ -101,6 +101,7 @@ public class AsyncTextBox : TextBox
 
                 Brush backGround = new LinearGradientBrush(rect, m_startColor, m_endColor, m_linearGradientMode);
                 g.FillRectangle(backGround, rect);
+                backGround.Dispose();
 
                 ControlPaint.DrawBorder(e.Graphics, this.ClientRectangle, BackColor, ButtonBorderStyle.Solid);
 
@@ -110,6 +111,7 @@ public class AsyncTextBox : TextBox
                 float xReal = (float)this.Width;
                 PointF point = new PointF((float)((xReal - size.Width) * 0.5), (float)((yReal - size.Height) * 0.5));
                 e.Graphics.DrawString(Text, this.Font, ForeBrush, point);
+                ForeBrush.Dispose();
             }
         }
         else if (m_bRadialGradientMode)
@@ -127,6 +129,8 @@ public class AsyncTextBox : TextBox
                 Color[] colrs = new Color[] {m_endColor};
                 brush.SurroundColors = colrs;
                 g.FillRectangle(brush, rect);
+                brush.Dispose();
+                pth.Dispose();
 
                 ControlPaint.DrawBorder(e.Graphics, this.ClientRectangle, BackColor, ButtonBorderStyle.Solid);
 
@@ -136,6 +140,7 @@ public class AsyncTextBox : TextBox
                 float xReal = (float)this.Width;
                 PointF point = new PointF((float)((xReal - size.Width) * 0.5), (float)((yReal - size.Height) * 0.5));
                 e.Graphics.DrawString(Text, this.Font, ForeBrush, point);
+                ForeBrush.Dispose();
             }
         }
         else

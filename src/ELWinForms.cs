@@ -641,6 +641,7 @@ public class AsyncListView : System.Windows.Forms.ListView
                 LinearGradientBrush brush = new LinearGradientBrush(realRect, m_startColor, m_endColor, m_linearGradientMode);
 
                 g.FillRectangle(brush, realRect);
+                brush.Dispose();
                 System.Drawing.Rectangle rect2 = this.ClientRectangle;
                 System.Drawing.Color bkColor = this.BackColor;
                 System.Windows.Forms.ControlPaint.DrawBorder(e.Graphics, rect2, bkColor, System.Windows.Forms.ButtonBorderStyle.Solid);
@@ -648,6 +649,7 @@ public class AsyncListView : System.Windows.Forms.ListView
                 System.Drawing.SizeF stringSize = e.Graphics.MeasureString(this.Text, this.Font);
                 System.Drawing.PointF center = new System.Drawing.PointF((float)(((float)this.Width - stringSize.Width) * 0.5f), (float)(((float)this.Height - stringSize.Height) * 0.5f));
                 e.Graphics.DrawString(this.Text, this.Font, brush2, center);
+                brush2.Dispose();
             }
         }
         else if (m_bRadialGradientMode)
@@ -666,6 +668,8 @@ public class AsyncListView : System.Windows.Forms.ListView
                 brush.SurroundColors = new[] { m_endColor };
 
                 g.FillRectangle(brush, realRect);
+                brush.Dispose();
+                path.Dispose();
 
                 System.Drawing.Rectangle rect2 = this.ClientRectangle;
                 System.Drawing.Color bkColor = this.BackColor;
@@ -674,6 +678,7 @@ public class AsyncListView : System.Windows.Forms.ListView
                 System.Drawing.SizeF stringSize = e.Graphics.MeasureString(this.Text, this.Font);
                 System.Drawing.PointF center = new System.Drawing.PointF((float)(((float)this.Width - stringSize.Width) * 0.5f), (float)(((float)this.Height - stringSize.Height) * 0.5f));
                 e.Graphics.DrawString(this.Text, this.Font, brush2, center);
+                brush2.Dispose();
             }
         }
         else
