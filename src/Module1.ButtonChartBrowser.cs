@@ -419,6 +419,7 @@ internal partial class Module1 {
 		DotNetObject_FinalConstruct((elsystem.DotNetObject*)a);
 	}
 	internal static unsafe void ChartArea_FinalRelease(ChartArea* a) {
+		FreeRuntimeString(*(int*)((byte*)a + 32)); // Name
 		DotNetObject_FinalRelease((elsystem.DotNetObject*)a);
 	}
 	

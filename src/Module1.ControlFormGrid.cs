@@ -841,6 +841,7 @@ internal partial class Module1
 
     internal unsafe static void DataGridView_FinalRelease(elsystem.windows.forms.DataGridView* grid)
     {
+        AssignReference((elsystem.Object**)((byte*)grid + 100), null);
         Control_FinalRelease((elsystem.windows.forms.Control*)grid);
     }
 
@@ -955,6 +956,7 @@ internal partial class Module1
 
     internal unsafe static void DataGridViewRow_FinalRelease(elsystem.windows.forms.DataGridViewRow* row)
     {
+        FreeRuntimeString(*(int*)((byte*)row + 32));
         DotNetObject_FinalRelease((elsystem.DotNetObject*)row);
     }
 

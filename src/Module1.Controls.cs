@@ -184,6 +184,7 @@ internal partial class Module1
 
     internal static unsafe void ListView_FinalRelease(elsystem.windows.forms.ListView* self)
     {
+        AssignReference((elsystem.Object**)((nint)self + 92), null);
         Control_FinalRelease((elsystem.windows.forms.Control*)self);
     }
 

@@ -95,6 +95,30 @@ public unsafe class NativeTests
         Assert.Equal(-986896, *(int*)((byte*)backColor + 28));
         Module1.Object_Release((ELObject*)form);
         Assert.Equal(0, ELRuntime.RefCount(backColor));
+
+        // A grid's and a list's handlers go with them; so do a row's text and an area's name (a freed
+        // string's block is the next one of its size).
+        var grid = (EL.DataGridView*)New(104, (delegate*<EL.DataGridView*, void>)&Module1.DataGridView_Construct, (delegate*<EL.DataGridView*, void>)&Module1.DataGridView_FinalConstruct, (delegate*<EL.DataGridView*, void>)&Module1.DataGridView_FinalRelease);
+        var list = (EL.ListView*)New(96, (delegate*<EL.ListView*, void>)&Module1.ListView_Construct, (delegate*<EL.ListView*, void>)&Module1.ListView_FinalConstruct, (delegate*<EL.ListView*, void>)&Module1.ListView_FinalRelease);
+        EL.OnCellClickEventHandler* cellClick = null;
+        EL.OnSelectedIndexChangedEventHandler* selected = null;
+        Module1.DataGridView_GetCellClick(grid, &cellClick);
+        Module1.ListView_GetSelectedIndexChanged(list, &selected);
+        Module1.Object_Release((ELObject*)cellClick);
+        Module1.Object_Release((ELObject*)selected);
+        Module1.Object_Release((ELObject*)grid);
+        Module1.Object_Release((ELObject*)list);
+        Assert.Equal((0, 0), (ELRuntime.RefCount(cellClick), ELRuntime.RefCount(selected)));
+        EL.DataGridViewRow* row = null;
+        Module1.DataGridViewRow_Create(Low(new string('r', 99)), &row);
+        void* rowText = (void*)*(int*)((byte*)row + 32);
+        Module1.Object_Release((ELObject*)row);
+        Assert.True(rowText == Module1.AllocRuntimeString(100));
+        EL.ChartArea* area = null;
+        Module1.ChartArea_Create(Low(new string('a', 107)), &area);
+        void* areaName = (void*)*(int*)((byte*)area + 32);
+        Module1.Object_Release((ELObject*)area);
+        Assert.True(areaName == Module1.AllocRuntimeString(108));
     }
 
     [Fact]
