@@ -369,6 +369,8 @@ public class AsyncListView : System.Windows.Forms.ListView
         }
         else
         {
+            // At the end of a full list, the end moves up one with the oldest row dropped.
+            if (index == this.Items.Count && index >= _maxNumberOfRows) index--;
             CheckNumberOfRows();
 
             int count = Items.Count;

@@ -47,7 +47,7 @@ public class ListViewTests
         Assert.Equal(0, list.RowsCount());
     }
 
-    // Past the maximum, each way of adding a row drops the oldest.
+    // Past the maximum, each way of adding a row drops the oldest, inserting at the end too.
     [Fact]
     public void MaxRowsDropsTheOldestRow()
     {
@@ -63,6 +63,8 @@ public class ListViewTests
         Assert.Equal(new[] { "d", "e" }, Rows(list));
         list.InsertRow(1, new List<string> { "f" });
         Assert.Equal(new[] { "e", "f" }, Rows(list));
+        list.InsertRow(2, new List<string> { "g" });
+        Assert.Equal(new[] { "f", "g" }, Rows(list));
     }
 
     // A gradient fills the list from the start colour to the end colour; removed, the list paints as before.
